@@ -1,0 +1,398 @@
+using System;
+using System.ComponentModel;
+using System.Runtime.InteropServices;
+using Vcl;
+using Vcl.Native;
+
+namespace Ixvotix.SignalLab
+{
+	[Description("Property class for specifying signal delays.")]
+	[ToolboxItem(false)]
+	public class DelayValue : Vcl.VclProperty
+	{
+		private class __T_VCL_TMP_STORAGE__
+		{
+			/// <summary>
+			/// Value is 64-bit here, while the native property is read and written as an integer.
+			/// </summary>
+			public VclTmpStorage<Int64> Value = new VclTmpStorage<Int64>();
+			public VclTmpStorage<DelayMode> Mode = new VclTmpStorage<DelayMode>();
+		}
+		
+		/// <summary>
+		/// Non-null means values are held here instead of in the native object.
+		/// </summary>
+		private DelayValue.__T_VCL_TMP_STORAGE__ __VCL_TMP_Storage__;
+		
+		#region Event Handlers Methods
+
+		#endregion
+
+		#region External
+
+		#region Properties
+
+		#region Mode
+
+		[Editor(typeof(Ixvotix.Design.SignalLabBasic.LocalPropertyEditor), typeof(System.Drawing.Design.UITypeEditor))]
+		[Browsable(true)]
+		[DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Visible)]
+		[DefaultValue(DelayMode.Samples)]
+		[Description("Specifies the mode (samples or time) of the delay.")]
+		public DelayMode Mode
+		{
+			set
+			{
+				// Storage is created only when there is no handle; otherwise the value is sent to
+				// the native "Mode" property as its integer value.
+				if( ( Get_Own_Handle() == 0 ) && ( __VCL_TMP_Storage__ == null ) )
+					__VCL_TMP_Storage__ = new DelayValue.__T_VCL_TMP_STORAGE__();
+				
+				if( __VCL_TMP_Storage__ != null )
+					__VCL_TMP_Storage__.Mode.Set( value );
+				else
+					Access.VCL_SetIntegerProperty( Get_VCL_Handle(), "Mode", (int)value );
+			}
+		}
+		#endregion Mode
+		#region Value
+
+		[Editor(typeof(Ixvotix.Design.SignalLabBasic.LocalPropertyEditor), typeof(System.Drawing.Design.UITypeEditor))]
+		[DefaultValue(100)]
+		[Browsable(true)]
+		[DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Visible)]
+		[Description("Specifies the value of the delay.")]
+		public Int64 Value
+		{
+			get
+			{
+				// Storage takes precedence over the handle so that values set before the native
+				// object exists remain visible.
+				if( __VCL_TMP_Storage__ != null )
+					return __VCL_TMP_Storage__.Value.Get();
+				
+				if( Get_Own_Handle() != 0 )
+					return Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "Value" );
+
+				// Without storage or handle this returns 100, matching the DefaultValue(100)
+				// attribute.
+				return (int)100;
+			}
+			
+			set
+			{
+				// Same lazy rule as Mode: storage only while there is no handle.
+				if( ( Get_Own_Handle() == 0 ) && ( __VCL_TMP_Storage__ == null ) )
+					__VCL_TMP_Storage__ = new DelayValue.__T_VCL_TMP_STORAGE__();
+				
+				if( __VCL_TMP_Storage__ != null )
+					__VCL_TMP_Storage__.Value.Set( value );
+				else
+					Access.VCL_SetIntegerProperty( Get_VCL_Handle(), "Value", (int)value );
+			}
+		}
+		#endregion Value
+
+		#endregion Properties
+		#region Methods
+
+		[return: MarshalAsAttribute(UnmanagedType.U1)]
+		public override bool Get_Has_Storage()
+		{
+			return ( __VCL_TMP_Storage__ != null );
+		}
+
+		public override void VCL_DestroyIntStorge()
+		{
+			if( __VCL_TMP_Storage__ != null )
+			{
+				IDisposable xDisposable = __VCL_TMP_Storage__ as IDisposable;
+				if( xDisposable != null )
+					xDisposable.Dispose();
+				
+				__VCL_TMP_Storage__ = null;
+			}
+			
+			base.VCL_DestroyIntStorge();
+		}
+
+		/// <summary>
+		/// Snapshots native values into new storage before the handle is invalidated; storage that
+		/// already exists keeps its pending values.
+		/// </summary>
+		public override void VCL_PopulateStorage( [MarshalAsAttribute(UnmanagedType.U1)]bool InvalidateHandle )
+		{
+			if( __VCL_TMP_Storage__ == null )
+			{
+				var xStorage = new DelayValue.__T_VCL_TMP_STORAGE__();
+				
+				if( Get_Own_Handle() != 0 )
+				{
+					// Storage is still null at this point, so the getter reads the native object.
+					xStorage.Value.Set( Value );
+					xStorage.Mode.Set( Mode );
+				}
+				
+				__VCL_TMP_Storage__ = xStorage;
+			}
+			
+			base.VCL_PopulateStorage( InvalidateHandle );
+		}
+
+		/// <summary>
+		/// Moves pending values into the native object once it exists, then drops the storage.
+		/// </summary>
+		public override void VCL_PopulateFromStorage()
+		{
+			if( ( Get_Own_Handle() != 0 ) && ( __VCL_TMP_Storage__ != null ) )
+			{
+				DelayValue.__T_VCL_TMP_STORAGE__ xStorage = __VCL_TMP_Storage__;
+				// Cleared first so the setters below write to the handle rather than back into
+				// storage.
+				__VCL_TMP_Storage__ = null;
+				
+				// Unassigned slots are skipped, so the native object keeps its own values for
+				// them.
+				if( xStorage.Value.IsAssigned() )
+					Value = xStorage.Value.Get();
+				
+				if( xStorage.Mode.IsAssigned() )
+					Mode = xStorage.Mode.Get();
+				
+				IDisposable xDisposable = xStorage as IDisposable;
+				if( xDisposable != null )
+					xDisposable.Dispose();
+			}
+			
+			base.VCL_PopulateFromStorage();
+		}
+
+	#endregion Methods
+	#endregion External
+
+	#region " Designer Generated Code "
+
+	public DelayValue( int handle ) : base( handle )
+	{
+	}
+
+	/// <summary>
+	/// Copy construction prefers the other instance's stored values, then its live values; an
+	/// instance with neither storage nor handle contributes nothing.
+	/// </summary>
+	public DelayValue( IVclContainer container, int handle, DelayValue other ) : base( container, handle, other )
+	{
+		bool IsHandled = false;
+		
+		try
+		{
+			if( container.Get_Has_Storage() )
+				__VCL_TMP_Storage__ = new DelayValue.__T_VCL_TMP_STORAGE__();
+
+			if( other == null )
+			{
+				IsHandled = true;
+				return;
+			}
+			
+			if( other.__VCL_TMP_Storage__ != null )
+			{
+				if( other.__VCL_TMP_Storage__.Value.IsAssigned() )
+					Value = other.__VCL_TMP_Storage__.Value.Get();
+
+				if( other.__VCL_TMP_Storage__.Mode.IsAssigned() )
+					Mode = other.__VCL_TMP_Storage__.Mode.Get();
+
+				IsHandled = true;
+				return;
+			}
+			
+			if( ( ! other.Get_Has_Storage() ) && ( other.Get_Own_Handle() == 0 ) )
+			{
+				IsHandled = true;
+				return;
+			}
+			
+			Value = other.Value;
+			Mode = other.Mode;
+			
+			IsHandled = true;
+		}
+		finally
+		{
+			// Releases base resources when construction throws before completing.
+			if( ! IsHandled )
+				base.Dispose( true );
+		}
+	}
+
+	public DelayValue( IVclContainer container, int handle ) : base( container, handle )
+	{
+		bool IsHandled = false;
+		
+		try
+		{
+			if( ! container.Get_Has_Storage() )
+			{
+				IsHandled = true;
+				return;
+			}
+			
+			__VCL_TMP_Storage__ = new DelayValue.__T_VCL_TMP_STORAGE__();
+			
+			IsHandled = true;
+		}
+		finally
+		{
+			if( ! IsHandled )
+				base.Dispose( true );
+		}
+	}
+
+	public DelayValue( IVclContainer container, string property_name, DelayValue other ) : base( container, property_name, other )
+	{
+		bool IsHandled = false;
+		
+		try
+		{
+			if( container.Get_Has_Storage() )
+				__VCL_TMP_Storage__ = new DelayValue.__T_VCL_TMP_STORAGE__();
+
+			if( other == null )
+			{
+				IsHandled = true;
+				return;
+			}
+			
+			if( other.__VCL_TMP_Storage__ != null )
+			{
+				if( other.__VCL_TMP_Storage__.Value.IsAssigned() )
+					Value = other.__VCL_TMP_Storage__.Value.Get();
+
+				if( other.__VCL_TMP_Storage__.Mode.IsAssigned() )
+					Mode = other.__VCL_TMP_Storage__.Mode.Get();
+
+				IsHandled = true;
+				return;
+			}
+			
+			if( ( ! other.Get_Has_Storage() ) && ( other.Get_Own_Handle() == 0 ) )
+			{
+				IsHandled = true;
+				return;
+			}
+			
+			Value = other.Value;
+			Mode = other.Mode;
+			
+			IsHandled = true;
+		}
+		finally
+		{
+			if( ! IsHandled )
+				base.Dispose( true );
+		}
+	}
+
+	public DelayValue( IVclContainer container, string property_name ) : base( container, property_name )
+	{
+		bool IsHandled = false;
+		
+		try
+		{
+			if( ! container.Get_Has_Storage() )
+			{
+				IsHandled = true;
+				return;
+			}
+			
+			__VCL_TMP_Storage__ = new DelayValue.__T_VCL_TMP_STORAGE__();
+			
+			IsHandled = true;
+		}
+		finally
+		{
+			if( ! IsHandled )
+				base.Dispose( true );
+		}
+	}
+
+	public DelayValue( IVclContainer container ) : base( container )
+	{
+		bool IsHandled = false;
+		
+		try
+		{
+			if( ! container.Get_Has_Storage() )
+			{
+				IsHandled = true;
+				return;
+			}
+			
+			__VCL_TMP_Storage__ = new DelayValue.__T_VCL_TMP_STORAGE__();
+			
+			IsHandled = true;
+		}
+		finally
+		{
+			if( ! IsHandled )
+				base.Dispose( true );
+		}
+	}
+
+	/// <summary>
+	/// No native object exists yet, so values always start in storage.
+	/// </summary>
+	public DelayValue()
+	{
+		bool IsHandled = false;
+		
+		try
+		{
+			__VCL_TMP_Storage__ = new DelayValue.__T_VCL_TMP_STORAGE__();
+			
+			IsHandled = true;
+		}
+		finally
+		{
+			if( ! IsHandled )
+				base.Dispose( true );
+		}
+	}
+
+	protected override void Dispose( [MarshalAsAttribute(UnmanagedType.U1)] bool Disposing )
+	{
+		if( Disposing )
+		{
+			try
+			{
+				DisposeStorage();
+			}
+			finally
+			{
+								base.Dispose( true );
+			}
+		}
+		else
+			base.Dispose( false );
+	}
+
+	void DisposeStorage()
+	{
+		// Prevents disposing the storage again after the object is disposed.
+		if( m_IsDisposed )
+			return;
+		if( __VCL_TMP_Storage__ != null )
+		{
+			IDisposable xDisposable = __VCL_TMP_Storage__ as IDisposable;
+			if( xDisposable != null )
+				xDisposable.Dispose();
+			
+		}
+	}
+
+
+	#endregion
+}
+
+}

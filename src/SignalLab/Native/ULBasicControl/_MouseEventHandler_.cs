@@ -1,0 +1,43 @@
+using System.Runtime;
+using System.Runtime.CompilerServices;
+
+using System.Windows.Forms;
+
+namespace Ixvotix.SignalLab.Native.ULBasicControl
+{
+	/// <summary>
+	/// Connects a Windows Forms mouse delegate to a named event on a native handle.
+	/// </summary>
+	public class _MouseEventHandler_ : _MouseEventHandlerBase_
+	{
+		public _MouseEventHandler_( object aOwner ) : base( aOwner ) {}
+
+		public void AddReff( int aHandle, string aEventName, MouseEventHandler aDelegate )
+		{
+			// Only one delegate is held; a later AddReff replaces the earlier one.
+			mCallBack = aDelegate;
+			base.AddReffInt( aHandle, aEventName );
+		}
+
+		public void RemoveReff( int aHandle, string aEventName, MouseEventHandler aDelegate )
+		{
+			// Removal takes effect only when null is passed; a non-null delegate leaves the hookup
+			// in place.
+			if( aDelegate == null )
+			{
+				base.ClearReff( aHandle, aEventName );
+			}
+		}
+
+		public void CheckReff( int aHandle, string aEventName, MouseEventHandler aDelegate )
+		{
+			// Rebinds a delegate that has invocation targets by clearing the native hookup and
+			// adding it again.
+			if( ( aDelegate != null ) && ( aDelegate.GetInvocationList().GetLength(0) != 0 ) )
+			{
+				base.ClearReff( aHandle, aEventName );
+				this.AddReff( aHandle, aEventName, aDelegate );
+			}
+		}
+	}
+}

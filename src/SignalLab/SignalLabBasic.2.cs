@@ -1,0 +1,854 @@
+using System;
+using System.Drawing;
+using System.Runtime.InteropServices;
+using System.Drawing.Design;
+using System.ComponentModel;
+using Vcl;
+
+namespace Ixvotix.SignalLab
+{
+/// <summary>
+/// Hatch brush settings: foreground, background and style. These are held in temporary storage
+/// until a native handle exists, then read from and written to the native object by property name.
+/// </summary>
+[Description("GDI+ hatch brush settings.")]
+[ToolboxItem(false)]
+public class GPHatch : VclProperty
+{
+    private class __T_VCL_TMP_STORAGE__
+    {
+	public VclTmpStorage<Color> ForegroundColor;
+	public VclTmpStorage<Color> BackgroundColor;
+	public VclTmpStorage<System.Drawing.Drawing2D.HatchStyle> Style;
+    }
+
+    private __T_VCL_TMP_STORAGE__ __VCL_TMP_Storage__ = null;
+
+    [return:MarshalAsAttribute(UnmanagedType.U1)]
+    public override  bool Get_Has_Storage()
+    {
+	bool VCL_RETURN_RESULT_0;
+	VCL_RETURN_RESULT_0 = (__VCL_TMP_Storage__ != null?true:false);
+	return VCL_RETURN_RESULT_0;
+    }
+
+    public override  void VCL_PopulateStorage([MarshalAsAttribute(UnmanagedType.U1)] bool InvalidateHandle)
+    {
+	if( __VCL_TMP_Storage__ == null )
+	{
+		__T_VCL_TMP_STORAGE__ __Storage__ = ( new __T_VCL_TMP_STORAGE__() );
+		// Without a native handle there is nothing to read, so the new storage starts with every
+		// slot unassigned. Only later assignments fill it.
+		if( Get_Own_Handle() != 0 )
+		{
+			__Storage__.ForegroundColor.Set(this.ForegroundColor);
+			__Storage__.BackgroundColor.Set(this.BackgroundColor);
+			__Storage__.Style.Set(this.Style);
+		}
+		__VCL_TMP_Storage__ = __Storage__;
+	}
+	base.VCL_PopulateStorage(InvalidateHandle);
+    }
+
+    public override  void VCL_PopulateFromStorage()
+    {
+	if( Get_Own_Handle() != 0 )
+	{
+		if( __VCL_TMP_Storage__ != null )
+		{
+			__T_VCL_TMP_STORAGE__ __Local__ = __VCL_TMP_Storage__;
+			// Storage is cleared before the properties are assigned. That way each setter sees a
+			// null storage with a live handle and writes to the native object, instead of writing
+			// the value straight back into the storage being drained.
+			__VCL_TMP_Storage__ = null;
+			// Only slots that were set are copied, so values the user never assigned keep whatever
+			// the native object already holds.
+			if( __Local__.ForegroundColor.IsAssigned() != false )
+			{
+				Color loc1 = __Local__.ForegroundColor.Get();
+				this.ForegroundColor = loc1;
+			}
+			if( __Local__.BackgroundColor.IsAssigned() != false )
+			{
+				Color loc2 = __Local__.BackgroundColor.Get();
+				this.BackgroundColor = loc2;
+			}
+			if( __Local__.Style.IsAssigned() != false )
+			{
+				this.Style = __Local__.Style.Get();
+			}
+			IDisposable __Local__2 = ( __Local__ as IDisposable );
+			if( __Local__2 != null )
+			{
+				__Local__2.Dispose();
+			}
+		}
+	}
+	base.VCL_PopulateFromStorage();
+    }
+
+    [DefaultValue(System.Drawing.KnownColor.White), DesignerSerializationVisibility(DesignerSerializationVisibility.Visible), Browsable(true), Description("Specifies the foreground color of this hatch brush.")]
+    [Editor(typeof(VclAlphaColorEditor), typeof(System.Drawing.Design.UITypeEditor))]
+    public  Color ForegroundColor
+    {
+	get
+	{
+		// Storage takes precedence over the native object whenever it exists, even if a handle is
+		// also present. This happens between VCL_PopulateStorage and VCL_PopulateFromStorage.
+		if( __VCL_TMP_Storage__ != null )
+		{
+			return __VCL_TMP_Storage__.ForegroundColor.Get();
+		}
+		else
+			if( Get_Own_Handle() != 0 )
+			{
+				uint __Local__0 = Vcl.Native.Access.VCL_GetCardinalProperty( Get_VCL_Handle(), "ForegroundColor" );
+				Color loc3 = Vcl.Native.Access.GetFromAlphaColorVCL( __Local__0 );
+				return loc3;
+			}
+			else
+			{
+				// With neither storage nor a handle, this returns the same value that DefaultValue
+				// declares, so the designer treats it as unchanged.
+				return 	Color.White;
+			}
+	}
+
+	set
+	{
+		// Before a native object exists, the first write creates storage, so the value is kept
+		// rather than sent to a handle of zero. Once a handle exists and storage is null, the
+		// value goes straight to the native object.
+		if( Get_Own_Handle() == 0 && __VCL_TMP_Storage__ == null )
+		{
+			__VCL_TMP_Storage__ = ( new __T_VCL_TMP_STORAGE__() );
+		}
+		if( __VCL_TMP_Storage__ != null )
+		{
+			__VCL_TMP_Storage__.ForegroundColor.Set(value);
+		}
+		else
+		{
+			// Packs the color as 0xAARRGGBB: B in bits 0-7, G in 8-15, R in 16-23, A in 24-31. For
+			// example, opaque red (A=255, R=255, G=0, B=0) becomes 0xFFFF0000. Each channel is a
+			// byte, so the sum cannot carry between fields.
+			uint __Local__0 = ( uint )( value.B ) + ( ( uint )( value.G ) << 8 ) + ( ( uint )( value.R ) << 16 ) + ( ( uint )( value.A ) << 24 );
+			Vcl.Native.Access.VCL_SetCardinalProperty( Get_VCL_Handle(), "ForegroundColor", __Local__0 );
+		}
+		
+	}
+    }
+
+    [DefaultValue(System.Drawing.KnownColor.Transparent), DesignerSerializationVisibility(DesignerSerializationVisibility.Visible), Browsable(true), Description("Specifies the background color of this hatch brush.")]
+    [Editor(typeof(VclAlphaColorEditor), typeof(System.Drawing.Design.UITypeEditor))]
+    public  Color BackgroundColor
+    {
+	get
+	{
+		if( __VCL_TMP_Storage__ != null )
+		{
+			return __VCL_TMP_Storage__.BackgroundColor.Get();
+		}
+		else
+			if( Get_Own_Handle() != 0 )
+			{
+				uint __Local__1 = Vcl.Native.Access.VCL_GetCardinalProperty( Get_VCL_Handle(), "BackgroundColor" );
+				Color loc4 = Vcl.Native.Access.GetFromAlphaColorVCL( __Local__1 );
+				return loc4;
+			}
+			else
+			{
+				return 	Color.Transparent;
+			}
+	}
+
+	set
+	{
+		if( Get_Own_Handle() == 0 && __VCL_TMP_Storage__ == null )
+		{
+			__VCL_TMP_Storage__ = ( new __T_VCL_TMP_STORAGE__() );
+		}
+		if( __VCL_TMP_Storage__ != null )
+		{
+			__VCL_TMP_Storage__.BackgroundColor.Set(value);
+		}
+		else
+		{
+			uint __Local__1 = ( uint )( value.B ) + ( ( uint )( value.G ) << 8 ) + ( ( uint )( value.R ) << 16 ) + ( ( uint )( value.A ) << 24 );
+			Vcl.Native.Access.VCL_SetCardinalProperty( Get_VCL_Handle(), "BackgroundColor", __Local__1 );
+		}
+		
+	}
+    }
+
+    [DefaultValue(System.Drawing.Drawing2D.HatchStyle.Horizontal), DesignerSerializationVisibility(DesignerSerializationVisibility.Visible), Browsable(true), Description("Specifies the hatch style of this hatch brush.")]
+    [Editor(typeof(Ixvotix.Design.SignalLabBasic.LocalPropertyEditor), typeof(System.Drawing.Design.UITypeEditor))]
+    public  System.Drawing.Drawing2D.HatchStyle Style
+    {
+	get
+	{
+		if( __VCL_TMP_Storage__ != null )
+		{
+			return __VCL_TMP_Storage__.Style.Get();
+		}
+		else
+			if( Get_Own_Handle() != 0 )
+			{
+				int __Local__2 = Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "Style" );
+				// The native integer is cast directly to HatchStyle. No range check is made, so an
+				// unknown value comes through as an undefined enum member.
+				return (System.Drawing.Drawing2D.HatchStyle)( __Local__2 );
+			}
+			else
+			{
+				return 	System.Drawing.Drawing2D.HatchStyle.Horizontal;
+			}
+	}
+
+	set
+	{
+		if( Get_Own_Handle() == 0 && __VCL_TMP_Storage__ == null )
+		{
+			__VCL_TMP_Storage__ = ( new __T_VCL_TMP_STORAGE__() );
+		}
+		if( __VCL_TMP_Storage__ != null )
+		{
+			__VCL_TMP_Storage__.Style.Set(value);
+		}
+		else
+		{
+			// The enum's underlying integer is what gets written, and the getter reverses it with
+			// a plain cast.
+			Vcl.Native.Access.VCL_SetIntegerProperty( Get_VCL_Handle(), "Style", (int)( value ) );
+		}
+		
+	}
+    }
+
+    public override  void VCL_DestroyIntStorge()
+    {
+	if( __VCL_TMP_Storage__ != null )
+	{
+		IDisposable __Local__3 = ( __VCL_TMP_Storage__ as IDisposable );
+		if( __Local__3 != null )
+		{
+			__Local__3.Dispose();
+		}
+		// The field is cleared after disposal so Get_Has_Storage reports false and no later access
+		// reaches the disposed storage.
+		__VCL_TMP_Storage__ = null;
+	}
+	base.VCL_DestroyIntStorge();
+    }
+
+    public  GPHatch(int handle) : 
+	base(handle)
+    {
+    }
+
+    /// <summary>
+    /// The copy follows the other instance's state. If it has storage, only its assigned slots are
+    /// copied. If it has neither storage nor a handle, there is nothing to copy. Otherwise its
+    /// current values are read through its getters, which may query the native object.
+    /// </summary>
+    public  GPHatch(IVclContainer container, int handle, GPHatch other) : 
+	base(container, handle, other)
+    {
+	bool loc5 = false;
+	try
+	{
+	// Storage is created before the copy when the container is still storage-backed. The setters
+	// below then write into it rather than to the handle.
+	if( container.Get_Has_Storage() != false )
+	{
+		__VCL_TMP_Storage__ = ( new __T_VCL_TMP_STORAGE__() );
+	}
+	if( other == null )
+	{
+		// The flag marks successful construction. If an exception leaves it false, the finally
+		// block disposes the partly built base.
+		loc5 = true;
+	}
+	else
+	if( other.__VCL_TMP_Storage__ != null )
+	{
+		if( other.__VCL_TMP_Storage__.ForegroundColor.IsAssigned() != false )
+		{
+			Color loc6 = other.__VCL_TMP_Storage__.ForegroundColor.Get();
+			this.ForegroundColor = loc6;
+		}
+		if( other.__VCL_TMP_Storage__.BackgroundColor.IsAssigned() != false )
+		{
+			Color loc7 = other.__VCL_TMP_Storage__.BackgroundColor.Get();
+			this.BackgroundColor = loc7;
+		}
+		if( other.__VCL_TMP_Storage__.Style.IsAssigned() != false )
+		{
+			this.Style = other.__VCL_TMP_Storage__.Style.Get();
+		}
+		loc5 = true;
+	}
+	else
+	if( other.Get_Has_Storage() == false && other.Get_Own_Handle() == 0 )
+	{
+		loc5 = true;
+	}
+	else
+	{
+		Color loc8 = other.ForegroundColor;
+		this.ForegroundColor = loc8;
+		Color loc9 = other.BackgroundColor;
+		this.BackgroundColor = loc9;
+		this.Style = other.Style;
+		loc5 = true;
+	}
+	}
+	finally
+	{
+	if( loc5 == false )
+	{
+		base.Dispose(true);
+	}
+	}
+    }
+
+    public  GPHatch(IVclContainer container, int handle) : 
+	base(container, handle)
+    {
+	bool loc10 = false;
+	try
+	{
+	if( container.Get_Has_Storage() == false )
+	{
+		loc10 = true;
+	}
+	else
+	{
+		__VCL_TMP_Storage__ = ( new __T_VCL_TMP_STORAGE__() );
+		loc10 = true;
+	}
+	}
+	finally
+	{
+	if( loc10 == false )
+	{
+		base.Dispose(true);
+	}
+	}
+    }
+
+    public  GPHatch(IVclContainer container, string property_name, GPHatch other) : 
+	base(container, property_name, other)
+    {
+	bool loc11 = false;
+	try
+	{
+	if( container.Get_Has_Storage() != false )
+	{
+		__VCL_TMP_Storage__ = ( new __T_VCL_TMP_STORAGE__() );
+	}
+	if( other == null )
+	{
+		loc11 = true;
+	}
+	else
+	if( other.__VCL_TMP_Storage__ != null )
+	{
+		if( other.__VCL_TMP_Storage__.ForegroundColor.IsAssigned() != false )
+		{
+			Color loc12 = other.__VCL_TMP_Storage__.ForegroundColor.Get();
+			this.ForegroundColor = loc12;
+		}
+		if( other.__VCL_TMP_Storage__.BackgroundColor.IsAssigned() != false )
+		{
+			Color loc13 = other.__VCL_TMP_Storage__.BackgroundColor.Get();
+			this.BackgroundColor = loc13;
+		}
+		if( other.__VCL_TMP_Storage__.Style.IsAssigned() != false )
+		{
+			this.Style = other.__VCL_TMP_Storage__.Style.Get();
+		}
+		loc11 = true;
+	}
+	else
+	if( other.Get_Has_Storage() == false && other.Get_Own_Handle() == 0 )
+	{
+		loc11 = true;
+	}
+	else
+	{
+		Color loc14 = other.ForegroundColor;
+		this.ForegroundColor = loc14;
+		Color loc15 = other.BackgroundColor;
+		this.BackgroundColor = loc15;
+		this.Style = other.Style;
+		loc11 = true;
+	}
+	}
+	finally
+	{
+	if( loc11 == false )
+	{
+		base.Dispose(true);
+	}
+	}
+    }
+
+    public  GPHatch(IVclContainer container, string property_name) : 
+	base(container, property_name)
+    {
+	bool loc16 = false;
+	try
+	{
+	if( container.Get_Has_Storage() == false )
+	{
+		loc16 = true;
+	}
+	else
+	{
+		__VCL_TMP_Storage__ = ( new __T_VCL_TMP_STORAGE__() );
+		loc16 = true;
+	}
+	}
+	finally
+	{
+	if( loc16 == false )
+	{
+		base.Dispose(true);
+	}
+	}
+    }
+
+    public  GPHatch(IVclContainer container) : 
+	base(container)
+    {
+	bool loc17 = false;
+	try
+	{
+	if( container.Get_Has_Storage() == false )
+	{
+		loc17 = true;
+	}
+	else
+	{
+		__VCL_TMP_Storage__ = ( new __T_VCL_TMP_STORAGE__() );
+		loc17 = true;
+	}
+	}
+	finally
+	{
+	if( loc17 == false )
+	{
+		base.Dispose(true);
+	}
+	}
+    }
+
+    public  GPHatch()
+    {
+	bool loc18 = false;
+	try
+	{
+		// The parameterless constructor always starts with storage, because no container or handle
+		// is available to read from or write to.
+		__VCL_TMP_Storage__ = ( new __T_VCL_TMP_STORAGE__() );
+		loc18 = true;
+	}
+	finally
+	{
+	if( loc18 == false )
+	{
+		base.Dispose(true);
+	}
+	}
+    }
+
+    private void NDR_VCL_METHODDESTALLOC_PracticalSignalsSplineModifierGDToolsHatch()
+    {
+	// Returns early if the object is already disposed, so the storage is not disposed twice when
+	// Dispose runs again.
+	if( m_IsDisposed != false )
+	{
+		return ;
+	}
+	if( __VCL_TMP_Storage__ != null )
+	{
+		IDisposable __Local__16 = ( __VCL_TMP_Storage__ as IDisposable );
+		if( __Local__16 != null )
+		{
+			__Local__16.Dispose();
+		}
+	}
+    }
+
+    protected override  void Dispose([MarshalAsAttribute(UnmanagedType.U1)] bool disposing)
+    {
+	// Storage is released only on an explicit dispose. The finally block makes sure the base still
+	// disposes if releasing the storage throws.
+	if( disposing )
+	{
+		try
+		{
+			NDR_VCL_METHODDESTALLOC_PracticalSignalsSplineModifierGDToolsHatch();
+		}
+		finally
+		{
+			base.Dispose(true);
+		}
+	}
+	else
+	{
+		base.Dispose(false);
+	}
+    }
+} // End Of Class GPHatch
+
+/// <summary>
+/// Center point settings. Adds AutoCenter to GPPoint and uses the same storage-then-handle scheme
+/// as GPHatch.
+/// </summary>
+[Description("Center point settings.")]
+[ToolboxItem(false)]
+public class GPCenterPoint : GPPoint
+{
+    private class __T_VCL_TMP_STORAGE__
+    {
+	public VclTmpStorage<bool> AutoCenter;
+    }
+
+    private __T_VCL_TMP_STORAGE__ __VCL_TMP_Storage__ = null;
+
+    [return:MarshalAsAttribute(UnmanagedType.U1)]
+    public override  bool Get_Has_Storage()
+    {
+	bool VCL_RETURN_RESULT_0;
+	VCL_RETURN_RESULT_0 = (__VCL_TMP_Storage__ != null?true:false);
+	return VCL_RETURN_RESULT_0;
+    }
+
+    public override  void VCL_PopulateStorage([MarshalAsAttribute(UnmanagedType.U1)] bool InvalidateHandle)
+    {
+	if( __VCL_TMP_Storage__ == null )
+	{
+		__T_VCL_TMP_STORAGE__ __Storage__ = ( new __T_VCL_TMP_STORAGE__() );
+		if( Get_Own_Handle() != 0 )
+		{
+			__Storage__.AutoCenter.Set(this.AutoCenter);
+		}
+		__VCL_TMP_Storage__ = __Storage__;
+	}
+	// This class's slot is filled first, then the base fills its own point storage.
+	base.VCL_PopulateStorage(InvalidateHandle);
+    }
+
+    public override  void VCL_PopulateFromStorage()
+    {
+	if( Get_Own_Handle() != 0 )
+	{
+		if( __VCL_TMP_Storage__ != null )
+		{
+			__T_VCL_TMP_STORAGE__ __Local__ = __VCL_TMP_Storage__;
+			// This is the same ordering as GPHatch: storage is cleared first, so setting
+			// AutoCenter writes through to the native handle.
+			__VCL_TMP_Storage__ = null;
+			if( __Local__.AutoCenter.IsAssigned() != false )
+			{
+				this.AutoCenter = __Local__.AutoCenter.Get();
+			}
+			IDisposable __Local__2 = ( __Local__ as IDisposable );
+			if( __Local__2 != null )
+			{
+				__Local__2.Dispose();
+			}
+		}
+	}
+	base.VCL_PopulateFromStorage();
+    }
+
+    [DefaultValue(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Visible), Browsable(true), Description("Specifies if the point will be automatically centered.")]
+    [Editor(typeof(Ixvotix.Design.SignalLabBasic.LocalPropertyEditor), typeof(System.Drawing.Design.UITypeEditor))]
+    public  bool AutoCenter
+    {
+	[return:MarshalAsAttribute(UnmanagedType.U1)]
+	get
+	{
+		if( __VCL_TMP_Storage__ != null )
+		{
+			return __VCL_TMP_Storage__.AutoCenter.Get();
+		}
+		else
+			if( Get_Own_Handle() != 0 )
+			{
+				int __Local__0 = Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "AutoCenter" );
+				bool loc1;
+				// Any non-zero native value counts as true. The setter always writes 1 or 0.
+				if( __Local__0 != 0 )
+				{
+					loc1 = true;
+				}
+				else
+				{
+					loc1 = false;
+				}
+				return loc1;
+			}
+			else
+			{
+				return 	false;
+			}
+	}
+
+	[param:MarshalAsAttribute(UnmanagedType.U1)]
+	set
+	{
+		if( Get_Own_Handle() == 0 && __VCL_TMP_Storage__ == null )
+		{
+			__VCL_TMP_Storage__ = ( new __T_VCL_TMP_STORAGE__() );
+		}
+		if( __VCL_TMP_Storage__ != null )
+		{
+			__VCL_TMP_Storage__.AutoCenter.Set(value);
+		}
+		else
+		{
+			Vcl.Native.Access.VCL_SetIntegerProperty( Get_VCL_Handle(), "AutoCenter", value?1:0 );
+		}
+		
+	}
+    }
+
+    public override  void VCL_DestroyIntStorge()
+    {
+	if( __VCL_TMP_Storage__ != null )
+	{
+		IDisposable __Local__3 = ( __VCL_TMP_Storage__ as IDisposable );
+		if( __Local__3 != null )
+		{
+			__Local__3.Dispose();
+		}
+		__VCL_TMP_Storage__ = null;
+	}
+	base.VCL_DestroyIntStorge();
+    }
+
+    public  GPCenterPoint(int handle) : 
+	base(handle)
+    {
+    }
+
+    public  GPCenterPoint(IVclContainer container, int handle, GPCenterPoint other) : 
+	base(container, handle, other)
+    {
+	bool loc4 = false;
+	try
+	{
+	if( container.Get_Has_Storage() != false )
+	{
+		__VCL_TMP_Storage__ = ( new __T_VCL_TMP_STORAGE__() );
+	}
+	if( other == null )
+	{
+		loc4 = true;
+	}
+	else
+	if( other.__VCL_TMP_Storage__ != null )
+	{
+		if( other.__VCL_TMP_Storage__.AutoCenter.IsAssigned() != false )
+		{
+			this.AutoCenter = other.__VCL_TMP_Storage__.AutoCenter.Get();
+		}
+		loc4 = true;
+	}
+	else
+	if( other.Get_Has_Storage() == false && other.Get_Own_Handle() == 0 )
+	{
+		loc4 = true;
+	}
+	else
+	{
+		this.AutoCenter = other.AutoCenter;
+		loc4 = true;
+	}
+	}
+	finally
+	{
+	if( loc4 == false )
+	{
+		base.Dispose(true);
+	}
+	}
+    }
+
+    public  GPCenterPoint(IVclContainer container, int handle) : 
+	base(container, handle)
+    {
+	bool loc5 = false;
+	try
+	{
+	if( container.Get_Has_Storage() == false )
+	{
+		loc5 = true;
+	}
+	else
+	{
+		__VCL_TMP_Storage__ = ( new __T_VCL_TMP_STORAGE__() );
+		loc5 = true;
+	}
+	}
+	finally
+	{
+	if( loc5 == false )
+	{
+		base.Dispose(true);
+	}
+	}
+    }
+
+    public  GPCenterPoint(IVclContainer container, string property_name, GPCenterPoint other) : 
+	base(container, property_name, other)
+    {
+	bool loc6 = false;
+	try
+	{
+	if( container.Get_Has_Storage() != false )
+	{
+		__VCL_TMP_Storage__ = ( new __T_VCL_TMP_STORAGE__() );
+	}
+	if( other == null )
+	{
+		loc6 = true;
+	}
+	else
+	if( other.__VCL_TMP_Storage__ != null )
+	{
+		if( other.__VCL_TMP_Storage__.AutoCenter.IsAssigned() != false )
+		{
+			this.AutoCenter = other.__VCL_TMP_Storage__.AutoCenter.Get();
+		}
+		loc6 = true;
+	}
+	else
+	if( other.Get_Has_Storage() == false && other.Get_Own_Handle() == 0 )
+	{
+		loc6 = true;
+	}
+	else
+	{
+		this.AutoCenter = other.AutoCenter;
+		loc6 = true;
+	}
+	}
+	finally
+	{
+	if( loc6 == false )
+	{
+		base.Dispose(true);
+	}
+	}
+    }
+
+    public  GPCenterPoint(IVclContainer container, string property_name) : 
+	base(container, property_name)
+    {
+	bool loc7 = false;
+	try
+	{
+	if( container.Get_Has_Storage() == false )
+	{
+		loc7 = true;
+	}
+	else
+	{
+		__VCL_TMP_Storage__ = ( new __T_VCL_TMP_STORAGE__() );
+		loc7 = true;
+	}
+	}
+	finally
+	{
+	if( loc7 == false )
+	{
+		base.Dispose(true);
+	}
+	}
+    }
+
+    public  GPCenterPoint(IVclContainer container) : 
+	base(container)
+    {
+	bool loc8 = false;
+	try
+	{
+	if( container.Get_Has_Storage() == false )
+	{
+		loc8 = true;
+	}
+	else
+	{
+		__VCL_TMP_Storage__ = ( new __T_VCL_TMP_STORAGE__() );
+		loc8 = true;
+	}
+	}
+	finally
+	{
+	if( loc8 == false )
+	{
+		base.Dispose(true);
+	}
+	}
+    }
+
+    public  GPCenterPoint()
+    {
+	bool loc9 = false;
+	try
+	{
+		__VCL_TMP_Storage__ = ( new __T_VCL_TMP_STORAGE__() );
+		loc9 = true;
+	}
+	finally
+	{
+	if( loc9 == false )
+	{
+		base.Dispose(true);
+	}
+	}
+    }
+
+    private void NDR_VCL_METHODDESTALLOC_PracticalSignalsSplineModifierGDToolsCenterPoint()
+    {
+	if( m_IsDisposed != false )
+	{
+		return ;
+	}
+	if( __VCL_TMP_Storage__ != null )
+	{
+		IDisposable __Local__2 = ( __VCL_TMP_Storage__ as IDisposable );
+		if( __Local__2 != null )
+		{
+			__Local__2.Dispose();
+		}
+	}
+    }
+
+    protected override  void Dispose([MarshalAsAttribute(UnmanagedType.U1)] bool disposing)
+    {
+	if( disposing )
+	{
+		try
+		{
+			NDR_VCL_METHODDESTALLOC_PracticalSignalsSplineModifierGDToolsCenterPoint();
+		}
+		finally
+		{
+			base.Dispose(true);
+		}
+	}
+	else
+	{
+		base.Dispose(false);
+	}
+    }
+} // End Of Class GPCenterPoint
+
+
+} // End Namespace
