@@ -22,9 +22,11 @@ public partial class BasicControl : TransparentControl
 	System.EventHandler		__m_VCL_OnDblClick;
 	Ixvotix.SignalLab.Native.ULBasicControl._EventHandler_	__m_VCL_OnDblClickDispatch;
 	System.Windows.Forms.MouseEventHandler	__m_VCL_OnMouseDown;
+	Ixvotix.SignalLab.Native.ULBasicControl._MouseEventHandler_	__m_VCL_OnMouseDownDispatch;
 	System.Windows.Forms.MouseEventHandler	__m_VCL_OnMouseMove;
 	Ixvotix.SignalLab.Native.ULBasicControl._MouseMoveEventHandler_	__m_VCL_OnMouseMoveDispatch;
 	System.Windows.Forms.MouseEventHandler	__m_VCL_OnMouseUp;
+	Ixvotix.SignalLab.Native.ULBasicControl._MouseEventHandler_	__m_VCL_OnMouseUpDispatch;
 
 	/// <summary>
 	/// Holds property values written while no native handle exists, until they can be applied to
@@ -36,6 +38,15 @@ public partial class BasicControl : TransparentControl
 	}
 
 	__T_VCL_TMP_STORAGE__	__VCL_TMP_Storage__;
+
+	/// <summary>
+	/// Color-type code of the control: 0 means the control has no color of its own.
+	/// BasicColorControl overrides it to return 2.
+	/// </summary>
+	protected virtual int GetIntColorType()
+	{
+		return 0;
+	}
 
 	/// <summary>
 	/// True while property values live in the local cache rather than in the native object.

@@ -77,7 +77,7 @@ public class TransparentControl : ControlDrawLayer
 			if(__VCL_TMP_Storage__ != null)
 				return (__VCL_TMP_Storage__.Transparent.Get());
 			else if(Get_Own_Handle() != 0)
-				return Vcl.Native.Access.VCL_GetBooleanProperty( Get_Handle(), "Transparent" );
+				return Vcl.Native.Access.VCL_GetBooleanProperty( Get_VCL_Handle(), "Transparent" );
 			else
 				return default(Boolean);
 		}
@@ -90,7 +90,7 @@ public class TransparentControl : ControlDrawLayer
 			if(__VCL_TMP_Storage__ != null)
 				__VCL_TMP_Storage__.Transparent.Set( value );
 			else
-				Vcl.Native.Access.VCL_SetBooleanProperty( Get_Handle(), "Transparent", value );
+				Vcl.Native.Access.VCL_SetBooleanProperty( Get_VCL_Handle(), "Transparent", value );
 		}
 		
 	}
@@ -127,11 +127,11 @@ public class TransparentControl : ControlDrawLayer
 	{
 		try
 		{
-			// InUpdate is held true while defaults are applied; on an exception the control is
-			// disposed rather than the flag being reset.
-			InUpdate = true;
+			// m_InUpdate is raised while defaults are applied; on an exception the control is
+			// disposed rather than the counter being lowered.
+			m_InUpdate++;
 			_VCL_InitializeDefaults(root != null, true);
-			InUpdate = false;
+			m_InUpdate--;
 		}
 		
 		catch
@@ -145,9 +145,9 @@ public class TransparentControl : ControlDrawLayer
 	{
 		try
 		{
-			InUpdate = true;
+			m_InUpdate++;
 			_VCL_InitializeDefaults(root != null, false);
-			InUpdate = false;
+			m_InUpdate--;
 		}
 		
 		catch
@@ -175,9 +175,9 @@ public class TransparentControl : ControlDrawLayer
 	{
 		try
 		{
-			InUpdate = true;
+			m_InUpdate++;
 			_VCL_InitializeDefaults(container != null, false);
-			InUpdate = false;
+			m_InUpdate--;
 		}
 		
 		catch
@@ -191,9 +191,9 @@ public class TransparentControl : ControlDrawLayer
 	{
 		try
 		{
-			InUpdate = true;
+			m_InUpdate++;
 			_VCL_InitializeDefaults(root != null, false);
-			InUpdate = false;
+			m_InUpdate--;
 		}
 		
 		catch

@@ -1,12 +1,9 @@
 using System;
 using Vcl;
-using Vcl.Classes;
 using System.Runtime.InteropServices;
 using System.ComponentModel;
 using System.Drawing.Design;
 
-using Ixvotix.Types;
-using Ixvotix.SignalLab.Initialization;
 using Ixvotix.Design.SignalLabBasic;
 
 namespace Ixvotix.SignalLab

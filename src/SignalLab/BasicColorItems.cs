@@ -1,8 +1,6 @@
 using Vcl;
-using Vcl.Classes;
 using System.Reflection;
 
-using Ixvotix.Types;
 using Ixvotix.SignalLab.Native;
 using Ixvotix.Design.SignalLabBasic;
 

@@ -1,15 +1,11 @@
 using System;
 using System.Runtime;
-using Vcl.Types;
 using System.Windows.Forms;
 using System.Drawing.Design;
 using System.ComponentModel;
 using System.ComponentModel.Design;
 using Vcl;
 using Vcl.Native;
-using Vcl.Interfaces;
-using Vcl.Design;
-using Microsoft.VisualC.StlClr;
 using Ixvotix.SignalLab.Native;
 using Ixvotix.SignalLab.Native.SLBasicGenericComplex;
 namespace Ixvotix.SignalLab
@@ -110,6 +106,17 @@ namespace Ixvotix.SignalLab
     [Browsable(true)]
     public SynchronizeType SynchronizeType
     {
+      get
+      {
+        if(__VCL_TMP_Storage__ != null)
+          return __VCL_TMP_Storage__.SynchronizeType.Get();
+
+        if(Get_Own_Handle() != 0)
+          return (SynchronizeType)Vcl.Native.Access.VCL_GetIntegerProperty(Get_VCL_Handle(), "SynchronizeType");
+
+        return SynchronizeType.None;
+      }
+
       set
       {
         // Before the handle exists, the first assignment creates storage, so design-time values

@@ -9,7 +9,6 @@ using System.Drawing.Design;
 using System.Design;
 using Ixvotix.SignalLab.Native.SLBasicGenericReal;
 using Ixvotix.SignalLab.Native;
-using Ixvotix.SignalLab.Design;
 
 using OpenWire.Proxy;
 using Vcl;
@@ -41,7 +40,7 @@ public class BasicGenericReal : CommonRealFilter
     }
 
   /// <summary>
-  /// A snapshot is taken only once. With a live handle it captures the current base
+  /// A snapshot is taken only once. With a live handle it captures the current
   /// SynchronizeType. Without one the storage is left unassigned.
   /// </summary>
   public override void VCL_PopulateStorage( [MarshalAs( UnmanagedType.U1 )]bool InvalidateHandle )
@@ -53,7 +52,7 @@ public class BasicGenericReal : CommonRealFilter
 
         if( Get_Own_Handle() != 0 )
         {
-          Tmp.SynchronizeType.Set( base.SynchronizeType );
+          Tmp.SynchronizeType.Set( SynchronizeType );
         }
         __VCL_TMP_Storage__ = Tmp;
       }
@@ -107,6 +106,17 @@ public class BasicGenericReal : CommonRealFilter
   [DefaultValue( Ixvotix.SignalLab.SynchronizeType.None )]
   new public Ixvotix.SignalLab.SynchronizeType SynchronizeType
   {
+    get
+    {
+      if( __VCL_TMP_Storage__ != null )
+        return __VCL_TMP_Storage__.SynchronizeType.Get();
+
+      if( Get_Own_Handle() != 0 )
+        return (Ixvotix.SignalLab.SynchronizeType)Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "SynchronizeType" );
+
+      return Ixvotix.SignalLab.SynchronizeType.None;
+    }
+
     // Without a handle, the value is kept in storage, which is created if needed. It also goes to
     // storage while a snapshot is pending, even with a handle. Only when no storage exists is the
     // native "SynchronizeType" integer written.

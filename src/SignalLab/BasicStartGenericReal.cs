@@ -9,7 +9,6 @@ using System.Drawing.Design;
 using System.Design;
 using Ixvotix.SignalLab.Native.SLBasicGenericReal;
 using Ixvotix.SignalLab.Native;
-using Ixvotix.SignalLab.Design;
 
 using OpenWire.Proxy;
 using Vcl;

@@ -1,11 +1,9 @@
 using System;
 using Vcl;
-using Vcl.Classes;
 using System.Runtime.InteropServices;
 using System.ComponentModel;
 using System.Drawing.Design;
 
-using Ixvotix.Types;
 using Ixvotix.SignalLab.Native;
 using Ixvotix.Design.SignalLabBasic;
 

@@ -1,26 +1,5 @@
 using Vcl;
-using Vcl.Types;
-using Vcl.Classes;
-using Vcl.Types.Collections;
-using Vcl.Tmsxbase;
-using Vcl.Stdctrls;
-using Vcl.Mask;
-using Vcl.Comctrls;
-using Vcl.Graphics;
 using System.ComponentModel;
-using Vcl.Controls;
-using Vcl.Buttons;
-using Vcl.Jpeg;
-using Vcl.Imaging;
-using Vcl.Menus;
-using Vcl.Dialogs;
-using Vcl.Extctrls;
-using Vcl.Testregistration;
-using Vcl.Graphicaleditors;
-using Vcl.Forms;
-using Vcl.Editors.Filectrl;
-using Vcl.Editors;
-using Vcl.Editors.Textedit;
 using Ixvotix.SignalLab.Native;
 namespace Ixvotix.SignalLab
 {

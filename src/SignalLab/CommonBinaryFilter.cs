@@ -4,7 +4,6 @@ using Vcl;
 using Vcl.Native;
 using Ixvotix.SignalLab;
 using OpenWire.Proxy;
-using OpenWire.Native;
 
 
 namespace Ixvotix.SignalLab

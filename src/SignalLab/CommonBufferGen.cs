@@ -1,27 +1,6 @@
 using Vcl;
-using Vcl.Types;
-using Vcl.Classes;
-using Vcl.Types.Collections;
-using Vcl.Tmsxbase;
-using Vcl.Stdctrls;
-using Vcl.Mask;
-using Vcl.Comctrls;
-using Vcl.Graphics;
 using System;
 using System.ComponentModel;
-using Vcl.Controls;
-using Vcl.Buttons;
-using Vcl.Jpeg;
-using Vcl.Imaging;
-using Vcl.Menus;
-using Vcl.Dialogs;
-using Vcl.Extctrls;
-using Vcl.Testregistration;
-using Vcl.Graphicaleditors;
-using Vcl.Forms;
-using Vcl.Editors.Filectrl;
-using Vcl.Editors;
-using Vcl.Editors.Textedit;
 using Ixvotix.SignalLab.Native;
 namespace Ixvotix.SignalLab
 {
@@ -70,7 +49,7 @@ namespace Ixvotix.SignalLab
 		{
 			if (__VCL_TMP_Storage__ == null) {
 				__T_VCL_TMP_STORAGE__ __VCL_TMP_STORAGE__ = new __T_VCL_TMP_STORAGE__();
-				if (Get_Own_Handle() != global::System.IntPtr.Zero) {
+				if (Get_Own_Handle() != 0) {
 					// Runs while the field is still null, so the getter reads the live native
 					// value instead of the empty storage.
 					__VCL_TMP_STORAGE__.BufferSize.Set(BufferSize);
@@ -88,7 +67,7 @@ namespace Ixvotix.SignalLab
 		public override void VCL_PopulateFromStorage()
 		{
 			// Without a handle nothing is applied and the storage is kept for a later call.
-			if (Get_Own_Handle() != global::System.IntPtr.Zero) {
+			if (Get_Own_Handle() != 0) {
 				if (__VCL_TMP_Storage__ != null) {
 					__T_VCL_TMP_STORAGE__ _ = __VCL_TMP_Storage__;
 					// Cleared before assigning BufferSize so the setter writes to the native
@@ -154,7 +133,7 @@ namespace Ixvotix.SignalLab
 				int result;
 				if (__VCL_TMP_Storage__ != null) {
 					result = __VCL_TMP_Storage__.BufferSize.Get();
-				} else if (Get_Own_Handle() != global::System.IntPtr.Zero) {
+				} else if (Get_Own_Handle() != 0) {
 					int _v_;
 					_v_ = global::Vcl.Native.Access.VCL_GetIntegerProperty(Get_VCL_Handle(), (@"BufferSize"));
 					result = _v_;
@@ -170,7 +149,7 @@ namespace Ixvotix.SignalLab
 			set
 			{
 				// Without a handle a value is never dropped: storage is created on demand.
-				if (Get_Own_Handle() == global::System.IntPtr.Zero) {
+				if (Get_Own_Handle() == 0) {
 					if (__VCL_TMP_Storage__ == null) {
 						__VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
 					}

@@ -7,7 +7,6 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Design;
 using System.Design;
 using Ixvotix.SignalLab.Native;
-using Ixvotix.SignalLab.Design;
 
 using OpenWire.Proxy;
 using Vcl;

@@ -1,12 +1,10 @@
 using System;
 using Vcl;
-using Vcl.Classes;
 using System.Runtime.InteropServices;
 using System.ComponentModel;
 using System.Drawing.Design;
 using System.Drawing;
 
-using Ixvotix.Types;
 using Ixvotix.SignalLab.Native;
 using Ixvotix.Design.SignalLabBasic;
 
@@ -184,8 +182,8 @@ public class ControlBackground : Vcl.VclProperty
           UseParentColor = other.__VCL_TMP_Storage__.UseParentColor.Get();
         if( other.__VCL_TMP_Storage__.Color.IsAssigned() )
         {
-          Color local_Color = other.__VCL_TMP_Storage__.Color.Get();
-          Color = local_Color;
+          Color local_StoredColor = other.__VCL_TMP_Storage__.Color.Get();
+          Color = local_StoredColor;
         }
         Aborted = false;
         return;
@@ -252,8 +250,8 @@ public class ControlBackground : Vcl.VclProperty
           UseParentColor = other.__VCL_TMP_Storage__.UseParentColor.Get();
         if( other.__VCL_TMP_Storage__.Color.IsAssigned() )
         {
-          Color local_Color = other.__VCL_TMP_Storage__.Color.Get();
-          Color = local_Color;
+          Color local_StoredColor = other.__VCL_TMP_Storage__.Color.Get();
+          Color = local_StoredColor;
         }
         Aborted = false;
         return;

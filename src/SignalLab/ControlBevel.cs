@@ -107,6 +107,20 @@ namespace Ixvotix.SignalLab
 
 		public BevelStyle Style
 		{
+			get
+			{
+				if( __VCL_TMP_Storage__ != null )
+				{
+					return( __VCL_TMP_Storage__.Style.Get() );
+				}
+
+				if( Get_Own_Handle() != 0 )
+				{
+					return( ( BevelStyle )Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "Style" ) );
+				}
+
+				return( BevelStyle.bsLowered );
+			}
 			set
 			{
 				// With no handle and no buffer there is nowhere to send the value, so a buffer is
@@ -530,6 +544,20 @@ namespace Ixvotix.SignalLab
 
 		public new BevelStyle Style
 		{
+			get
+			{
+				if( __VCL_TMP_Storage__ != null )
+				{
+					return( __VCL_TMP_Storage__.Style.Get() );
+				}
+
+				if( Get_Own_Handle() != 0 )
+				{
+					return( ( BevelStyle )Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "Style" ) );
+				}
+
+				return( BevelStyle.bsRaised );
+			}
 			set
 			{
 				if(( Get_Own_Handle() == 0 ) && ( __VCL_TMP_Storage__ == null ))

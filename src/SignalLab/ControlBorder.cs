@@ -122,6 +122,16 @@ public class ControlBorder : BasicControlBorder
 	[System.ComponentModel.Editor( typeof( Ixvotix.Design.SignalLabBasic.LocalPropertyEditor ), typeof( System.Drawing.Design.UITypeEditor ) )]
 	public BorderShape Shape
 	{
+		get
+		{
+			if( __VCL_TMP_Storage__ != null )
+				return __VCL_TMP_Storage__.Shape.Get();
+
+			if( 0 != this.Get_Own_Handle() )
+				return (BorderShape)Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "Shape" );
+
+			return BorderShape.None;
+		}
 		set
 		{
 			// With no handle and no storage, storage is created on demand so the value is never

@@ -42,6 +42,17 @@ namespace Ixvotix.SignalLab
 		[DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Visible)]
 		public CoordinateMode CoordinateMode
 		{
+			get
+			{
+				if( __VCL_TMP_Storage__ != null )
+					return __VCL_TMP_Storage__.CoordinateMode.Get();
+				
+				if( Get_Own_Handle() != 0 )
+					return (CoordinateMode)Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "CoordinateMode" );
+
+				return CoordinateMode.FromOffset;
+			}
+			
 			set
 			{
 				// Storage is created only while there is no handle; otherwise the value is sent to

@@ -41,6 +41,17 @@ namespace Ixvotix.SignalLab
 		[Description("Specifies the mode (samples or time) of the delay.")]
 		public DelayMode Mode
 		{
+			get
+			{
+				if( __VCL_TMP_Storage__ != null )
+					return __VCL_TMP_Storage__.Mode.Get();
+				
+				if( Get_Own_Handle() != 0 )
+					return (DelayMode)Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "Mode" );
+
+				return DelayMode.Samples;
+			}
+			
 			set
 			{
 				// Storage is created only when there is no handle; otherwise the value is sent to

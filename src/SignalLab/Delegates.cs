@@ -19,4 +19,9 @@ namespace Ixvotix.SignalLab
 	public delegate void TextCaptionEvent( object Sender, TextCaptionEventArgs Args );
 	public delegate void WarningEvent( object Sender, WarningEventArgs Args );
 	public delegate void WinNotifyEvent( object Sender, WinNotifyEventArgs Args );
+	public delegate void RealBufferGenEvent( object Sender, RealBufferEventArgs Args );
+	public delegate void BlockBufferGenEvent( object Sender, BlockBufferEventArgs Args );
+	public delegate void ProcessRealNotify( object Sender, RealBufferEventArgs Args );
+	public delegate void ProcessBlockNotify( object Sender, BlockBufferEventArgs Args );
+	public delegate void ProcessRealMatrixNotify( object Sender, RealMatrixBufferEventArgs Args );
 }

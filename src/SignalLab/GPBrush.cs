@@ -280,8 +280,19 @@ namespace Ixvotix.SignalLab
 		[Editor( typeof(LocalPropertyEditor), typeof(UITypeEditor) )]
 		public GPLinerGradientBrushMode LinearGradientMode
 		{
-			// The property is write-only here. The copy constructors read it from another brush,
-			// so a getter must come from elsewhere for that to compile.
+			get 
+			{ 
+				if( __VCL_TMP_Storage__ != null )
+					return __VCL_TMP_Storage__.LinearGradientMode.Get();
+
+				if( Get_Own_Handle() != 0 )
+				{
+					int AValue = Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "LinearGradientMode" );
+					return ( GPLinerGradientBrushMode ) AValue;
+				}
+
+				return GPLinerGradientBrushMode.BackwardDiagonal;
+			}
 			set
 			{
 				if( ( Get_Own_Handle() == 0 ) && ( __VCL_TMP_Storage__ == null ) )

@@ -6,14 +6,6 @@ using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
-using Ixvotix.PascalTypes.Runtime;
-
-using Ixvotix.Interop.BDS;
-using Ixvotix.Interop.Boost;
-using Ixvotix.Interop.DotNet;
-using Ixvotix.Interop.Delphi;
-using Ixvotix.Interop.VCL;
-
 using Ixvotix.SignalLab.Native;
 
 namespace Ixvotix.SignalLab

@@ -10,7 +10,6 @@ using System.Drawing.Design;
 using System.Design;
 using Ixvotix.SignalLab.Native.SLGenericReal;
 using Ixvotix.SignalLab.Native;
-using Ixvotix.SignalLab.Design;
 
 using OpenWire.Proxy;
 using Vcl;

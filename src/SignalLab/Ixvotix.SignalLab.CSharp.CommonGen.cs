@@ -241,6 +241,24 @@ namespace Ixvotix.SignalLab
     [System.ComponentModel.Browsable(true)]
     public ClockSource ClockSource
     {
+      get
+      {
+        ClockSource result;
+        if(__VCL_TMP_Storage__ != null)
+          result = __VCL_TMP_Storage__.ClockSource.Get();
+        else
+        {
+          if(Get_Own_Handle() != 0)
+          {
+            result = (ClockSource)Vcl.Native.Access.VCL_GetIntegerProperty(Get_VCL_Handle(), "ClockSource");
+          }
+          else
+            result = ClockSource.csInternal;
+        }
+
+        return result;
+      }
+
       set
       {
         if(Get_Own_Handle() == 0 && __VCL_TMP_Storage__ == null)

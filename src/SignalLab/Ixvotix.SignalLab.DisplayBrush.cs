@@ -111,7 +111,17 @@ public override void VCL_PopulateFromStorage()
 [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
  public BrushStyle Style
 {
-    // Style has no getter, so copying reads it through the other instance's storage only.
+    // TSLDisplayBrush has no GetStyle, so the native value is read back from the "Style" property.
+    get
+    {
+		if( __VCL_TMP_Storage__ != null )
+            return __VCL_TMP_Storage__.Style.Get();
+
+        if( Get_Own_Handle() != 0 )
+			return (BrushStyle)Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "Style" );
+
+        return default( BrushStyle );
+    }
     set
     {
         if( ( Get_Own_Handle() == 0 ) && ( __VCL_TMP_Storage__ == null ))

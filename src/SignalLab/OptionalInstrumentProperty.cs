@@ -17,7 +17,7 @@ namespace Ixvotix.SignalLab
 		/// </summary>
 		private class __T_VCL_TMP_STORAGE__
 		{ // Temporary Storage Class
-			public Ixvotix.Vcl.VclTmpStorage<bool>	Visible;
+			public Vcl.VclTmpStorage<bool>	Visible;
 		}
 		private __T_VCL_TMP_STORAGE__	__VCL_TMP_Storage__;
 

@@ -91,6 +91,16 @@ public class RectControlBorder : ControlBorder
 	[System.ComponentModel.Editor( typeof( Ixvotix.Design.SignalLabBasic.LocalPropertyEditor ), typeof( System.Drawing.Design.UITypeEditor ) )]
 	public BorderShape Shape
 	{
+		get
+		{
+			if( __VCL_TMP_Storage__ != null )
+				return __VCL_TMP_Storage__.Shape.Get();
+
+			if( 0 != this.Get_Own_Handle() )
+				return (BorderShape)Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "Shape" );
+
+			return BorderShape.Rect;
+		}
 		set
 		{
 			// Storage is created on demand so a set before the handle exists is kept, not sent to

@@ -95,6 +95,23 @@ namespace Ixvotix.SignalLab
         [DefaultValue(GPBlendShapeType.btLinear), Browsable(true), DesignerSerializationVisibility(DesignerSerializationVisibility.Visible), Description("Specifies the shape type of the blend."), Editor(typeof(Ixvotix.Design.SignalLabBasic.LocalPropertyEditor), typeof(System.Drawing.Design.UITypeEditor))]
         public GPBlendShapeType ShapeType
         {
+            get
+            {
+                GPBlendShapeType valor;
+                if (__VCL_TMP_Storage__ != null)
+                {
+                    valor = __VCL_TMP_Storage__.ShapeType.Get();
+                }
+                else if (Get_Own_Handle() != 0)
+                {
+                    valor = (GPBlendShapeType) Access.VCL_GetIntegerProperty(Get_VCL_Handle(), "ShapeType");
+                }
+                else
+                {
+                    valor = GPBlendShapeType.btLinear;
+                }
+                return valor;
+            }
             set
             {
                 // With no handle, the first assignment creates the cache so the value is kept

@@ -201,7 +201,16 @@ namespace Ixvotix.SignalLab
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
 		public SynchronizeType SynchronizeType
 		{
-			get { return Get_SynchronizeType(); }
+			get
+			{
+				if (__VCL_TMP_Storage__ != null)
+					return __VCL_TMP_Storage__.SynchronizeType.Get();
+
+				if (Get_Own_Handle() != 0)
+					return (SynchronizeType)Vcl.Native.Access.VCL_GetIntegerProperty(Get_VCL_Handle(), "SynchronizeType");
+
+				return default(SynchronizeType);
+			}
 			// With no handle, storage is created and the value cached. While storage exists every
 			// write is cached, even with a handle; otherwise the enum goes to the native side as
 			// an integer.

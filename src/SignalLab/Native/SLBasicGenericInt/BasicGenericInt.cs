@@ -1,15 +1,11 @@
 using System;
 using System.Runtime;
-using Vcl.Types;
 using System.Windows.Forms;
 using System.Drawing.Design;
 using System.ComponentModel;
 using System.ComponentModel.Design;
 using Vcl;
 using Vcl.Native;
-using Vcl.Interfaces;
-using Vcl.Design;
-using Microsoft.VisualC.StlClr;
 using Ixvotix.SignalLab.Native;
 namespace Ixvotix.SignalLab.Native.SLBasicGenericInt
 {
@@ -183,6 +179,17 @@ namespace Ixvotix.SignalLab
     [Description("Type of thread buffer synchronization.")]
     public SynchronizeType SynchronizeType
     {
+      get
+      {
+        if(__VCL_TMP_Storage__ != null)
+          return __VCL_TMP_Storage__.SynchronizeType.Get();
+
+        if(Get_Own_Handle() != 0)
+          return (SynchronizeType)Vcl.Native.Access.VCL_GetIntegerProperty(Get_VCL_Handle(), "SynchronizeType");
+
+        return SynchronizeType.None;
+      }
+
       set
       {
         // Values set before the native object exists are kept in storage until

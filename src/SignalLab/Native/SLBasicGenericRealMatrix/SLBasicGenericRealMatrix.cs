@@ -119,6 +119,14 @@ namespace Ixvotix.SignalLab
 		[DefaultValue( default( SynchronizeType ) )]
 		public SynchronizeType SynchronizeType
 		{
+			get
+			{
+				if ( __VCL_TMP_Storage__ != null )
+					return __VCL_TMP_Storage__.SynchronizeType.Get();
+				if ( Get_Own_Handle() != 0 )
+					return (SynchronizeType) Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "SynchronizeType" );
+				return default( SynchronizeType );
+			}
 			set
 			{
 				// Until a native handle exists, the value is only buffered in a temporary storage.
