@@ -3,6 +3,7 @@
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;
+using System.IO;
 using Vcl;
 
 namespace Ixvotix.SignalLab.Native
@@ -25,38 +26,44 @@ namespace Ixvotix.SignalLab.Native
 				NativeEngine.SetValue(h, "Image", new Bitmap(image));
 		}
 
+		/// <summary>
+		/// Saves in the format whose encoder names the file's extension.
+		/// </summary>
 		public static void SaveToFile(int h, string FileName)
 		{
-			ImageOf(h).Save(FileName);
+			string extension = "*" + Path.GetExtension(FileName).ToUpperInvariant();
+			foreach (ImageCodecInfo encoder in ImageCodecInfo.GetImageEncoders())
+				if (Array.IndexOf(encoder.FilenameExtension.Split(';'), extension) >= 0)
+				{
+					SaveToFile(h, FileName, encoder.FormatDescription);
+					return;
+				}
+
+			throw new ArgumentException("No image format saves files named " + FileName + ".", "FileName");
 		}
 
+		/// <summary>
+		/// Saves through the encoder of that format name (one GetFormats lists).
+		/// </summary>
 		public static void SaveToFile(int h, string FileName, string Format)
 		{
-			ImageOf(h).Save(FileName, FormatOf(Format));
+			foreach (ImageCodecInfo encoder in ImageCodecInfo.GetImageEncoders())
+				if (string.Equals(encoder.FormatDescription, Format, StringComparison.OrdinalIgnoreCase))
+				{
+					ImageOf(h).Save(FileName, encoder, null);
+					return;
+				}
+
+			throw new ArgumentException("Unknown image format " + Format + ".", "Format");
 		}
 
+		/// <summary>
+		/// The formats System.Drawing has an encoder for.
+		/// </summary>
 		public static void GetFormats(int h, Strings AFormats)
 		{
-			foreach (string format in m_Formats)
-				AFormats.Add(format);
-		}
-
-		static readonly string[] m_Formats = { "bmp", "gif", "jpeg", "png", "tiff" };
-
-		static ImageFormat FormatOf(string AFormat)
-		{
-			switch (AFormat.ToLowerInvariant())
-			{
-				case "bmp": return ImageFormat.Bmp;
-				case "gif": return ImageFormat.Gif;
-				case "jpg":
-				case "jpeg": return ImageFormat.Jpeg;
-				case "png": return ImageFormat.Png;
-				case "tif":
-				case "tiff": return ImageFormat.Tiff;
-			}
-
-			throw new ArgumentException("Unknown image format " + AFormat + ".", "Format");
+			foreach (ImageCodecInfo encoder in ImageCodecInfo.GetImageEncoders())
+				AFormats.Add(encoder.FormatDescription);
 		}
 	}
 }
