@@ -1,6 +1,9 @@
 // Stand-in for the native control under the visual instruments (ControlDrawLayer): a Windows
 // Forms Control that owns an object in the native engine stand-in, opened by the subclass as
-// components open theirs. Drawing of the instrument is the native renderer's and is not rebuilt.
+// components open theirs. It turns the window's click, double click, key and mouse input into the
+// native events of that object, with native-style arguments, as the native control raises them.
+// Drawing of the instrument is the native renderer's and is not rebuilt.
+using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Ixvotix.SignalLab.Native;
@@ -66,6 +69,114 @@ namespace Ixvotix.SignalLab
 		public int Get_VCL_Handle()
 		{
 			return Get_Own_Handle();
+		}
+
+		/// <summary>
+		/// The dispatcher registered as that native event of this control's object, or null.
+		/// </summary>
+		T NativeEvent<T>(string AEventName) where T : class
+		{
+			return NativeEngine.EventOf<T>(Get_Own_Handle(), AEventName);
+		}
+
+		/// <summary>
+		/// The native shift state: Shift, Alt, Ctrl, then the left, right and middle buttons.
+		/// </summary>
+		static byte ShiftOf(Keys AKeys, MouseButtons AButtons)
+		{
+			int shift = 0;
+			if ((AKeys & Keys.Shift) != 0) shift |= 1;
+			if ((AKeys & Keys.Alt) != 0) shift |= 2;
+			if ((AKeys & Keys.Control) != 0) shift |= 4;
+			if ((AButtons & MouseButtons.Left) != 0) shift |= 8;
+			if ((AButtons & MouseButtons.Right) != 0) shift |= 16;
+			if ((AButtons & MouseButtons.Middle) != 0) shift |= 32;
+			return (byte)shift;
+		}
+
+		void RaiseNotify(string AEventName)
+		{
+			_EventHandlerBase_ dispatcher = NativeEvent<_EventHandlerBase_>(AEventName);
+			if (dispatcher != null)
+				dispatcher.Delegate(Get_Own_Handle());
+		}
+
+		void RaiseKey(string AEventName, KeyEventArgs e)
+		{
+			_KeyEventHandlerBase_ dispatcher = NativeEvent<_KeyEventHandlerBase_>(AEventName);
+			ushort key = (ushort)e.KeyCode;
+			if (dispatcher != null)
+				dispatcher.Delegate(Get_Own_Handle(), ref key, ShiftOf(e.Modifiers, MouseButtons));
+		}
+
+		/// <summary>
+		/// The native control knows only the left, right and middle buttons.
+		/// </summary>
+		void RaiseMouse(string AEventName, MouseEventArgs e)
+		{
+			_MouseEventHandlerBase_ dispatcher = NativeEvent<_MouseEventHandlerBase_>(AEventName);
+			if (dispatcher == null)
+				return;
+
+			if (e.Button == MouseButtons.Left)
+				dispatcher.Delegate(Get_Own_Handle(), Vcl.MouseButton.Left, ShiftOf(ModifierKeys, MouseButtons), e.X, e.Y);
+			else if (e.Button == MouseButtons.Right)
+				dispatcher.Delegate(Get_Own_Handle(), Vcl.MouseButton.Right, ShiftOf(ModifierKeys, MouseButtons), e.X, e.Y);
+			else if (e.Button == MouseButtons.Middle)
+				dispatcher.Delegate(Get_Own_Handle(), Vcl.MouseButton.Middle, ShiftOf(ModifierKeys, MouseButtons), e.X, e.Y);
+		}
+
+		protected override void OnClick(EventArgs e)
+		{
+			base.OnClick(e);
+			RaiseNotify("OnClick");
+		}
+
+		protected override void OnDoubleClick(EventArgs e)
+		{
+			base.OnDoubleClick(e);
+			RaiseNotify("OnDblClick");
+		}
+
+		protected override void OnKeyDown(KeyEventArgs e)
+		{
+			base.OnKeyDown(e);
+			RaiseKey("OnKeyDown", e);
+		}
+
+		protected override void OnKeyUp(KeyEventArgs e)
+		{
+			base.OnKeyUp(e);
+			RaiseKey("OnKeyUp", e);
+		}
+
+		protected override void OnKeyPress(KeyPressEventArgs e)
+		{
+			base.OnKeyPress(e);
+			_KeyPressEventHandlerBase_ dispatcher = NativeEvent<_KeyPressEventHandlerBase_>("OnKeyPress");
+			sbyte key = unchecked((sbyte)e.KeyChar);
+			if (dispatcher != null)
+				dispatcher.Delegate(Get_Own_Handle(), ref key);
+		}
+
+		protected override void OnMouseDown(MouseEventArgs e)
+		{
+			base.OnMouseDown(e);
+			RaiseMouse("OnMouseDown", e);
+		}
+
+		protected override void OnMouseUp(MouseEventArgs e)
+		{
+			base.OnMouseUp(e);
+			RaiseMouse("OnMouseUp", e);
+		}
+
+		protected override void OnMouseMove(MouseEventArgs e)
+		{
+			base.OnMouseMove(e);
+			_MouseMoveEventHandlerBase_ dispatcher = NativeEvent<_MouseMoveEventHandlerBase_>("OnMouseMove");
+			if (dispatcher != null)
+				dispatcher.Delegate(Get_Own_Handle(), ShiftOf(ModifierKeys, MouseButtons), e.X, e.Y);
 		}
 
 		protected override void Dispose(bool disposing)

@@ -21,12 +21,13 @@ namespace Ixvotix.SignalLab.Native.ULBasicControl
 
 		public void RemoveReff( int aHandle, string aEventName, MouseEventHandler aDelegate )
 		{
-			// Removal takes effect only when null is passed; a non-null delegate leaves the hookup
-			// in place.
+			// Null drops the native link; a non-null list replaces the stored callback.
 			if( aDelegate == null )
 			{
 				base.ClearReff( aHandle, aEventName );
 			}
+			else
+				mCallBack = aDelegate;
 		}
 
 		public void CheckReff( int aHandle, string aEventName, MouseEventHandler aDelegate )

@@ -1,0 +1,98 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using Ixvotix.SignalLab;
+using Xunit;
+
+namespace SignalLab.Tests
+{
+	public class BasicControlTests
+	{
+		const int WM_KEYDOWN = 0x0100, WM_CHAR = 0x0102, WM_MOUSEMOVE = 0x0200, WM_LBUTTONDOWN = 0x0201, WM_LBUTTONUP = 0x0202, WM_RBUTTONDOWN = 0x0204;
+
+		/// <summary>
+		/// A control of a package: it opens its native object, as the package's controls do.
+		/// </summary>
+		class MeterControl : BasicColorControl
+		{
+			public void Open()
+			{
+				OpenVcl("TTestMeter", false, true);
+			}
+
+			public void Send(int AMessage, int AWParam, int ALParam)
+			{
+				Message message = Message.Create(Handle, AMessage, (IntPtr)AWParam, (IntPtr)ALParam);
+				WndProc(ref message);
+			}
+		}
+
+		static Form Show(MeterControl control)
+		{
+			var form = new Form();
+			control.Bounds = new Rectangle(10, 10, 100, 80);
+			form.Controls.Add(control);
+			form.Show();
+			Application.DoEvents();
+			return form;
+		}
+
+		[Fact]
+		public void WindowInputReachesTheEventHandlers()
+		{
+			var control = new MeterControl();
+			var seen = new List<string>();
+			control.Click += (sender, args) => seen.Add("click " + (sender == control));
+			control.KeyDown += (sender, args) => seen.Add("down " + args.KeyCode);
+			control.KeyPress += (sender, args) => seen.Add("press " + args.KeyChar);
+			control.MouseMove += (sender, args) => seen.Add("move " + args.X + "," + args.Y);
+			control.MouseUp += (sender, args) => seen.Add("up " + args.Button + " " + args.X + "," + args.Y);
+			MouseEventHandler removed = (sender, args) => seen.Add("removed");
+			control.MouseDown += removed;
+			control.MouseDown += (sender, args) => seen.Add("mousedown " + args.Button + " " + args.X + "," + args.Y);
+			control.Open();
+			control.MouseDown -= removed;
+			using (Form form = Show(control))
+			{
+				control.Send(WM_KEYDOWN, (int)Keys.A, 0);
+				control.Send(WM_CHAR, 'a', 0);
+				control.Send(WM_MOUSEMOVE, 0, 5 | 7 << 16);
+				control.Send(WM_RBUTTONDOWN, 2, 3 | 4 << 16);
+				control.Send(WM_LBUTTONDOWN, 1, 5 | 7 << 16);
+				control.Send(WM_LBUTTONUP, 0, 5 | 7 << 16);
+			}
+
+			Assert.Equal(new[] { "down A", "press a", "move 5,7", "mousedown Right 3,4", "mousedown Left 5,7", "click True", "up Left 5,7" }, seen);
+		}
+
+		[Fact]
+		public void PropertiesAreKeptBeforeAndAfterTheNativeObject()
+		{
+			var control = new MeterControl();
+			Assert.True(control.AntiAlias);
+			control.AntiAlias = false;
+			control.Transparent = true;
+			control.Visible = true;
+			control.Open();
+			Assert.False(control.AntiAlias);
+			Assert.True(control.Transparent);
+			Assert.True(control.Visible);
+
+			control.AntiAlias = true;
+			control.Transparent = false;
+			control.Visible = false;
+			Assert.True(control.AntiAlias);
+			Assert.False(control.Transparent);
+			Assert.False(control.Visible);
+
+			using (Form form = Show(control))
+			{
+				int invalidated = 0;
+				control.Invalidated += (sender, args) => invalidated++;
+				control.InvalidateBackground();
+				Assert.Equal(1, invalidated);
+			}
+		}
+	}
+}
