@@ -40,8 +40,9 @@ public partial class BasicControl : TransparentControl
 	__T_VCL_TMP_STORAGE__	__VCL_TMP_Storage__;
 
 	/// <summary>
-	/// Color-type code of the control: 0 means the control has no color of its own.
-	/// BasicColorControl overrides it to return 2.
+	/// Color-type code of the control, which BasicColorControl overrides to return 2. The part of
+	/// this partial class that gave its meaning is missing and nothing here reads it, so the 0
+	/// returned here is only a placeholder.
 	/// </summary>
 	protected virtual int GetIntColorType()
 	{
