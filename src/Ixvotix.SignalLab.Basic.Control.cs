@@ -40,9 +40,7 @@ public partial class BasicControl : TransparentControl
 	__T_VCL_TMP_STORAGE__	__VCL_TMP_Storage__;
 
 	/// <summary>
-	/// Color-type code of the control, which BasicColorControl overrides to return 2. The part of
-	/// this partial class that gave its meaning is missing and nothing here reads it, so the 0
-	/// returned here is only a placeholder.
+	/// Color-type code of the control; BasicColorControl overrides it to return 2.
 	/// </summary>
 	protected virtual int GetIntColorType()
 	{
