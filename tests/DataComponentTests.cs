@@ -1,0 +1,179 @@
+using System.Collections.Generic;
+using System.Threading;
+using Ixvotix.SignalLab;
+using Ixvotix.SignalLab.Native;
+using Xunit;
+
+namespace SignalLab.Tests
+{
+	public class DataComponentTests
+	{
+		[Fact]
+		public void BinaryGeneratorFillsABufferOfBufferSizeBytesForTheConnectedFilter()
+		{
+			var generator = new GenericGen();
+			var filter = new GenericFilter();
+			generator.BufferSize = 3;
+			generator.OutputPin.Connect(filter.InputPin);
+			generator.Generate += (sender, args) =>
+			{
+				for (int i = 0; i < args.Buffer.Size; i++)
+					args.Buffer[i] = (byte)(i + 7);
+			};
+			var received = new List<byte>();
+			filter.ProcessData += (sender, args) =>
+			{
+				for (int i = 0; i < args.Buffer.Size; i++)
+					received.Add(args.Buffer[i]);
+			};
+
+			generator.Pump();
+			generator.Enabled = false;
+			generator.Pump();
+
+			Assert.Equal(new byte[] { 7, 8, 9 }, received);
+		}
+
+		[Fact]
+		public void BinaryFilterSendsItsResultOnAndDisabledPassesItsInputUnchanged()
+		{
+			var source = new GenericFilter();
+			var filter = new GenericFilter();
+			var next = new GenericFilter();
+			source.OutputPin.Connect(filter.InputPin);
+			filter.OutputPin.Connect(next.InputPin);
+			int processed = 0;
+			filter.ProcessData += (sender, args) =>
+			{
+				processed++;
+				var inverted = new BlockBuffer(args.Buffer.Size);
+				for (int i = 0; i < args.Buffer.Size; i++)
+					inverted[i] = (byte)~args.Buffer[i];
+				((GenericFilter)sender).SendData(inverted);
+			};
+			var received = new List<byte>();
+			next.ProcessData += (sender, args) => received.Add(args.Buffer[0]);
+			var buffer = new BlockBuffer(1);
+			buffer[0] = 0x0F;
+
+			source.SendData(buffer);
+			filter.Enabled = false;
+			source.SendData(buffer);
+
+			Assert.Equal(1, processed);
+			Assert.Equal(new byte[] { 0xF0, 0x0F }, received);
+		}
+
+		[Fact]
+		public void MatrixFilterSendsItsResultOnAndDisabledPassesItsInputUnchanged()
+		{
+			var source = new GenericRealMatrix();
+			var filter = new GenericRealMatrix();
+			var next = new GenericRealMatrix();
+			source.OutputPin.Connect(filter.InputPin);
+			filter.OutputPin.Connect(next.InputPin);
+			int processed = 0;
+			filter.ProcessData += (sender, args) =>
+			{
+				processed++;
+				var doubled = new RealMatrixBuffer(1, 1);
+				doubled[0, 0] = args.Buffer[0, 0] * 2;
+				((GenericRealMatrix)sender).SendData(doubled);
+			};
+			var received = new List<double>();
+			next.ProcessData += (sender, args) => received.Add(args.Buffer[0, 0]);
+			var buffer = new RealMatrixBuffer(1, 1);
+			buffer[0, 0] = 3;
+
+			source.SendData(buffer);
+			filter.Enabled = false;
+			source.SendData(buffer);
+
+			Assert.Equal(1, processed);
+			Assert.Equal(new double[] { 6, 3 }, received);
+		}
+
+		[Fact]
+		public void PairSendsOneMatrixOnceEachInputHasABufferAndWaitsForTheNextSet()
+		{
+			var first = new GenericRealGen();
+			var second = new GenericRealGen();
+			var pair = new Pair();
+			var matrix = new GenericRealMatrix();
+			first.BufferSize = 2;
+			second.BufferSize = 2;
+			first.OutputPin.Connect(pair.InputPins[0]);
+			second.OutputPin.Connect(pair.InputPins[1]);
+			pair.OutputPin.Connect(matrix.InputPin);
+			double value = 0;
+			RealBufferGenEvent ramp = (sender, args) =>
+			{
+				for (int i = 0; i < args.Buffer.Size; i++)
+					args.Buffer[i] = ++value;
+			};
+			first.Generate += ramp;
+			second.Generate += ramp;
+			var received = new List<double[,]>();
+			matrix.ProcessData += (sender, args) =>
+			{
+				var rows = new double[args.Buffer.Rows, args.Buffer.Cols];
+				for (int i = 0; i < args.Buffer.Rows; i++)
+					for (int j = 0; j < args.Buffer.Cols; j++)
+						rows[i, j] = args.Buffer[i, j];
+				received.Add(rows);
+			};
+
+			first.Pump();
+			first.Pump();
+			Assert.Empty(received);
+			second.Pump();
+			Assert.Single(received);
+			second.Pump();
+
+			Assert.Equal(new double[,] { { 1, 2 }, { 5, 6 } }, received[0]);
+			Assert.Equal(new double[,] { { 3, 4 }, { 7, 8 } }, received[1]);
+		}
+
+		[Fact]
+		public void StartPumpsOnATimerUntilStopAndFiltersPassStartAndStopOnlyWhenTold()
+		{
+			var generator = new GenericGen();
+			var filter = new GenericFilter();
+			var next = new GenericFilter();
+			generator.BufferSize = 16;
+			generator.SampleRate = 16000;
+			generator.OutputPin.Connect(filter.InputPin);
+			filter.OutputPin.Connect(next.InputPin);
+			var events = new List<string>();
+			generator.Started += (sender, args) => events.Add("generator started " + args.SampleRate);
+			generator.Stopped += (sender, args) => events.Add("generator stopped");
+			filter.Started += (sender, args) => events.Add("filter started " + args.SampleRate);
+			filter.Stopped += (sender, args) => events.Add("filter stopped");
+			next.Started += (sender, args) => events.Add("next started " + args.SampleRate);
+			next.Stopped += (sender, args) => events.Add("next stopped");
+			int buffers = 0;
+			var pumped = new ManualResetEventSlim();
+			filter.ProcessData += (sender, args) =>
+			{
+				if (Interlocked.Increment(ref buffers) == 3)
+					pumped.Set();
+			};
+
+			generator.Start();
+			Assert.True(pumped.Wait(5000));
+			generator.Stop();
+			int afterStop = buffers;
+			Thread.Sleep(50);
+			Assert.Equal(afterStop, buffers);
+			Assert.Equal(16000, filter.SampleRate);
+
+			filter.SendStartCommand(500);
+			filter.SendStopCommand();
+			filter.ClearQueue();
+
+			Assert.Equal(new[] { "generator started 16000", "filter started 16000", "generator stopped",
+				"filter stopped", "next started 500", "next stopped" }, events);
+			Assert.Equal(500, next.SampleRate);
+		}
+	}
+}
