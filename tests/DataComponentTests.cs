@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Threading;
 using Ixvotix.SignalLab;
@@ -174,6 +175,58 @@ namespace SignalLab.Tests
 			Assert.Equal(new[] { "generator started 16000", "filter started 16000", "generator stopped",
 				"filter stopped", "next started 500", "next stopped" }, events);
 			Assert.Equal(500, next.SampleRate);
+		}
+
+		[Fact]
+		public void HandlersAddedBeforeTheNativeObjectAreRegisteredByCheckReffAndARemovedOneIsNoLongerCalled()
+		{
+			var generator = new GenericGen();
+			int handle = generator.Get_Own_Handle();
+			var calls = new List<string>();
+			EventHandler first = (sender, args) => calls.Add("first");
+			EventHandler second = (sender, args) => calls.Add("second");
+			var dispatcher = new Ixvotix.SignalLab.Native.SLCommonGen._EventHandler_(generator);
+
+			dispatcher.AddReff(0, "OnStop", first + second);
+			generator.Stop();
+			Assert.Empty(calls);
+
+			dispatcher.CheckReff(handle, "OnStop", first + second);
+			dispatcher.RemoveReff(handle, "OnStop", second);
+			generator.Stop();
+			dispatcher.RemoveReff(handle, "OnStop", null);
+			generator.Stop();
+
+			Assert.Equal(new[] { "second" }, calls);
+		}
+
+		[Fact]
+		public void RemovedStartAndStopHandlersAreNoLongerCalled()
+		{
+			var generator = new GenericGen();
+			var source = new GenericRealMatrix();
+			var matrix = new GenericRealMatrix();
+			generator.SampleRate = 1;
+			source.OutputPin.Connect(matrix.InputPin);
+			var calls = new List<string>();
+			StartNotify removedStart = (sender, args) => calls.Add("removed");
+			EventHandler removed = (sender, args) => calls.Add("removed");
+			generator.Started += removedStart;
+			generator.Started += (sender, args) => calls.Add("generator started");
+			matrix.Started += removed;
+			matrix.Started += (sender, args) => calls.Add("matrix started");
+			matrix.Stopped += removed;
+			matrix.Stopped += (sender, args) => calls.Add("matrix stopped");
+
+			generator.Started -= removedStart;
+			matrix.Started -= removed;
+			matrix.Stopped -= removed;
+			generator.Start();
+			generator.Stop();
+			source.SendStartCommand();
+			source.SendStopCommand();
+
+			Assert.Equal(new[] { "generator started", "matrix started", "matrix stopped" }, calls);
 		}
 	}
 }

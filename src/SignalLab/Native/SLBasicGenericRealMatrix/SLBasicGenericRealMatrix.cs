@@ -39,9 +39,10 @@ namespace Ixvotix.SignalLab.Native.SLBasicGenericRealMatrix
 		{
 			// The native hook is cleared only when no handlers remain, since the owner passes the
 			// delegate left after removal. While any handler is attached, the hook stays
-			// registered and still holds the last chain given to AddReff.
+			// registered and holds the handlers left.
 			if( aDelegate == null )
 				base.ClearReff( aHandle, aEventName );
+			else mCallBack = aDelegate;
 		}
 		public void CheckReff( int aHandle, String aEventName, EventHandler aDelegate )
 		{

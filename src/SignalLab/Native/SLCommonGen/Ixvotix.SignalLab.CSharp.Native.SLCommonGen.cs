@@ -32,6 +32,7 @@ namespace Ixvotix.SignalLab.Native.SLCommonGen
       {
         base.ClearReff(aHandle, aEventName);
       }
+      else mCallBack = aDelegate;
     }
 
     public void CheckReff(int aHandle, string aEventName, System.EventHandler aDelegate)
@@ -72,6 +73,7 @@ namespace Ixvotix.SignalLab.Native.SLCommonGen
       {
         base.ClearReff(aHandle, aEventName);
       }
+      else mCallBack = aDelegate;
     }
 
     public void CheckReff(int aHandle, string aEventName, Ixvotix.SignalLab.StartNotify aDelegate)
