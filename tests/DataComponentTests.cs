@@ -206,8 +206,10 @@ namespace SignalLab.Tests
 			var generator = new GenericGen();
 			var source = new GenericRealMatrix();
 			var matrix = new GenericRealMatrix();
+			var real = new GenericReal();
 			generator.SampleRate = 1;
 			source.OutputPin.Connect(matrix.InputPin);
+			generator.OutputPin.Connect(real.InputPin);
 			var calls = new List<string>();
 			StartNotify removedStart = (sender, args) => calls.Add("removed");
 			EventHandler removed = (sender, args) => calls.Add("removed");
@@ -217,8 +219,14 @@ namespace SignalLab.Tests
 			matrix.Started += (sender, args) => calls.Add("matrix started");
 			matrix.Stopped += removed;
 			matrix.Stopped += (sender, args) => calls.Add("matrix stopped");
+			real.Started += removedStart;
+			real.Started += (sender, args) => calls.Add("real started");
+			real.Stopped += removed;
+			real.Stopped += (sender, args) => calls.Add("real stopped");
 
 			generator.Started -= removedStart;
+			real.Started -= removedStart;
+			real.Stopped -= removed;
 			matrix.Started -= removed;
 			matrix.Stopped -= removed;
 			generator.Start();
@@ -226,7 +234,7 @@ namespace SignalLab.Tests
 			source.SendStartCommand();
 			source.SendStopCommand();
 
-			Assert.Equal(new[] { "generator started", "matrix started", "matrix stopped" }, calls);
+			Assert.Equal(new[] { "generator started", "real started", "real stopped", "matrix started", "matrix stopped" }, calls);
 		}
 	}
 }

@@ -45,6 +45,8 @@ public class _EventHandler_ : _EventHandlerBase_
         {
           if( aDelegate == null )
             ClearReff( aHandle, aEventName ); // Unregister
+          else
+            mCallBack = aDelegate;
         }
 
         /// <summary>
@@ -91,6 +93,8 @@ public class _StartNotify_ : _StartNotifyBase_
         {
           if( aDelegate == null )
             ClearReff( aHandle, aEventName ); // Unregister
+          else
+            mCallBack = aDelegate;
         }
 
         public void CheckReff( int aHandle, string aEventName, Ixvotix.SignalLab.StartNotify aDelegate )

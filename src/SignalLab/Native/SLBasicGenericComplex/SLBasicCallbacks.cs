@@ -33,6 +33,8 @@ public class _EventHandler_ : _EventHandlerBase_
 	public void RemoveReff(int aHandle, String aEventName, EventHandler aDelegate)
 	{ if(aDelegate == null)
 			base.ClearReff(aHandle, aEventName);
+		else
+			mCallBack = aDelegate;
 	}
 
 	/// <summary>
@@ -76,6 +78,8 @@ public class _StartNotify_ : _StartNotifyBase_
 	public void RemoveReff(int aHandle, String aEventName, Ixvotix.SignalLab.StartNotify aDelegate)
 	{ if(aDelegate == null)
 			base.ClearReff(aHandle, aEventName);
+		else
+			mCallBack = aDelegate;
 	}
 
 	public void CheckReff(int aHandle, String aEventName, Ixvotix.SignalLab.StartNotify aDelegate)
