@@ -1,8 +1,10 @@
 // Stand-in for the VCL interop runtime's collection property (Vcl.VclCollectionProperty<T>): a
 // CollectionBase of item wrappers kept in step with the item list of its object in the native
-// engine stand-in. Each item is made through the subclass's CreateInstance overrides.
+// engine stand-in: each item is a child object of the collection's object, listed in order in its
+// Items. Each item is made through the subclass's CreateInstance overrides.
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using Ixvotix.SignalLab.Native;
 
 namespace Vcl
@@ -18,35 +20,64 @@ namespace Vcl
 		{
 		}
 
-		VclCollectionProperty(IVclContainer container, string property_name, int handle)
+		/// <summary>
+		/// Takes the items of other, else wraps the items its native object already has.
+		/// </summary>
+		VclCollectionProperty(IVclContainer container, string property_name, int handle, VclCollectionProperty<T> other)
 		{
 			m_Node = new VclNode(this);
 			m_Node.Bind(container, property_name, handle);
+			if (other != null)
+			{
+				foreach (T item in other.List)
+					List.Add(CreateInstance(this, NewItemName(), item));
+
+				SyncItems();
+				return;
+			}
+
+			int h = Get_Own_Handle();
+			for (int i = 0; h != 0 && i < NativeList.GetCount(h); i++)
+			{
+				int itemHandle = NativeList.GetItem<int>(h, i);
+				T item = CreateInstance(itemHandle);
+				VclNode.Of((IVclContainer)item).Bind(this, null, itemHandle);
+				List.Add(item);
+			}
 		}
 
-		public VclCollectionProperty() : this(null, null, 0) {}
-		public VclCollectionProperty(int handle) : this(null, null, handle) {}
-		public VclCollectionProperty(IVclContainer container) : this(container, null, 0) {}
-		public VclCollectionProperty(IVclContainer container, int handle) : this(container, null, handle) {}
-		public VclCollectionProperty(IVclContainer container, string property_name) : this(container, property_name, 0) {}
+		public VclCollectionProperty() : this(null, null, 0, null) {}
+		public VclCollectionProperty(int handle) : this(null, null, handle, null) {}
+		public VclCollectionProperty(IVclContainer container) : this(container, null, 0, null) {}
+		public VclCollectionProperty(IVclContainer container, int handle) : this(container, null, handle, null) {}
+		public VclCollectionProperty(IVclContainer container, string property_name) : this(container, property_name, 0, null) {}
+		public VclCollectionProperty(IVclContainer container, int handle, VclCollectionProperty<T> other) : this(container, null, handle, other) {}
+		public VclCollectionProperty(IVclContainer container, string property_name, VclCollectionProperty<T> other) : this(container, property_name, 0, other) {}
 
-		public VclCollectionProperty(IVclContainer container, int handle, VclCollectionProperty<T> other) : this(container, null, handle)
+		/// <summary>
+		/// Lists the items' objects, in order, as the Items of the collection's native object, and
+		/// frees the objects of the items no longer there.
+		/// </summary>
+		void SyncItems()
 		{
-			CopyFrom(other);
-		}
-
-		public VclCollectionProperty(IVclContainer container, string property_name, VclCollectionProperty<T> other) : this(container, property_name, 0)
-		{
-			CopyFrom(other);
-		}
-
-		void CopyFrom(VclCollectionProperty<T> other)
-		{
-			if (other == null)
+			int h = Get_Own_Handle();
+			if (h == 0)
 				return;
 
-			foreach (T item in other.List)
-				Add(item);
+			List<int> handles = new List<int>();
+			foreach (T item in List)
+				handles.Add(VclNode.HandleOf((IVclContainer)item));
+
+			for (int i = 0; i < NativeList.GetCount(h); i++)
+			{
+				int old = NativeList.GetItem<int>(h, i);
+				if (!handles.Contains(old))
+					NativeEngine.Free(old);
+			}
+
+			NativeList.Clear(h);
+			foreach (int handle in handles)
+				NativeList.Add(h, handle);
 		}
 
 		public bool Get_Has_Storage()
@@ -61,6 +92,7 @@ namespace Vcl
 
 		public virtual void VCL_PopulateFromStorage()
 		{
+			SyncItems();
 			m_Node.PopulateChildrenFromStorage();
 		}
 
@@ -107,6 +139,7 @@ namespace Vcl
 			T item = GetItem(index);
 			List[index] = CreateInstance(this, NewItemName(), value);
 			RemoveNode(item);
+			SyncItems();
 		}
 
 		protected T IntAdd()
@@ -114,10 +147,19 @@ namespace Vcl
 			return Add();
 		}
 
+		/// <summary>
+		/// A new item with its defaults: it wraps the new child object of the collection's object,
+		/// or, while there is none, keeps its values in storage; either way it stays bound to the
+		/// collection as that child.
+		/// </summary>
 		protected T Add()
 		{
-			T item = CreateInstance(this, NewItemName(), default(T));
+			string name = NewItemName();
+			int h = Get_Own_Handle();
+			T item = h == 0 ? CreateInstance() : CreateInstance(NativeEngine.Child(h, name, null));
+			VclNode.Of((IVclContainer)item).Bind(this, name, 0);
 			List.Add(item);
+			SyncItems();
 			return item;
 		}
 
@@ -130,11 +172,13 @@ namespace Vcl
 		protected void Add(T value)
 		{
 			List.Add(CreateInstance(this, NewItemName(), value));
+			SyncItems();
 		}
 
 		protected void Insert(int index, T value)
 		{
 			List.Insert(index, CreateInstance(this, NewItemName(), value));
+			SyncItems();
 		}
 
 		protected void AddRange(T[] value)
@@ -148,6 +192,7 @@ namespace Vcl
 			T item = GetItem(index);
 			List.RemoveAt(index);
 			RemoveNode(item);
+			SyncItems();
 		}
 
 		protected void Remove(T value)
@@ -157,11 +202,14 @@ namespace Vcl
 				Remove(index);
 		}
 
-		int m_LastItem;
+		static int s_LastItem;
 
-		string NewItemName()
+		/// <summary>
+		/// A name no other child object has, so an item never takes over a removed one's object.
+		/// </summary>
+		static string NewItemName()
 		{
-			return "Item" + (++m_LastItem);
+			return "Item" + System.Threading.Interlocked.Increment(ref s_LastItem);
 		}
 
 		void RemoveNode(T item)
