@@ -5,6 +5,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Drawing;
 using System.Reflection;
 
 namespace Ixvotix.SignalLab.Native
@@ -191,7 +192,7 @@ namespace Ixvotix.SignalLab.Native
 
 		/// <summary>
 		/// What a freshly made native object holds: the [DefaultValue] of the wrapper's property of
-		/// that name, or null.
+		/// that name (a KnownColor as its Color), or null.
 		/// </summary>
 		static object DefaultOf(object AOwner, string AName)
 		{
@@ -206,7 +207,7 @@ namespace Ixvotix.SignalLab.Native
 
 				DefaultValueAttribute attribute = (DefaultValueAttribute)Attribute.GetCustomAttribute(property, typeof(DefaultValueAttribute));
 				if (attribute != null)
-					return attribute.Value;
+					return attribute.Value is KnownColor ? Color.FromKnownColor((KnownColor)attribute.Value) : attribute.Value;
 			}
 
 			return null;

@@ -82,7 +82,8 @@ namespace Vcl
 
 		/// <summary>
 		/// Creates the native object of that class for this component, in place of any earlier
-		/// one, and hands over what was kept in storage meanwhile.
+		/// one, and hands over what was kept in storage meanwhile: its own and its property
+		/// objects', or only theirs when it kept none.
 		/// </summary>
 		protected void OpenVcl(string AClassName, bool FormInitSection, bool Opened)
 		{
@@ -92,6 +93,8 @@ namespace Vcl
 			m_Node.Handle = NativeEngine.Create(AClassName, this);
 			if (Get_Has_Storage())
 				VCL_PopulateFromStorage();
+			else
+				m_Node.PopulateChildrenFromStorage();
 		}
 
 		public int Get_Own_Handle()
