@@ -89,6 +89,17 @@ namespace SignalLab.Tests
 		}
 
 		[Fact]
+		public void ColourItemKeptInStorageHandsItOverAndIsDisposed()
+		{
+			var items = new ColorItems();
+			items.Add().Color = Color.Red;
+			var bound = new ColorItems(new GenericReal(), "Colors", items);
+
+			Assert.Equal(Color.Red.ToArgb(), bound[0].Color.ToArgb());
+			items[0].Dispose();
+		}
+
+		[Fact]
 		public void IndexOutOfRangeIsRefused()
 		{
 			var owner = new GenericReal();

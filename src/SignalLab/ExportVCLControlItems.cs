@@ -22,7 +22,7 @@ namespace Ixvotix.SignalLab
         // ComponentItem stores only Index, and Index is not written back here. A value set before
         // the handle existed is dropped when the storage is drained.
         __VCL_TMP_Storage__ = ( __T_VCL_TMP_STORAGE__ )( null );
-        System.IDisposable disposable1 = ( System.IDisposable ) VCL_TMP_Storage__ as System.IDisposable;
+        System.IDisposable disposable1 = VCL_TMP_Storage__ as System.IDisposable;
         if( disposable1 != null)
         {
           disposable1.Dispose();
@@ -225,7 +225,7 @@ namespace Ixvotix.SignalLab
       // runs from the caller's finally block.
       if( __VCL_TMP_Storage__ != null )
       {
-        System.IDisposable disposable = ( System.IDisposable ) ( __VCL_TMP_Storage__ ) as System.IDisposable;
+        System.IDisposable disposable = ( __VCL_TMP_Storage__ ) as System.IDisposable;
         if( disposable != null )
 
         disposable.Dispose();
@@ -260,7 +260,7 @@ namespace Ixvotix.SignalLab
     {
       if( __VCL_TMP_Storage__ != null )
       {
-        System.IDisposable disposable = ( System.IDisposable ) ( __VCL_TMP_Storage__ ) as System.IDisposable;
+        System.IDisposable disposable = ( __VCL_TMP_Storage__ ) as System.IDisposable;
         if( disposable != null) 
         { 
           disposable.Dispose();
@@ -324,7 +324,7 @@ namespace Ixvotix.SignalLab
         // whatever the native object already holds.
         if( VCL_TMP_Storage__.Visible.IsAssigned() )
           Visible = VCL_TMP_Storage__.Visible.Get();
-        System.IDisposable disposable1 = ( System.IDisposable ) VCL_TMP_Storage__ as System.IDisposable;
+        System.IDisposable disposable1 = VCL_TMP_Storage__ as System.IDisposable;
         if( disposable1 != null)
         {
           disposable1.Dispose();
@@ -478,7 +478,7 @@ namespace Ixvotix.SignalLab
 
       if( __VCL_TMP_Storage__ != null )
       {
-        System.IDisposable disposable = ( System.IDisposable ) ( __VCL_TMP_Storage__ ) as System.IDisposable;
+        System.IDisposable disposable = ( __VCL_TMP_Storage__ ) as System.IDisposable;
         if( disposable != null )
 
         disposable.Dispose();
@@ -510,7 +510,7 @@ namespace Ixvotix.SignalLab
     {
       if( __VCL_TMP_Storage__ != null )
       {
-        System.IDisposable disposable = ( System.IDisposable ) ( __VCL_TMP_Storage__ ) as System.IDisposable;
+        System.IDisposable disposable = ( __VCL_TMP_Storage__ ) as System.IDisposable;
         if( disposable != null) 
         { 
           disposable.Dispose();
@@ -570,7 +570,7 @@ namespace Ixvotix.SignalLab
         __VCL_TMP_Storage__ = ( __T_VCL_TMP_STORAGE__ )( null );
         if( VCL_TMP_Storage__.Color.IsAssigned() )
           Color = VCL_TMP_Storage__.Color.Get();
-        System.IDisposable disposable1 = ( System.IDisposable ) VCL_TMP_Storage__ as System.IDisposable;
+        System.IDisposable disposable1 = VCL_TMP_Storage__ as System.IDisposable;
         if( disposable1 != null)
         {
           disposable1.Dispose();
@@ -778,7 +778,7 @@ namespace Ixvotix.SignalLab
 
       if( __VCL_TMP_Storage__ != null )
       {
-        System.IDisposable disposable = ( System.IDisposable ) ( __VCL_TMP_Storage__ ) as System.IDisposable;
+        System.IDisposable disposable = ( __VCL_TMP_Storage__ ) as System.IDisposable;
         if( disposable != null )
 
         disposable.Dispose();
@@ -806,7 +806,7 @@ namespace Ixvotix.SignalLab
     {
       if( __VCL_TMP_Storage__ != null )
       {
-        System.IDisposable disposable = ( System.IDisposable ) ( __VCL_TMP_Storage__ ) as System.IDisposable;
+        System.IDisposable disposable = ( __VCL_TMP_Storage__ ) as System.IDisposable;
         if( disposable != null) 
         { 
           disposable.Dispose();
