@@ -32,7 +32,7 @@ namespace Ixvotix.SignalLab.Native
 			if (!Enabled(AHandle))
 				return;
 
-			int size = Convert.ToInt32(NativeEngine.GetValue(AHandle, "BufferSize") ?? 0);
+			int size = BufferSize(AHandle);
 			if (generator.ClassName == "TSLGenericVCGen")
 				Generate(AHandle, new BlockBuffer(size));
 			else
@@ -165,7 +165,7 @@ namespace Ixvotix.SignalLab.Native
 		internal static void Start(int AHandle)
 		{
 			double rate = SampleRate(AHandle);
-			int size = Convert.ToInt32(NativeEngine.GetValue(AHandle, "BufferSize") ?? 0);
+			int size = BufferSize(AHandle);
 			StopTimer(AHandle);
 			Notify(AHandle, "OnStart", rate);
 			SendStart(AHandle, rate);
@@ -255,6 +255,11 @@ namespace Ixvotix.SignalLab.Native
 		{
 			foreach (SinkPin sink in SinksOf(AHandle, "OutputPin"))
 				Notify(VclNode.HandleOf(sink.Owner), "OnStop", 0);
+		}
+
+		static int BufferSize(int AHandle)
+		{
+			return Convert.ToInt32(NativeEngine.GetValue(AHandle, "BufferSize") ?? 0);
 		}
 
 		internal static double SampleRate(int AHandle)

@@ -118,12 +118,17 @@ namespace Ixvotix.SignalLab
 			if (dispatcher == null)
 				return;
 
+			Vcl.MouseButton button;
 			if (e.Button == MouseButtons.Left)
-				dispatcher.Delegate(Get_Own_Handle(), Vcl.MouseButton.Left, ShiftOf(ModifierKeys, MouseButtons), e.X, e.Y);
+				button = Vcl.MouseButton.Left;
 			else if (e.Button == MouseButtons.Right)
-				dispatcher.Delegate(Get_Own_Handle(), Vcl.MouseButton.Right, ShiftOf(ModifierKeys, MouseButtons), e.X, e.Y);
+				button = Vcl.MouseButton.Right;
 			else if (e.Button == MouseButtons.Middle)
-				dispatcher.Delegate(Get_Own_Handle(), Vcl.MouseButton.Middle, ShiftOf(ModifierKeys, MouseButtons), e.X, e.Y);
+				button = Vcl.MouseButton.Middle;
+			else
+				return;
+
+			dispatcher.Delegate(Get_Own_Handle(), button, ShiftOf(ModifierKeys, MouseButtons), e.X, e.Y);
 		}
 
 		protected override void OnClick(EventArgs e)
