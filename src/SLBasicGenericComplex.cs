@@ -37,30 +37,35 @@ public class LayerCollectionItem : Vcl.VclCollectionItem
 	}
 	
 	/// <summary>
-	/// Creates the local storage if it is missing, then lets the base class fill its own.
+	/// Creates the local storage if it is missing, with the native LayerIndex when a handle
+	/// exists, then lets the base class fill its own.
 	/// </summary>
 	public override void VCL_PopulateStorage(System.Boolean InvalidateHandle)
 	{
 		if(__VCL_TMP_Storage__ == null) {
 			__T_VCL_TMP_STORAGE__ VCL_TMP_ALLOC__ = new __T_VCL_TMP_STORAGE__();
 			Int32 VCL_TMP_HANDLE__ = Get_Own_Handle();
+			if(VCL_TMP_HANDLE__ != 0)
+				VCL_TMP_ALLOC__.LayerIndex.Set( LayerIndex );
 			__VCL_TMP_Storage__ = VCL_TMP_ALLOC__;
 		}
 		base.VCL_PopulateStorage(InvalidateHandle);
 	}
 	
 	/// <summary>
-	/// Local storage is dropped only when a native handle exists; without one, stored values stay
-	/// in place.
+	/// Local storage is written to the native item and dropped only when a native handle exists;
+	/// without one, stored values stay in place.
 	/// </summary>
 	public override void VCL_PopulateFromStorage()
 	{
 		if(Get_Own_Handle() != 0) {
 			if(__VCL_TMP_Storage__ != null) {
-				// The field is cleared before disposal so later LayerIndex reads go to the native
-				// handle rather than the discarded storage.
+				// The field is cleared first so an assigned LayerIndex is written to the native
+				// handle, and later reads go there rather than to the discarded storage.
 				__T_VCL_TMP_STORAGE__ VCL_TMP_Storage = __VCL_TMP_Storage__;
 				__VCL_TMP_Storage__ = null;
+				if(VCL_TMP_Storage.LayerIndex.IsAssigned())
+					LayerIndex = VCL_TMP_Storage.LayerIndex.Get();
 				System.IDisposable VCL_TMP_DISPOSABLE__ = VCL_TMP_Storage as System.IDisposable;
 				if(VCL_TMP_DISPOSABLE__ != null)
 					VCL_TMP_DISPOSABLE__.Dispose();

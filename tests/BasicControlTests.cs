@@ -9,7 +9,7 @@ namespace SignalLab.Tests
 {
 	public class BasicControlTests
 	{
-		const int WM_KEYDOWN = 0x0100, WM_CHAR = 0x0102, WM_MOUSEMOVE = 0x0200, WM_LBUTTONDOWN = 0x0201, WM_LBUTTONUP = 0x0202, WM_RBUTTONDOWN = 0x0204;
+		const int WM_KEYDOWN = 0x0100, WM_CHAR = 0x0102, WM_MOUSEMOVE = 0x0200, WM_LBUTTONDOWN = 0x0201, WM_LBUTTONUP = 0x0202, WM_LBUTTONDBLCLK = 0x0203, WM_RBUTTONDOWN = 0x0204, MK_LBUTTON = 1;
 
 		/// <summary>
 		/// A control of a package: it opens its native object, as the package's controls do.
@@ -25,6 +25,14 @@ namespace SignalLab.Tests
 			{
 				Message message = Message.Create(Handle, AMessage, (IntPtr)AWParam, (IntPtr)ALParam);
 				WndProc(ref message);
+			}
+
+			/// <summary>
+			/// A key with modifiers, as the window hands it on after its message.
+			/// </summary>
+			public void SendKeyDown(Keys AKeyData)
+			{
+				OnKeyDown(new KeyEventArgs(AKeyData));
 			}
 		}
 
@@ -44,26 +52,30 @@ namespace SignalLab.Tests
 			var control = new MeterControl();
 			var seen = new List<string>();
 			control.Click += (sender, args) => seen.Add("click " + (sender == control));
-			control.KeyDown += (sender, args) => seen.Add("down " + args.KeyCode);
+			control.KeyDown += (sender, args) => seen.Add("down " + args.KeyData);
 			control.KeyPress += (sender, args) => seen.Add("press " + args.KeyChar);
-			control.MouseMove += (sender, args) => seen.Add("move " + args.X + "," + args.Y);
+			control.MouseMove += (sender, args) => seen.Add("move " + args.Button + " " + args.X + "," + args.Y + " " + args.Delta);
 			control.MouseUp += (sender, args) => seen.Add("up " + args.Button + " " + args.X + "," + args.Y);
 			MouseEventHandler removed = (sender, args) => seen.Add("removed");
 			control.MouseDown += removed;
-			control.MouseDown += (sender, args) => seen.Add("mousedown " + args.Button + " " + args.X + "," + args.Y);
+			control.MouseDown += (sender, args) => seen.Add("mousedown " + args.Button + " " + args.X + "," + args.Y + " " + args.Clicks);
 			control.Open();
 			control.MouseDown -= removed;
 			using (Form form = Show(control))
 			{
 				control.Send(WM_KEYDOWN, (int)Keys.A, 0);
 				control.Send(WM_CHAR, 'a', 0);
+				control.Send(WM_CHAR, 'é', 0);
 				control.Send(WM_MOUSEMOVE, 0, 5 | 7 << 16);
 				control.Send(WM_RBUTTONDOWN, 2, 3 | 4 << 16);
-				control.Send(WM_LBUTTONDOWN, 1, 5 | 7 << 16);
+				control.Send(WM_LBUTTONDOWN, MK_LBUTTON, 5 | 7 << 16);
+				control.Send(WM_MOUSEMOVE, MK_LBUTTON, 6 | 7 << 16);
 				control.Send(WM_LBUTTONUP, 0, 5 | 7 << 16);
+				control.Send(WM_LBUTTONDBLCLK, MK_LBUTTON, 5 | 7 << 16);
+				control.SendKeyDown(Keys.Shift | Keys.Control | Keys.B);
 			}
 
-			Assert.Equal(new[] { "down A", "press a", "move 5,7", "mousedown Right 3,4", "mousedown Left 5,7", "click True", "up Left 5,7" }, seen);
+			Assert.Equal(new[] { "down A", "press a", "press é", "move None 5,7 0", "mousedown Right 3,4 1", "mousedown Left 5,7 1", "move Left 6,7 0", "click True", "up Left 5,7", "mousedown Left 5,7 2", "down B, Shift, Control" }, seen);
 		}
 
 		[Fact]

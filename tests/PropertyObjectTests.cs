@@ -100,5 +100,22 @@ namespace SignalLab.Tests
 			Assert.Equal(3, native.Width);
 			Assert.Equal(HalfRed.ToArgb(), native.Brush.Color.ToArgb());
 		}
+
+		[Fact]
+		public void FontStyleAndLayerIndexAreKeptUntilTheComponentGetsItsNativeObject()
+		{
+			var pair = new Pair(null, false, true);
+			var font = new GPFont();
+			font.Style = new FontStyles(2);
+			var text = new GPOptionalText(pair, "Text");
+			text.Font = font;
+			new LayerCollection(pair, "Layers").Add().LayerIndex = 9;
+			Assert.Equal(2, text.Font.Style.AsInt());
+
+			pair.MakeVCLInstance(true);
+
+			Assert.Equal(2, new GPOptionalText(pair, "Text").Font.Style.AsInt());
+			Assert.Equal(9, new LayerCollection(pair, "Layers")[0].LayerIndex);
+		}
 	}
 }

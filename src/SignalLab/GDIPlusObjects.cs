@@ -746,7 +746,7 @@ public FontStyles Style
 					}
 					if( other.__VCL_TMP_Storage__.Style.IsAssigned() )
 					{
-						Style.FromInt( other.__VCL_TMP_Storage__.Style.Get() );
+						Style = new FontStyles( other.__VCL_TMP_Storage__.Style.Get() );
 					}
 				}
 				else if( other.Get_Has_Storage() || ( other.Get_Own_Handle() != 0 ) )
@@ -808,7 +808,7 @@ public FontStyles Style
 					}
 					if( other.__VCL_TMP_Storage__.Style.IsAssigned() )
 					{
-						Style.FromInt( other.__VCL_TMP_Storage__.Style.Get() );
+						Style = new FontStyles( other.__VCL_TMP_Storage__.Style.Get() );
 					}
 				}
 				else if( other.Get_Has_Storage() || ( other.Get_Own_Handle() != 0 ) )

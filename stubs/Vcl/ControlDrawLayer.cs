@@ -81,6 +81,7 @@ namespace Ixvotix.SignalLab
 
 		/// <summary>
 		/// The native shift state: Shift, Alt, Ctrl, then the left, right and middle buttons.
+		/// A mouse press or release of a double click adds the double-click bit (64).
 		/// </summary>
 		static byte ShiftOf(Keys AKeys, MouseButtons AButtons)
 		{
@@ -128,7 +129,7 @@ namespace Ixvotix.SignalLab
 			else
 				return;
 
-			dispatcher.Delegate(Get_Own_Handle(), button, ShiftOf(ModifierKeys, MouseButtons), e.X, e.Y);
+			dispatcher.Delegate(Get_Own_Handle(), button, (byte)(ShiftOf(ModifierKeys, MouseButtons) | (e.Clicks > 1 ? 64 : 0)), e.X, e.Y);
 		}
 
 		protected override void OnClick(EventArgs e)
@@ -181,7 +182,7 @@ namespace Ixvotix.SignalLab
 			base.OnMouseMove(e);
 			_MouseMoveEventHandlerBase_ dispatcher = NativeEvent<_MouseMoveEventHandlerBase_>("OnMouseMove");
 			if (dispatcher != null)
-				dispatcher.Delegate(Get_Own_Handle(), ShiftOf(ModifierKeys, MouseButtons), e.X, e.Y);
+				dispatcher.Delegate(Get_Own_Handle(), ShiftOf(ModifierKeys, e.Button), e.X, e.Y);
 		}
 
 		protected override void Dispose(bool disposing)

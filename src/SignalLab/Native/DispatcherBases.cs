@@ -59,7 +59,8 @@ namespace Ixvotix.SignalLab.Native
 	}
 
 	/// <summary>
-	/// Mouse button events: the button, the shift state and the position reach the handler.
+	/// Mouse button events: the button, the position, and two clicks where the shift state has
+	/// the double-click bit (64), reach the handler.
 	/// </summary>
 	public abstract class _MouseEventHandlerBase_ : _DispatcherBase_
 	{
@@ -69,7 +70,7 @@ namespace Ixvotix.SignalLab.Native
 
 		public void Delegate( int P1, Vcl.MouseButton P2, byte P3, int P4, int P5 )
 		{
-			mCallBack( mOwner, new System.Windows.Forms.MouseEventArgs( Module.ToMouseButtons( P2 ), 1, P4, P5, 0 ) );
+			mCallBack( mOwner, new System.Windows.Forms.MouseEventArgs( Module.ToMouseButtons( P2 ), ( P3 & 64 ) != 0 ? 2 : 1, P4, P5, 0 ) );
 		}
 	}
 

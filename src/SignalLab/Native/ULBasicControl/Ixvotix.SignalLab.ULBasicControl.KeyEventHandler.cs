@@ -15,8 +15,15 @@ _KeyEventHandler_ :
 
 	public override void			Delegate				( int P1, ref ushort P2, byte P3 )
 	{
-		// P2 is cast directly to Keys, so modifier bits come only from that value.
-		mCallBack( mOwner, new System.Windows.Forms.KeyEventArgs((System.Windows.Forms.Keys)P2) );
+		// P3 is the native shift state: Shift 1, Alt 2, Ctrl 4 become the key's modifiers.
+		System.Windows.Forms.Keys keys = (System.Windows.Forms.Keys)P2;
+		if( ( P3 & 1 ) != 0 )
+			keys |= System.Windows.Forms.Keys.Shift;
+		if( ( P3 & 2 ) != 0 )
+			keys |= System.Windows.Forms.Keys.Alt;
+		if( ( P3 & 4 ) != 0 )
+			keys |= System.Windows.Forms.Keys.Control;
+		mCallBack( mOwner, new System.Windows.Forms.KeyEventArgs( keys ) );
 	}
 
 	public void			AddReff					( int aHandle, string aEventName, System.Windows.Forms.KeyEventHandler aDelegate )

@@ -15,7 +15,7 @@ _KeyPressEventHandler_ :
 
 	public override void			Delegate				( int P1, ref sbyte P2 )
 	{
-		mCallBack( mOwner, new System.Windows.Forms.KeyPressEventArgs( (char)P2 ) );
+		mCallBack( mOwner, new System.Windows.Forms.KeyPressEventArgs( (char)(byte)P2 ) );
 	}
 
 	public void			AddReff					( int aHandle, string aEventName, System.Windows.Forms.KeyPressEventHandler aDelegate )

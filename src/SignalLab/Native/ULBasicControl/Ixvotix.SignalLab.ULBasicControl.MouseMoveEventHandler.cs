@@ -15,9 +15,16 @@ _MouseMoveEventHandler_ :
 
 	public override void			Delegate				( int P1, byte P2, int P3, int P4 )
 	{
-		// Only P3 and P4 reach the handler, as X and Y. The button is always None, and both clicks
-		// and delta are fixed at 1.
-		mCallBack( mOwner, new System.Windows.Forms.MouseEventArgs( System.Windows.Forms.MouseButtons.None, 1, P3, P4, 1 ) );
+		// P2 is the native shift state: its Left 8, Right 16 and Middle 32 bits are the buttons
+		// held; P3 and P4 are X and Y. A move has no clicks and no wheel delta.
+		System.Windows.Forms.MouseButtons buttons = System.Windows.Forms.MouseButtons.None;
+		if( ( P2 & 8 ) != 0 )
+			buttons |= System.Windows.Forms.MouseButtons.Left;
+		if( ( P2 & 16 ) != 0 )
+			buttons |= System.Windows.Forms.MouseButtons.Right;
+		if( ( P2 & 32 ) != 0 )
+			buttons |= System.Windows.Forms.MouseButtons.Middle;
+		mCallBack( mOwner, new System.Windows.Forms.MouseEventArgs( buttons, 0, P3, P4, 0 ) );
 	}
 
 	public void			AddReff					( int aHandle, string aEventName, System.Windows.Forms.MouseEventHandler aDelegate )
