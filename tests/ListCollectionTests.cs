@@ -71,6 +71,40 @@ namespace SignalLab.Tests
 			Assert.Equal(new[] { 3, 7 }, new[] { layers[0].LayerIndex, layers[1].LayerIndex });
 		}
 
+		/// <summary>
+		/// The collection editor, as the designer closes it with OK.
+		/// </summary>
+		class ColorItemsEditor : Vcl.VCLCustomCollectionEditor<ColorItems, ColorItem>
+		{
+			public ColorItemsEditor() : base(typeof(ColorItems)) {}
+
+			public void Close(ColorItems items, params object[] edited)
+			{
+				SetItems(items, edited);
+			}
+		}
+
+		[Fact]
+		public void InheritedAndEditorEditsReachTheNativeList()
+		{
+			var owner = new GenericReal();
+			var colors = new ColorItems(owner, "Colors");
+			foreach (var color in new[] { Color.Red, Color.Green, Color.Blue })
+				colors.Add().Color = color;
+			var yellow = new ColorItem();
+			yellow.Color = Color.Yellow;
+
+			colors.RemoveAt(1);
+			new ColorItemsEditor().Close(colors, colors[1], colors[0], yellow);
+
+			int[] expected = { Color.Blue.ToArgb(), Color.Red.ToArgb(), Color.Yellow.ToArgb() };
+			Assert.Equal(expected, Argbs(colors));
+			Assert.Equal(expected, Argbs(new ColorItems(owner, "Colors")));
+			Assert.NotEqual(0, yellow.Get_Own_Handle());
+			colors.Clear();
+			Assert.Empty(new ColorItems(owner, "Colors"));
+		}
+
 		[Fact]
 		public void RemoveByItemTakesThatItemAndByIndexThePlace()
 		{

@@ -1,7 +1,9 @@
 // Stand-in for the VCL interop runtime's collection property (Vcl.VclCollectionProperty<T>): a
 // CollectionBase of item wrappers kept in step with the item list of its object in the native
 // engine stand-in: each item is a child object of the collection's object, listed in order in its
-// Items. Each item is made through the subclass's CreateInstance overrides.
+// Items. Each item is made through the subclass's CreateInstance overrides. Every change of the list,
+// through its own methods, CollectionBase's or IList's (as the collection editor makes them),
+// reaches the native list through CollectionBase's hooks.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -32,7 +34,6 @@ namespace Vcl
 				foreach (T item in other.List)
 					List.Add(CreateInstance(this, NewItemName(), item));
 
-				SyncItems();
 				return;
 			}
 
@@ -42,7 +43,7 @@ namespace Vcl
 				int itemHandle = NativeList.GetItem<int>(h, i);
 				T item = CreateInstance(itemHandle);
 				VclNode.Of((IVclContainer)item).Bind(this, null, itemHandle);
-				List.Add(item);
+				InnerList.Add(item);
 			}
 		}
 
@@ -78,6 +79,56 @@ namespace Vcl
 			NativeList.Clear(h);
 			foreach (int handle in handles)
 				NativeList.Add(h, handle);
+		}
+
+		/// <summary>
+		/// An item that is not yet this collection's, such as one made by the collection editor or
+		/// one kept through a clear, takes its values into storage and is bound as a new native
+		/// item of this collection, which it gets them back from.
+		/// </summary>
+		void Adopt(object AItem)
+		{
+			VclNode node = VclNode.Of((IVclContainer)AItem);
+			if (node.Parent == m_Node)
+				return;
+
+			node.Wrapper.VCL_PopulateStorage(true);
+			node.Detach();
+			node.Bind(this, NewItemName(), 0);
+			node.Wrapper.VCL_PopulateFromStorage();
+		}
+
+		protected override void OnInsertComplete(int index, object value)
+		{
+			Adopt(value);
+			SyncItems();
+		}
+
+		protected override void OnSetComplete(int index, object oldValue, object newValue)
+		{
+			RemoveNode((T)oldValue);
+			Adopt(newValue);
+			SyncItems();
+		}
+
+		protected override void OnRemoveComplete(int index, object value)
+		{
+			RemoveNode((T)value);
+			SyncItems();
+		}
+
+		/// <summary>
+		/// The items taken off keep their values in storage.
+		/// </summary>
+		protected override void OnClear()
+		{
+			foreach (T item in InnerList)
+				RemoveNode(item);
+		}
+
+		protected override void OnClearComplete()
+		{
+			SyncItems();
 		}
 
 		public bool Get_Has_Storage()
@@ -136,10 +187,7 @@ namespace Vcl
 		/// </summary>
 		protected void SetItem(int index, T value)
 		{
-			T item = GetItem(index);
 			List[index] = CreateInstance(this, NewItemName(), value);
-			RemoveNode(item);
-			SyncItems();
 		}
 
 		protected T IntAdd()
@@ -159,7 +207,6 @@ namespace Vcl
 			T item = h == 0 ? CreateInstance() : CreateInstance(NativeEngine.Child(h, name, null));
 			VclNode.Of((IVclContainer)item).Bind(this, name, 0);
 			List.Add(item);
-			SyncItems();
 			return item;
 		}
 
@@ -172,13 +219,11 @@ namespace Vcl
 		protected void Add(T value)
 		{
 			List.Add(CreateInstance(this, NewItemName(), value));
-			SyncItems();
 		}
 
 		protected void Insert(int index, T value)
 		{
 			List.Insert(index, CreateInstance(this, NewItemName(), value));
-			SyncItems();
 		}
 
 		protected void AddRange(T[] value)
@@ -189,10 +234,7 @@ namespace Vcl
 
 		protected void Remove(int index)
 		{
-			T item = GetItem(index);
 			List.RemoveAt(index);
-			RemoveNode(item);
-			SyncItems();
 		}
 
 		protected void Remove(T value)
