@@ -103,19 +103,38 @@ namespace SignalLab.Tests
 			{
 				form.Controls.Add(grid);
 				form.Show();
-				var filter = new GenericReal();
-				grid.SelectedObject = filter;
+				grid.SelectedObject = new GenericReal();
 				Application.DoEvents();
+				Assert.Contains("Enabled", Labels(grid).Keys);
+				Assert.DoesNotContain("InternalData", Labels(grid).Keys);
 
-				GridItem root = grid.SelectedGridItem;
-				while (root.Parent != null)
-					root = root.Parent;
-				var labels = new System.Collections.Generic.List<string>();
-				foreach (GridItem category in root.GridItems)
-					foreach (GridItem item in category.GridItems)
-						labels.Add(item.Label);
-				Assert.Contains("Enabled", labels);
+				var text = new GPOptionalText(new GenericReal(), "Text");
+				text.Font.Size = 14;
+				grid.SelectedObject = text;
+				GridItem font = Labels(grid)["Font"];
+				Assert.True(font.Expandable);
+				font.Expanded = true;
+				var sizes = new System.Collections.Generic.List<object>();
+				foreach (GridItem item in font.GridItems)
+					if (item.Label == "Size")
+						sizes.Add(item.Value);
+				Assert.Equal(new object[] { 14 }, sizes);
 			}
+		}
+
+		/// <summary>
+		/// The grid's top rows, under their categories, by label.
+		/// </summary>
+		static System.Collections.Generic.Dictionary<string, GridItem> Labels(PropertyGrid grid)
+		{
+			GridItem root = grid.SelectedGridItem;
+			while (root.Parent != null)
+				root = root.Parent;
+			var labels = new System.Collections.Generic.Dictionary<string, GridItem>();
+			foreach (GridItem category in root.GridItems)
+				foreach (GridItem item in category.GridItems)
+					labels[item.Label] = item;
+			return labels;
 		}
 	}
 }

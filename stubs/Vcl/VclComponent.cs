@@ -70,6 +70,7 @@ namespace Vcl
 		{
 		}
 
+		[Browsable(false)]
 		public virtual VclBinaryData InternalData
 		{
 			get { return fBinaryData; }

@@ -204,6 +204,7 @@ namespace Vcl
 		{
 		}
 
+		[System.ComponentModel.Browsable(false)]
 		public virtual VclBinaryData InternalData
 		{
 			get { return fBinaryData; }
@@ -241,6 +242,10 @@ namespace Vcl
 		}
 	}
 
+	/// <summary>
+	/// A property object opens in a designer as an expandable object.
+	/// </summary>
+	[System.ComponentModel.TypeConverter(typeof(System.ComponentModel.ExpandableObjectConverter))]
 	public class VclProperty : VclObject
 	{
 		public VclProperty() : base(null, null, 0) {}
