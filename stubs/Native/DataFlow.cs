@@ -2,7 +2,7 @@
 // raise OnGenerate, source pins deliver them synchronously to the owners of their connected sink
 // pins, and generic filters raise OnProcessData or, disabled, pass their input on. A pair holds
 // its inputs' buffers until each pin has one. Started generators pump on a background timer, and
-// start and stop reach the generator and the inputs connected to it.
+// start and stop reach the generator and the inputs connected to it, and on through a pair.
 using System;
 using System.Collections.Generic;
 using System.Threading;
@@ -236,25 +236,34 @@ namespace Ixvotix.SignalLab.Native
 
 		/// <summary>
 		/// Start reaches the inputs connected to the object's OutputPin: their SampleRate becomes
-		/// that rate and they raise OnStart.
+		/// that rate and they raise OnStart. A pair, no generic filter, passes it on.
 		/// </summary>
 		internal static void SendStart(int AHandle, double ARate)
 		{
 			foreach (SinkPin sink in SinksOf(AHandle, "OutputPin"))
 			{
 				int handle = VclNode.HandleOf(sink.Owner);
-				if (!NativeEngine.Exists(handle))
+				NativeObject target = NativeEngine.Get(handle);
+				if (target == null)
 					continue;
 
 				NativeEngine.SetValue(handle, "SampleRate", ARate);
 				Notify(handle, "OnStart", ARate);
+				if (ListOf(target, sink) != null)
+					SendStart(handle, ARate);
 			}
 		}
 
 		internal static void SendStop(int AHandle)
 		{
 			foreach (SinkPin sink in SinksOf(AHandle, "OutputPin"))
-				Notify(VclNode.HandleOf(sink.Owner), "OnStop", 0);
+			{
+				int handle = VclNode.HandleOf(sink.Owner);
+				Notify(handle, "OnStop", 0);
+				NativeObject target = NativeEngine.Get(handle);
+				if (target != null && ListOf(target, sink) != null)
+					SendStop(handle);
+			}
 		}
 
 		static int BufferSize(int AHandle)
