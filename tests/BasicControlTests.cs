@@ -63,6 +63,7 @@ namespace SignalLab.Tests
 			control.MouseDown -= removed;
 			using (Form form = Show(control))
 			{
+				Assert.True(control.Visible);
 				control.Send(WM_KEYDOWN, (int)Keys.A, 0);
 				control.Send(WM_CHAR, 'a', 0);
 				control.Send(WM_CHAR, 'é', 0);
@@ -85,18 +86,18 @@ namespace SignalLab.Tests
 			Assert.True(control.AntiAlias);
 			control.AntiAlias = false;
 			control.Transparent = true;
-			control.Visible = true;
+			control.Visible = false;
 			control.Open();
 			Assert.False(control.AntiAlias);
 			Assert.True(control.Transparent);
-			Assert.True(control.Visible);
+			Assert.False(control.Visible);
 
 			control.AntiAlias = true;
 			control.Transparent = false;
-			control.Visible = false;
+			control.Visible = true;
 			Assert.True(control.AntiAlias);
 			Assert.False(control.Transparent);
-			Assert.False(control.Visible);
+			Assert.True(control.Visible);
 
 			using (Form form = Show(control))
 			{
@@ -104,6 +105,9 @@ namespace SignalLab.Tests
 				control.Invalidated += (sender, args) => invalidated++;
 				control.InvalidateBackground();
 				Assert.Equal(1, invalidated);
+				// The native control is the window: its Visible hides it.
+				control.Visible = false;
+				Assert.False(((Control)control).Visible);
 			}
 		}
 	}

@@ -188,6 +188,10 @@ namespace Ixvotix.SignalLab.Native
 			NativeObject obj = Find(AHandle);
 			lock (Lock)
 				obj.Values[AName] = AValue;
+
+			ControlDrawLayer control = obj.Owner as ControlDrawLayer;
+			if (control != null)
+				control.NativeValueWritten(AName, AValue);
 		}
 
 		/// <summary>

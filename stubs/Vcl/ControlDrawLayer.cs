@@ -1,7 +1,8 @@
 // Stand-in for the native control under the visual instruments (ControlDrawLayer): a Windows
 // Forms Control that owns an object in the native engine stand-in, opened by the subclass as
 // components open theirs. It turns the window's click, double click, key and mouse input into the
-// native events of that object, with native-style arguments, as the native control raises them.
+// native events of that object, with native-style arguments, as the native control raises them,
+// and shows or hides itself as the object's Visible is written.
 // Drawing of the instrument is the native renderer's and is not rebuilt.
 using System;
 using System.ComponentModel;
@@ -58,7 +59,18 @@ namespace Ixvotix.SignalLab
 				NativeEngine.Free(m_Handle);
 
 			m_Handle = NativeEngine.Create(AClassName, this);
+			// The native control is the window: its object starts with the window's visibility.
+			NativeEngine.Get(m_Handle).Values["Visible"] = Visible;
 			VCL_PopulateFromStorage();
+		}
+
+		/// <summary>
+		/// A Visible written to the native object shows or hides the window.
+		/// </summary>
+		internal void NativeValueWritten(string AName, object AValue)
+		{
+			if (AName == "Visible")
+				Visible = Convert.ToBoolean(AValue);
 		}
 
 		public int Get_Own_Handle()
