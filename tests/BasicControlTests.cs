@@ -5,6 +5,10 @@ using System.Windows.Forms;
 using Ixvotix.SignalLab;
 using Xunit;
 
+// Windows Forms and GDI+ under Mono (libgdiplus, fontconfig) are not safe to use from two test
+// classes at once.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace SignalLab.Tests
 {
 	public class BasicControlTests
