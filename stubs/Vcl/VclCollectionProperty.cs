@@ -1,9 +1,9 @@
 // Stand-in for the VCL interop runtime's collection property (Vcl.VclCollectionProperty<T>): a
 // CollectionBase of item wrappers kept in step with the item list of its object in the native
 // engine stand-in: each item is a child object of the collection's object, listed in order in its
-// Items. Each item is made through the subclass's CreateInstance overrides. Every change of the list,
-// through its own methods, CollectionBase's or IList's (as the collection editor makes them),
-// reaches the native list through CollectionBase's hooks.
+// Items. Each item is made through the subclass's CreateInstance overrides. Every change of the
+// list, through its own methods, CollectionBase's or IList's (as the collection editor makes
+// them), reaches the native list through CollectionBase's hooks.
 using System;
 using System.Collections;
 using System.Collections.Generic;
