@@ -134,7 +134,7 @@ namespace SignalLab.Tests
 			Assert.Equal(new double[,] { { 1, 2 }, { 5, 6 } }, received[0]);
 			Assert.Equal(new double[,] { { 3, 4 }, { 7, 8 } }, received[1]);
 
-			// Start and stop pass the pair on to the matrix filter.
+			// Start and stop pass through the pair on to the matrix filter.
 			var events = new List<string>();
 			matrix.Started += (sender, args) => events.Add("started");
 			matrix.Stopped += (sender, args) => events.Add("stopped");

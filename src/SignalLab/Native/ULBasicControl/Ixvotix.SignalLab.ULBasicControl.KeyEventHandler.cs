@@ -16,7 +16,7 @@ _KeyEventHandler_ :
 	public override void			Delegate				( int P1, ref ushort P2, byte P3 )
 	{
 		// P3 is the native shift state: Shift 1, Alt 2, Ctrl 4 become the key's modifiers.
-		System.Windows.Forms.Keys keys = (System.Windows.Forms.Keys)P2;
+		System.Windows.Forms.Keys keys = Module.ToKeys( P2 );
 		if( ( P3 & 1 ) != 0 )
 			keys |= System.Windows.Forms.Keys.Shift;
 		if( ( P3 & 2 ) != 0 )
