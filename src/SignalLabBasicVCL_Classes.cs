@@ -198,6 +198,7 @@ namespace Ixvotix
 
 				if( other == null )
 					{
+					__m_VCL_Point = new GPCenterPoint( this, "Point" );
 					__Complete = true;
 					return;
 					}
@@ -259,10 +260,10 @@ namespace Ixvotix
 				if( container.Get_Has_Storage() )
 					__VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
 
-				// If there is no source, the copy stops before __m_VCL_Point is created, so Point
-				// stays null. VCL_DestroyIntStorge dereferences it without a check.
+				// If there is no source, Point is created without copying and the copy stops.
 				if( other == null )
 					{
+					__m_VCL_Point = new GPCenterPoint( this, "Point" );
 					__Complete = true;
 					return;
 					}
@@ -593,11 +594,13 @@ namespace Ixvotix
 				if( container.Get_Has_Storage() )
 					__VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
 
-				// If there is no source, the copy stops before Path, Colors and CenterColor are
-				// created, so they stay null. VCL_DestroyIntStorge dereferences them without a
-				// check.
+				// If there is no source, Path, Colors and CenterColor are created without copying
+				// and the copy stops.
 				if( other == null )
 					{
+					__m_VCL_Path = new GPPoints( this, "Path" );
+					__m_VCL_Colors = new GPColors( this, "Colors" );
+					__m_VCL_CenterColor = new CenterColor( this, "CenterColor" );
 					__Complete = true;
 					return;
 					}
@@ -661,6 +664,9 @@ namespace Ixvotix
 
 				if( other == null )
 					{
+					__m_VCL_Path = new GPPoints( this, "Path" );
+					__m_VCL_Colors = new GPColors( this, "Colors" );
+					__m_VCL_CenterColor = new CenterColor( this, "CenterColor" );
 					__Complete = true;
 					return;
 					}

@@ -71,6 +71,32 @@ namespace SignalLab.Tests
 		}
 
 		[Fact]
+		public void CopyOfNoSourceHasChildrenOfItsOwn()
+		{
+			var owner = new GenericReal();
+			var types = new[] { typeof(CenterColor), typeof(GPGradient), typeof(GPBrush), typeof(GPPen), typeof(GPDashStyle),
+				typeof(GPPenCollectionItem), typeof(GPOptionalText), typeof(GPBlend), typeof(GPOptionalMultiPen),
+				typeof(GPSimpleBrushFont), typeof(GPSimpleFont), typeof(OptionalPenProperty), typeof(BasicOptionalLabel),
+				typeof(ControlBevel), typeof(BasicControlBorder), typeof(ControlBorder), typeof(ControlElement),
+				typeof(ElementOffsets), typeof(Element2DSize), typeof(ControlFont), typeof(ControlText), typeof(Caption),
+				typeof(CaptionCollectionItem) };
+			foreach (var type in types)
+				foreach (var constructor in type.GetConstructors())
+				{
+					var parameters = constructor.GetParameters();
+					if (parameters.Length != 3 || parameters[2].ParameterType != type)
+						continue;
+
+					// What a property setter makes of a null value.
+					var copy = (Vcl.VclObject)constructor.Invoke(new[] { owner, parameters[1].ParameterType == typeof(int) ? (object)0 : "Copy", null });
+					foreach (var property in type.GetProperties())
+						if (typeof(Vcl.IVclContainer).IsAssignableFrom(property.PropertyType))
+							Assert.True(property.GetValue(copy) != null, type.Name + "." + property.Name);
+					copy.VCL_DestroyIntStorge();
+				}
+		}
+
+		[Fact]
 		public void ReplacedPropertyKeepsItsValuesAndNoLongerReachesTheOwner()
 		{
 			var owner = new GPPenCollectionItem(new GenericReal(), "Item");

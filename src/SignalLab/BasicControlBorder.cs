@@ -235,6 +235,9 @@ namespace Ixvotix.SignalLab
 
 				if( other == null )
 				{
+					__m_VCL_BevelOuter = new ControlBevel( this, "BevelOuter" );
+					__m_VCL_BevelInner = new ControlInnerBevel( this, "BevelInner" );
+					__m_VCL_Width = new ElementSize( this, "Width" );
 					OwnHandle = true;
 					return;
 				}
@@ -316,6 +319,9 @@ namespace Ixvotix.SignalLab
 
 				if( other == null )
 				{
+					__m_VCL_BevelOuter = new ControlBevel( this, "BevelOuter" );
+					__m_VCL_BevelInner = new ControlInnerBevel( this, "BevelInner" );
+					__m_VCL_Width = new ElementSize( this, "Width" );
 					OwnHandle = true;
 					return;
 				}

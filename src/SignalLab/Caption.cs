@@ -188,9 +188,8 @@ namespace Ixvotix.SignalLab
 				__VCL_TMP_Storage__ = null;
 			}
 
-			// Position and AdditionalCaptions are set in every constructor that runs to the end;
-			// the copy constructors leave them null when other is null, and this call would then
-			// fail.
+			// Position and AdditionalCaptions are set in every constructor that runs to the end,
+			// the copy constructors too when other is null.
 			__m_VCL_Position.VCL_DestroyIntStorge();
 			__m_VCL_AdditionalCaptions.VCL_DestroyIntStorge();
 			base.VCL_DestroyIntStorge();
@@ -225,7 +224,11 @@ namespace Ixvotix.SignalLab
 					__VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
 
 				if( other == null )
+				{
+					__m_VCL_Position = new ElementOffsets( this, "Position" );
+					__m_VCL_AdditionalCaptions = new CaptionCollection( this, "AdditionalCaptions" );
 					return;
+				}
 
 				__m_VCL_Position = new ElementOffsets( this, "Position", other.Position );
 				__m_VCL_AdditionalCaptions = new CaptionCollection( this, "AdditionalCaptions", other.AdditionalCaptions );
@@ -284,7 +287,11 @@ namespace Ixvotix.SignalLab
 					__VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
 
 				if( other == null )
+				{
+					__m_VCL_Position = new ElementOffsets( this, "Position" );
+					__m_VCL_AdditionalCaptions = new CaptionCollection( this, "AdditionalCaptions" );
 					return;
+				}
 
 				__m_VCL_Position = new ElementOffsets( this, "Position", other.Position );
 				__m_VCL_AdditionalCaptions = new CaptionCollection( this, "AdditionalCaptions", other.AdditionalCaptions );

@@ -211,6 +211,7 @@ namespace Ixvotix.SignalLab
 
 				if( other == null )
 				{
+					__m_VCL_Width = new ElementSize( this, "Width" );
 					OwnHandle = true;
 					return;
 				}
@@ -296,6 +297,7 @@ namespace Ixvotix.SignalLab
 
 				if( other == null )
 				{
+					__m_VCL_Width = new ElementSize( this, "Width" );
 					OwnHandle = true;
 					return;
 				}

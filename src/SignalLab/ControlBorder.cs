@@ -208,10 +208,10 @@ public class ControlBorder : BasicControlBorder
 				__VCL_TMP_Storage__		=	new __T_VCL_TMP_STORAGE__();
 				}
 
-			// A null source leaves CornerRadius unassigned here, unlike the constructors without a
-			// source which always create one.
+			// A null source gets a CornerRadius of its own, as the constructors without a source do.
 			if( other == null )
 				{
+				__m_VCL_CornerRadius	=	new ElementSize( (IVclContainer)this, "CornerRadius" );
 				exception	=	false;
 				return;
 				}
@@ -291,6 +291,7 @@ public class ControlBorder : BasicControlBorder
 
 			if( other == null )
 				{
+				__m_VCL_CornerRadius	=	new ElementSize( (IVclContainer)this, "CornerRadius" );
 				exception	=	false;
 				return;
 				}

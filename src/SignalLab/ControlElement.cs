@@ -32,7 +32,7 @@ namespace Ixvotix.SignalLab
 
 		public override void VCL_DestroyIntStorge()
 		{
-			// Position must be set; the copy constructors leave it null when other is null.
+			// Every constructor creates Position, the copy constructors too when other is null.
 			__m_VCL_Position.VCL_DestroyIntStorge();
 			base.VCL_DestroyIntStorge();
 		}
@@ -52,14 +52,17 @@ namespace Ixvotix.SignalLab
 		}
 
 		/// <summary>
-		/// With a null other the constructor returns early and Position stays null.
+		/// With a null other the constructor creates Position without copying and returns early.
 		/// </summary>
 		public ControlElement( Vcl.IVclContainer container, int handle, ControlElement other ) : base( container, handle, other )
 		{
 			try
 			{
 				if( other == null )
+				{
+					__m_VCL_Position = new Ixvotix.SignalLab.ElementSize( this, "Position" );
 					return;
+				}
 
 				__m_VCL_Position = new Ixvotix.SignalLab.ElementSize( this, "Position", other.Position );
 			}
@@ -89,7 +92,10 @@ namespace Ixvotix.SignalLab
 			try
 			{
 				if( other == null )
+				{
+					__m_VCL_Position = new Ixvotix.SignalLab.ElementSize( this, "Position" );
 					return;
+				}
 
 				__m_VCL_Position = new Ixvotix.SignalLab.ElementSize( this, "Position", other.Position );
 			}

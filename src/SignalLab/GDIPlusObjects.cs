@@ -417,10 +417,14 @@ public GPPenCollection AdditionalPens
 			bool constructed = false;
 			try
 			{
-			// The collection is built from other's pens only when other is given.
+			// The collection is built from other's pens when other is given, else it starts empty.
 			if( other != null )
 			{
 				__m_VCL_AdditionalPens = new GPPenCollection( this , "AdditionalPens", other.AdditionalPens );
+			}
+			else
+			{
+				__m_VCL_AdditionalPens = new GPPenCollection( this , "AdditionalPens" );
 			}
 			constructed = true;
 			}
@@ -458,6 +462,10 @@ public GPPenCollection AdditionalPens
 			if( other != null )
 			{
 				__m_VCL_AdditionalPens = new GPPenCollection( this , "AdditionalPens", other.AdditionalPens );
+			}
+			else
+			{
+				__m_VCL_AdditionalPens = new GPPenCollection( this , "AdditionalPens" );
 			}
 			constructed = true;
 			}
@@ -997,10 +1005,14 @@ public GPBrush Brush
 			bool constructed = false;
 			try
 			{
-			// The brush is built from other's brush only when other is given.
+			// The brush is built from other's brush when other is given, else without copying.
 			if( other != null )
 			{
 				__m_VCL_Brush = new GPBrush( this , "Brush", other.Brush );
+			}
+			else
+			{
+				__m_VCL_Brush = new GPBrush( this , "Brush" );
 			}
 			constructed = true;
 			}
@@ -1038,6 +1050,10 @@ public GPBrush Brush
 			if( other != null )
 			{
 				__m_VCL_Brush = new GPBrush( this , "Brush", other.Brush );
+			}
+			else
+			{
+				__m_VCL_Brush = new GPBrush( this , "Brush" );
 			}
 			constructed = true;
 			}
@@ -1200,10 +1216,14 @@ public GPOptionalMultiPen Pen
 			bool constructed = false;
 			try
 			{
-			// The pen is built from other's pen only when other is given.
+			// The pen is built from other's pen when other is given, else without copying.
 			if( other != null )
 			{
 				__m_VCL_Pen = new GPOptionalMultiPen( this , "Pen", other.Pen );
+			}
+			else
+			{
+				__m_VCL_Pen = new GPOptionalMultiPen( this , "Pen" );
 			}
 			constructed = true;
 			}
@@ -1241,6 +1261,10 @@ public GPOptionalMultiPen Pen
 			if( other != null )
 			{
 				__m_VCL_Pen = new GPOptionalMultiPen( this , "Pen", other.Pen );
+			}
+			else
+			{
+				__m_VCL_Pen = new GPOptionalMultiPen( this , "Pen" );
 			}
 			constructed = true;
 			}

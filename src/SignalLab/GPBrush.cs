@@ -317,8 +317,8 @@ namespace Ixvotix.SignalLab
 				__VCL_TMP_Storage__ = null;
 			}
 
-			// These calls assume all four children exist. The copy constructors leave them null
-			// when the source brush is null.
+			// All four children exist: the copy constructors create them too when the source brush
+			// is null.
 			__m_VCL_Texture.VCL_DestroyIntStorge();
 			__m_VCL_Gradient.VCL_DestroyIntStorge();
 			__m_VCL_Hatch.VCL_DestroyIntStorge();
@@ -361,10 +361,13 @@ namespace Ixvotix.SignalLab
 				if ( container.Get_Has_Storage() )
 					__VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
 
-				// When there is no source brush, no child objects are created, and Texture,
-				// Gradient, Hatch and InterpolationColors stay null.
+				// When there is no source brush, the child objects are created without copying.
 				if( other == null )
 				{
+					__m_VCL_Texture = new GPImage( this, "Texture" );
+					__m_VCL_Gradient = new GPGradient( this, "Gradient" );
+					__m_VCL_Hatch = new GPHatch( this, "Hatch" );
+					__m_VCL_InterpolationColors = new GPInterpolationColors( this, "InterpolationColors" );
 					AOk = true;
 
 					return;
@@ -459,6 +462,10 @@ namespace Ixvotix.SignalLab
 
 				if( other == null )
 				{
+					__m_VCL_Texture = new GPImage( this, "Texture" );
+					__m_VCL_Gradient = new GPGradient( this, "Gradient" );
+					__m_VCL_Hatch = new GPHatch( this, "Hatch" );
+					__m_VCL_InterpolationColors = new GPInterpolationColors( this, "InterpolationColors" );
 					AOk = true;
 
 					return;

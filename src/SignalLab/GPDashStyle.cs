@@ -191,6 +191,7 @@ namespace Ixvotix.SignalLab
 
 				if( other == null )
 				{
+					__m_VCL_CustomDash = new GPCustomDash( this, "CustomDash" );
 					VCL_CreatingResources = true;
 					return;
 				}
@@ -253,6 +254,7 @@ namespace Ixvotix.SignalLab
 
 				if( other == null )
 				{
+					__m_VCL_CustomDash = new GPCustomDash( this, "CustomDash" );
 					VCL_CreatingResources = true;
 					return;
 				}

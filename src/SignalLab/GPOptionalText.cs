@@ -162,7 +162,10 @@ public class GPOptionalText : global::Vcl.VclProperty
 			     __VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
 			   
 			   if( other == null )
+			   {
+			       __m_VCL_Font = new GPFont( this, "Font" );
 			       return;
+			   }
 		    
 		       // The font is copied before the Enabled checks below, which can return early.
 		       __m_VCL_Font = new GPFont( this, "Font", other.Font );
@@ -217,7 +220,10 @@ public class GPOptionalText : global::Vcl.VclProperty
 			     __VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
 			   
 			   if( other == null )
+			   {
+			       __m_VCL_Font = new GPFont( this, "Font" );
 			       return;
+			   }
 		    
 		       __m_VCL_Font = new GPFont( this, "Font", other.Font );
 		        

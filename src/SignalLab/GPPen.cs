@@ -337,8 +337,7 @@ public class GPPen : VclProperty
 		}
 
 
-		// These three calls throw if a copy constructor returned early on a null other, because
-		// the children are then never created.
+		// Every constructor creates the three children, the copy constructors too on a null other.
 		__m_VCL_Brush.VCL_DestroyIntStorge();
 		__m_VCL_DashStyle.VCL_DestroyIntStorge();
 		__m_VCL_Compound.VCL_DestroyIntStorge();
@@ -378,9 +377,14 @@ public class GPPen : VclProperty
 		if( container.Get_Has_Storage() )
 			__VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
 
-			// A null source leaves the child fields null.
+			// A null source gets children of its own, with nothing copied.
 			if( other == null )
+			{
+				__m_VCL_Brush = new GPBrush( this, "Brush" );
+				__m_VCL_DashStyle = new GPDashStyle( this, "DashStyle" );
+				__m_VCL_Compound = new GPPenCompound( this, "Compound" );
 				return;
+			}
 			__m_VCL_Brush = new GPBrush( this, "Brush", other.Brush );
 			__m_VCL_DashStyle = new GPDashStyle( this, "DashStyle", other.DashStyle );
 			__m_VCL_Compound = new GPPenCompound( this, "Compound", other.Compound );
@@ -442,14 +446,19 @@ public class GPPen : VclProperty
 		GPPen( IVclContainer container, string property_name, GPPen other ) : base( container, property_name, other )
 	{
 		// Same copy rules as the handle-based copy constructor: storage depends on the container,
-		// a null source leaves the children unset, and assigned slots take priority.
+		// a null source gets children of its own, and assigned slots take priority.
 		try
 		{
 		if( container.Get_Has_Storage() )
 			__VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
 
 			if( other == null )
+			{
+				__m_VCL_Brush = new GPBrush( this, "Brush" );
+				__m_VCL_DashStyle = new GPDashStyle( this, "DashStyle" );
+				__m_VCL_Compound = new GPPenCompound( this, "Compound" );
 				return;
+			}
 			__m_VCL_Brush = new GPBrush( this, "Brush", other.Brush );
 			__m_VCL_DashStyle = new GPDashStyle( this, "DashStyle", other.DashStyle );
 			__m_VCL_Compound = new GPPenCompound( this, "Compound", other.Compound );

@@ -53,7 +53,7 @@ public class GPPenCollectionItem : VclCollectionItem
 	}
 
 	/// <summary>
-	/// The pen is assumed non-null; after a copy constructor with a null other, this throws.
+	/// Every constructor creates the pen, a copy constructor with a null other too.
 	/// </summary>
 	public override void VCL_DestroyIntStorge()
 	{
@@ -85,9 +85,12 @@ public class GPPenCollectionItem : VclCollectionItem
 	{
 		try
 		{
-			// With a null other, __m_VCL_Pen stays null.
+			// With a null other, __m_VCL_Pen is created without copying.
 			if( other == null )
+			{
+				__m_VCL_Pen = new GPPen( this, "Pen" );
 				return;
+			}
 			__m_VCL_Pen = new GPPen( this, "Pen", other.Pen );
 		}
 		catch
@@ -122,7 +125,10 @@ public class GPPenCollectionItem : VclCollectionItem
 		try
 		{
 			if( other == null )
+			{
+				__m_VCL_Pen = new GPPen( this, "Pen" );
 				return;
+			}
 			__m_VCL_Pen = new GPPen( this, "Pen", other.Pen );
 		}
 		catch

@@ -150,7 +150,10 @@ try
 		__VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
 		
 	if( other == null )
+	{
+		m_VCL_Font = new VclFont( this, "Font" );
 		return;
+	}
 		
 	m_VCL_Font = new VclFont( this, "Font", other.Font );
 
@@ -200,7 +203,10 @@ try
 		__VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
 		
 	if( other == null )
+	{
+		m_VCL_Font = new VclFont( this, "Font" );
 		return;
+	}
 		
 	m_VCL_Font = new VclFont( this, "Font", other.Font );
 

@@ -72,10 +72,13 @@ namespace Ixvotix.SignalLab
 		{
 			try
 			{
-				// With a null source, X and Y stay null, so later calls here that dereference them
-				// will fail.
+				// With a null source, X and Y are created without copying.
 				if( other == null )
+				{
+					__m_VCL_X = new ElementOffsetSize( this, "X" );
+					__m_VCL_Y = new ElementOffsetSize( this, "Y" );
 					return;
+				}
 					
 				__m_VCL_X = new ElementOffsetSize( this, "X", other.X );
 				__m_VCL_Y = new ElementOffsetSize( this, "Y", other.Y );
@@ -106,7 +109,11 @@ namespace Ixvotix.SignalLab
 			try
 			{
 				if( other == null )
+				{
+					__m_VCL_X = new ElementOffsetSize( this, "X" );
+					__m_VCL_Y = new ElementOffsetSize( this, "Y" );
 					return;
+				}
 					
 				__m_VCL_X = new ElementOffsetSize( this, "X", other.X );
 				__m_VCL_Y = new ElementOffsetSize( this, "Y", other.Y );
@@ -589,7 +596,11 @@ namespace Ixvotix.SignalLab
 				if( container.Get_Has_Storage() )
 					__VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
 				if( other == null )
+				{
+					__m_VCL_Font = new ControlFont( this, "Font" );
+					__m_VCL_Position = new ElementOffsets( this, "Position" );
 					return;
+				}
 					
 				__m_VCL_Font = new ControlFont( this, "Font", other.Font );
 				__m_VCL_Position = new ElementOffsets( this, "Position", other.Position );
@@ -643,7 +654,11 @@ namespace Ixvotix.SignalLab
 				if( container.Get_Has_Storage() )
 					__VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
 				if( other == null )
+				{
+					__m_VCL_Font = new ControlFont( this, "Font" );
+					__m_VCL_Position = new ElementOffsets( this, "Position" );
 					return;
+				}
 					
 				__m_VCL_Font = new ControlFont( this, "Font", other.Font );
 				__m_VCL_Position = new ElementOffsets( this, "Position", other.Position );

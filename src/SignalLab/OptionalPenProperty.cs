@@ -70,6 +70,7 @@ namespace Ixvotix.SignalLab
       {
         if (other == null)
         {
+          __m_VCL_Pen = new Vcl.VclPen(this, "Pen");
           constructed = true;
         }
         else
@@ -111,6 +112,7 @@ namespace Ixvotix.SignalLab
       {
         if (other == null)
         {
+          __m_VCL_Pen = new Vcl.VclPen(this, "Pen");
           constructed = true;
         }
         else

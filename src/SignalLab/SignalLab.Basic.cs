@@ -236,14 +236,13 @@ namespace Ixvotix.SignalLab
         public Element2DSize(int handle) : base(handle) { { try { __m_VCL_Width = new ElementSize(this, "Width"); __m_VCL_Height = new ElementSize(this, "Height"); } catch(Exception ) { base.Dispose(true); throw; } }; }
 
         /// <summary>
-        /// When other is null the children stay null, and VCL_DestroyIntStorge would then fail on
-        /// them.
+        /// When other is null the children are created without copying.
         /// </summary>
-        public Element2DSize(IVclContainer container, int handle, Element2DSize other) : base(container, handle, other) { { try { if((other == null)) return; __m_VCL_Width = new ElementSize(this, "Width", other.Width); __m_VCL_Height = new ElementSize(this, "Height", other.Height); } catch(Exception ) { base.Dispose(true); throw; } }; }
+        public Element2DSize(IVclContainer container, int handle, Element2DSize other) : base(container, handle, other) { { try { if((other == null)) { __m_VCL_Width = new ElementSize(this, "Width"); __m_VCL_Height = new ElementSize(this, "Height"); return; } __m_VCL_Width = new ElementSize(this, "Width", other.Width); __m_VCL_Height = new ElementSize(this, "Height", other.Height); } catch(Exception ) { base.Dispose(true); throw; } }; }
 
         public Element2DSize(IVclContainer container, int handle) : base(container, handle) { { try { __m_VCL_Width = new ElementSize(this, "Width"); __m_VCL_Height = new ElementSize(this, "Height"); } catch(Exception ) { base.Dispose(true); throw; } }; }
 
-        public Element2DSize(IVclContainer container, String property_name, Element2DSize other) : base(container, property_name, other) { { try { if((other == null)) return; __m_VCL_Width = new ElementSize(this, "Width", other.Width); __m_VCL_Height = new ElementSize(this, "Height", other.Height); } catch(Exception ) { base.Dispose(true); throw; } }; }
+        public Element2DSize(IVclContainer container, String property_name, Element2DSize other) : base(container, property_name, other) { { try { if((other == null)) { __m_VCL_Width = new ElementSize(this, "Width"); __m_VCL_Height = new ElementSize(this, "Height"); return; } __m_VCL_Width = new ElementSize(this, "Width", other.Width); __m_VCL_Height = new ElementSize(this, "Height", other.Height); } catch(Exception ) { base.Dispose(true); throw; } }; }
 
         public Element2DSize(IVclContainer container, String property_name) : base(container, property_name) { { try { __m_VCL_Width = new ElementSize(this, "Width"); __m_VCL_Height = new ElementSize(this, "Height"); } catch(Exception ) { base.Dispose(true); throw; } }; }
 
@@ -299,11 +298,11 @@ namespace Ixvotix.SignalLab
         /// <summary>
         /// A null other leaves Size null.
         /// </summary>
-        public ControlFont(IVclContainer container, int handle, ControlFont other) : base(container, handle, other) { { try { if((other == null)) return; __m_VCL_Size = new ElementSize(this, "Size", other.Size); } catch(Exception ) { base.Dispose(true); throw; } }; }
+        public ControlFont(IVclContainer container, int handle, ControlFont other) : base(container, handle, other) { { try { if((other == null)) { __m_VCL_Size = new ElementSize(this, "Size"); return; } __m_VCL_Size = new ElementSize(this, "Size", other.Size); } catch(Exception ) { base.Dispose(true); throw; } }; }
 
         public ControlFont(IVclContainer container, int handle) : base(container, handle) { { try { __m_VCL_Size = new ElementSize(this, "Size"); } catch(Exception ) { base.Dispose(true); throw; } }; }
 
-        public ControlFont(IVclContainer container, String property_name, ControlFont other) : base(container, property_name, other) { { try { if((other == null)) return; __m_VCL_Size = new ElementSize(this, "Size", other.Size); } catch(Exception ) { base.Dispose(true); throw; } }; }
+        public ControlFont(IVclContainer container, String property_name, ControlFont other) : base(container, property_name, other) { { try { if((other == null)) { __m_VCL_Size = new ElementSize(this, "Size"); return; } __m_VCL_Size = new ElementSize(this, "Size", other.Size); } catch(Exception ) { base.Dispose(true); throw; } }; }
 
         public ControlFont(IVclContainer container, String property_name) : base(container, property_name) { { try { __m_VCL_Size = new ElementSize(this, "Size"); } catch(Exception ) { base.Dispose(true); throw; } }; }
 
@@ -359,11 +358,11 @@ namespace Ixvotix.SignalLab
         /// <summary>
         /// A null other leaves Font null.
         /// </summary>
-        public ControlText(IVclContainer container, int handle, ControlText other) : base(container, handle, other) { { try { if((other == null)) return; __m_VCL_Font = new ControlFont(this, "Font", other.Font); } catch(Exception ) { base.Dispose(true); throw; } }; }
+        public ControlText(IVclContainer container, int handle, ControlText other) : base(container, handle, other) { { try { if((other == null)) { __m_VCL_Font = new ControlFont(this, "Font"); return; } __m_VCL_Font = new ControlFont(this, "Font", other.Font); } catch(Exception ) { base.Dispose(true); throw; } }; }
 
         public ControlText(IVclContainer container, int handle) : base(container, handle) { { try { __m_VCL_Font = new ControlFont(this, "Font"); } catch(Exception ) { base.Dispose(true); throw; } }; }
 
-        public ControlText(IVclContainer container, String property_name, ControlText other) : base(container, property_name, other) { { try { if((other == null)) return; __m_VCL_Font = new ControlFont(this, "Font", other.Font); } catch(Exception ) { base.Dispose(true); throw; } }; }
+        public ControlText(IVclContainer container, String property_name, ControlText other) : base(container, property_name, other) { { try { if((other == null)) { __m_VCL_Font = new ControlFont(this, "Font"); return; } __m_VCL_Font = new ControlFont(this, "Font", other.Font); } catch(Exception ) { base.Dispose(true); throw; } }; }
 
         public ControlText(IVclContainer container, String property_name) : base(container, property_name) { { try { __m_VCL_Font = new ControlFont(this, "Font"); } catch(Exception ) { base.Dispose(true); throw; } }; }
 

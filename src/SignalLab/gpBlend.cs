@@ -250,6 +250,8 @@ namespace Ixvotix.SignalLab
                 }
                 if (other == null)
                 {
+                    this.__m_VCL_Blends = new GPBlends(this, "Blends");
+                    this.__m_VCL_Shape = new GPBlendShape(this, "Shape");
                     flag = true;
                 }
                 else
@@ -299,6 +301,8 @@ namespace Ixvotix.SignalLab
                 }
                 if (other == null)
                 {
+                    this.__m_VCL_Blends = new GPBlends(this, "Blends");
+                    this.__m_VCL_Shape = new GPBlendShape(this, "Shape");
                     flag = true;
                 }
                 else
