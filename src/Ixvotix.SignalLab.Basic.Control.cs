@@ -269,7 +269,7 @@ public partial class BasicControl : TransparentControl
 		// Otherwise the native integer, where any non-zero value reads as true.
 		get
 		{
-			if( __VCL_TMP_Storage__ != null )
+			if( __VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.AntiAlias.IsAssigned() )
 				return __VCL_TMP_Storage__.AntiAlias.Get();
 
 			if( Get_Own_Handle() == 0 )

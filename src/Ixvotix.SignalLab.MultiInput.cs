@@ -63,7 +63,7 @@ namespace Ixvotix
 				// store, the getter returns the declared default of 1024.
 				get
 				{
-					if(__VCL_TMP_Storage__ != null)
+					if(__VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.BufferSize.IsAssigned())
 					{
 						return __VCL_TMP_Storage__.BufferSize.Get();
 					}

@@ -116,7 +116,7 @@ namespace Ixvotix
 					// Storage takes priority over the handle, so values kept before the native
 					// component existed are still returned until VCL_PopulateFromStorage applies
 					// them.
-					if( __VCL_TMP_Storage__ != null )
+					if( __VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.Color.IsAssigned() )
 						{
 						return __VCL_TMP_Storage__.Color.Get();
 						}

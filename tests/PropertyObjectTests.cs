@@ -97,6 +97,32 @@ namespace SignalLab.Tests
 		}
 
 		[Fact]
+		public void UnsetValuesHeldInStorageReadAsTheDefaultValue()
+		{
+			// A generator with no native object yet keeps what is set on it in storage.
+			var generator = new CommonGen();
+			generator.SampleRate = 8000;
+			Assert.True(generator.Enabled);
+
+			// So does a property object.
+			var border = new ControlBorder();
+			border.Shape = BorderShape.Rect;
+			Assert.Equal(Color.LightGray.ToArgb(), border.Color.ToArgb());
+			var hatch = new GPHatch();
+			hatch.Style = HatchStyle.Cross;
+			Assert.Equal(Color.White.ToArgb(), hatch.ForegroundColor.ToArgb());
+			var brush = new GPBrush();
+			brush.Color = HalfRed;
+			Assert.Equal(WrapMode.Clamp, brush.WrapMode);
+			var size = new ElementSize();
+			size.Value = 20;
+			Assert.True(size.Proportional);
+			var caption = new Caption();
+			caption.Angle = 90;
+			Assert.Equal("", caption.Text);
+		}
+
+		[Fact]
 		public void ReplacedPropertyKeepsItsValuesAndNoLongerReachesTheOwner()
 		{
 			var owner = new GPPenCollectionItem(new GenericReal(), "Item");

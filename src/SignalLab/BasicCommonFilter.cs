@@ -89,7 +89,7 @@ namespace Ixvotix.SignalLab
       {
         bool result;
         // Buffered value, then the native value, else true, as declared by DefaultValue.
-        if (__VCL_TMP_Storage__ != null)
+        if (__VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.Enabled.IsAssigned())
         {
           result = __VCL_TMP_Storage__.Enabled.Get();
         }

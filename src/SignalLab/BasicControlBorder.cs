@@ -128,9 +128,9 @@ namespace Ixvotix.SignalLab
 			// DefaultValue attribute.
 			get
 			{
-				if( __VCL_TMP_Storage__ != null )
+				if( __VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.Color.IsAssigned() )
 				{
-					// Returns the buffered value even if it was never assigned.
+					// Returns the buffered value once it is assigned.
 					return( __VCL_TMP_Storage__.Color.Get() );
 				}
 

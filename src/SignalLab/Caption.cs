@@ -155,7 +155,7 @@ namespace Ixvotix.SignalLab
 			// Same order as Angle: cache first, then the native control, then an empty string.
 			get
 			{
-				if( __VCL_TMP_Storage__ != null )
+				if( __VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.Text.IsAssigned() )
 					return __VCL_TMP_Storage__.Text.Get();
 
 				if( Get_Own_Handle() != 0 )

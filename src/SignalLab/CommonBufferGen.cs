@@ -131,7 +131,7 @@ namespace Ixvotix.SignalLab
 			get
 			{
 				int result;
-				if (__VCL_TMP_Storage__ != null) {
+				if (__VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.BufferSize.IsAssigned()) {
 					result = __VCL_TMP_Storage__.BufferSize.Get();
 				} else if (Get_Own_Handle() != 0) {
 					int _v_;

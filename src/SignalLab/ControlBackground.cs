@@ -118,7 +118,7 @@ public class ControlBackground : Vcl.VclProperty
   {
     get
     {
-      if( __VCL_TMP_Storage__ != null )
+      if( __VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.Color.IsAssigned() )
         return __VCL_TMP_Storage__.Color.Get();
 
       // With no handle and no storage, this falls back to opaque black, matching

@@ -548,7 +548,7 @@ namespace Ixvotix.SignalLab
 		{
 			get
 			{
-				if( __VCL_TMP_Storage__ != null )
+				if( __VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.Style.IsAssigned() )
 				{
 					return( __VCL_TMP_Storage__.Style.Get() );
 				}

@@ -79,7 +79,7 @@ namespace Ixvotix.SignalLab
 			{
 				// Storage takes precedence over the handle so that values set before the native
 				// object exists remain visible.
-				if( __VCL_TMP_Storage__ != null )
+				if( __VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.Value.IsAssigned() )
 					return __VCL_TMP_Storage__.Value.Get();
 				
 				if( Get_Own_Handle() != 0 )

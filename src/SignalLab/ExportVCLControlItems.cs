@@ -295,7 +295,7 @@ namespace Ixvotix.SignalLab
     {
       get
       {
-        if( __VCL_TMP_Storage__ != null ) return __VCL_TMP_Storage__.Visible.Get();
+        if( __VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.Visible.IsAssigned() ) return __VCL_TMP_Storage__.Visible.Get();
         // The native property is an integer, and any nonzero value counts as true. Without storage
         // or a handle, the getter returns true, which matches DefaultValue(true).
         if( Get_Own_Handle() != 0 ) return Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "Visible" ) != 0;
@@ -544,7 +544,7 @@ namespace Ixvotix.SignalLab
     {
       get
       {
-        if( __VCL_TMP_Storage__ != null ) return __VCL_TMP_Storage__.Color.Get();
+        if( __VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.Color.IsAssigned() ) return __VCL_TMP_Storage__.Color.Get();
         if( Get_Own_Handle() != 0 ) return Vcl.Native.Access.GetFromAlphaColorVCL( Vcl.Native.Access.VCL_GetCardinalProperty( Get_VCL_Handle(), "Color" ) );
         // With no storage and no native handle, this reads as opaque black, since FromArgb with
         // three arguments sets alpha to 255.

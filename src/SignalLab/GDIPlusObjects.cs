@@ -637,7 +637,7 @@ public class GPBasicFont : Vcl.VclProperty
 		{
 			string result;
 			// Pending storage wins over the native value.
-			if( __VCL_TMP_Storage__ != null )
+			if( __VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.Name.IsAssigned() )
 			{
 				result = __VCL_TMP_Storage__.Name.Get();
 				return result;

@@ -208,7 +208,7 @@ namespace Ixvotix.SignalLab
 		{
 			get 
 			{
-				if( __VCL_TMP_Storage__ != null )
+				if( __VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.Color.IsAssigned() )
 					return __VCL_TMP_Storage__.Color.Get();
 
 				if( Get_Own_Handle() != 0 )
@@ -248,7 +248,7 @@ namespace Ixvotix.SignalLab
 		{
 			get 
 			{ 
-				if( __VCL_TMP_Storage__ != null )
+				if( __VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.WrapMode.IsAssigned() )
 					return __VCL_TMP_Storage__.WrapMode.Get();
 
 				if( Get_Own_Handle() != 0 )

@@ -96,7 +96,7 @@ public class GPOptionalText : global::Vcl.VclProperty
 		get
 		{
 		    bool __Result;
-		    if( __VCL_TMP_Storage__ != null )
+		    if( __VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.Enabled.IsAssigned() )
 		       __Result = __VCL_TMP_Storage__.Enabled.Get();
             else
             if( Get_Own_Handle() != 0 )

@@ -84,7 +84,7 @@ public bool Visible
 {
     get
     {
-		if( __VCL_TMP_Storage__ != null )
+		if( __VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.Visible.IsAssigned() )
             return __VCL_TMP_Storage__.Visible.Get();
 
         if( Get_Own_Handle() != 0 )

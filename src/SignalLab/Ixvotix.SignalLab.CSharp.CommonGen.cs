@@ -161,7 +161,7 @@ namespace Ixvotix.SignalLab
         bool result;
         // Storage takes precedence. With neither storage nor a handle the result is true, matching
         // DefaultValue(true).
-        if(__VCL_TMP_Storage__ != null)
+        if(__VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.Enabled.IsAssigned())
           result = __VCL_TMP_Storage__.Enabled.Get();
         else
         {

@@ -74,7 +74,7 @@ namespace Ixvotix.SignalLab
         string result;
         // Storage takes precedence over the native object. With no storage and no handle, the
         // result is an empty string.
-        if(__VCL_TMP_Storage__ != null)
+        if(__VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.Text.IsAssigned())
           result = __VCL_TMP_Storage__.Text.Get();
         else
         {

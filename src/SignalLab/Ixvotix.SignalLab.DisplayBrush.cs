@@ -82,7 +82,7 @@ public override void VCL_PopulateFromStorage()
     // back.
     get
     {
-		if( __VCL_TMP_Storage__ != null )
+		if( __VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.Color.IsAssigned() )
             return __VCL_TMP_Storage__.Color.Get();
 
         if( Get_Own_Handle() != 0 )

@@ -535,7 +535,7 @@ namespace Ixvotix.SignalLab
 		{
 			get
 			{
-				if( __VCL_TMP_Storage__ != null )
+				if( __VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.Text.IsAssigned() )
 					return __VCL_TMP_Storage__.Text.Get();
 				// With no storage and no handle, an empty string is returned, matching the
 				// declared default value.

@@ -97,7 +97,7 @@ namespace Ixvotix.SignalLab
         bool result;
         // Buffered value first, then the native value, else true, matching the DefaultValue
         // attribute.
-        if (__VCL_TMP_Storage__ != null)
+        if (__VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.Visible.IsAssigned())
         {
           result = __VCL_TMP_Storage__.Visible.Get();
         }

@@ -94,8 +94,8 @@ public class ProportionalControlBorder : ControlBorder
 		{
 		bool	return_value;
 
-			// While buffering, the stored value is returned even if it was never assigned.
-			if( __VCL_TMP_Storage__ != null )
+			// While buffering, the stored value is returned once it is assigned.
+			if( __VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.Proportional.IsAssigned() )
 				return_value	=	__VCL_TMP_Storage__.Proportional.Get();
 
 			else if( 0 != this.Get_Own_Handle() )

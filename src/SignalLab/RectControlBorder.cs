@@ -93,7 +93,7 @@ public class RectControlBorder : ControlBorder
 	{
 		get
 		{
-			if( __VCL_TMP_Storage__ != null )
+			if( __VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.Shape.IsAssigned() )
 				return __VCL_TMP_Storage__.Shape.Get();
 
 			if( 0 != this.Get_Own_Handle() )

@@ -123,7 +123,7 @@ namespace Ixvotix.SignalLab
         public bool Proportional {
             // Falls back to true with neither storage nor handle, matching the DefaultValue
             // attribute so the designer does not serialize an untouched flag.
-            get { if(__VCL_TMP_Storage__ != null) return __VCL_TMP_Storage__.Proportional.Get(); else if(Get_Own_Handle() != 0) unchecked { int	_temp_Result = Vcl.Native.Access.VCL_GetIntegerProperty(Get_VCL_Handle(), "Proportional"); return (bool)(_temp_Result != 0); }; return true; }
+            get { if(__VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.Proportional.IsAssigned()) return __VCL_TMP_Storage__.Proportional.Get(); else if(Get_Own_Handle() != 0) unchecked { int	_temp_Result = Vcl.Native.Access.VCL_GetIntegerProperty(Get_VCL_Handle(), "Proportional"); return (bool)(_temp_Result != 0); }; return true; }
             // Same ordering as Value: storage first, native call only when a handle exists and
             // storage is null; the flag crosses as 1 or 0.
             set { if(Get_Own_Handle() == 0 && __VCL_TMP_Storage__ == null) __VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__(); if(__VCL_TMP_Storage__ != null) { __VCL_TMP_Storage__.Proportional.Set(value); return; }; Vcl.Native.Access.VCL_SetIntegerProperty(Get_VCL_Handle(), "Proportional", (int)(value ? 1 : 0)); }

@@ -93,9 +93,9 @@ public class GPHatch : VclProperty
     {
 	get
 	{
-		// Storage takes precedence over the native object whenever it exists, even if a handle is
+		// A value assigned in storage takes precedence over the native object, even if a handle is
 		// also present. This happens between VCL_PopulateStorage and VCL_PopulateFromStorage.
-		if( __VCL_TMP_Storage__ != null )
+		if( __VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.ForegroundColor.IsAssigned() )
 		{
 			return __VCL_TMP_Storage__.ForegroundColor.Get();
 		}
@@ -145,7 +145,7 @@ public class GPHatch : VclProperty
     {
 	get
 	{
-		if( __VCL_TMP_Storage__ != null )
+		if( __VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.BackgroundColor.IsAssigned() )
 		{
 			return __VCL_TMP_Storage__.BackgroundColor.Get();
 		}
