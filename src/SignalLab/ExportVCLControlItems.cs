@@ -19,9 +19,11 @@ namespace Ixvotix.SignalLab
       if( ( Get_Own_Handle() != 0 ) && ( __VCL_TMP_Storage__ != null ) )
       {
         __T_VCL_TMP_STORAGE__ VCL_TMP_Storage__ = __VCL_TMP_Storage__;
-        // ComponentItem stores only Index, and Index is not written back here. A value set before
-        // the handle existed is dropped when the storage is drained.
+        // ComponentItem stores only Index. Storage is cleared first, so an assigned Index is
+        // written to the native object.
         __VCL_TMP_Storage__ = ( __T_VCL_TMP_STORAGE__ )( null );
+        if( VCL_TMP_Storage__.Index.IsAssigned() )
+          Index = VCL_TMP_Storage__.Index.Get();
         System.IDisposable disposable1 = VCL_TMP_Storage__ as System.IDisposable;
         if( disposable1 != null)
         {
@@ -39,6 +41,8 @@ namespace Ixvotix.SignalLab
       if( __VCL_TMP_Storage__ == null )
       {
         __T_VCL_TMP_STORAGE__ TMPStorage = new __T_VCL_TMP_STORAGE__();
+        if( Get_Own_Handle() != 0 )
+          TMPStorage.Index.Set( Index );
                         
         __VCL_TMP_Storage__ = TMPStorage;
       }
