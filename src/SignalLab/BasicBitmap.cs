@@ -167,22 +167,39 @@ namespace Ixvotix.SignalLab
 		{
 			if( __VCL_TMP_Storage__ == null )
 			{
-				// Unlike the optional property, nothing is snapshotted here, so a read after this
-				// returns the empty storage values.
-				__VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
-				Get_Own_Handle();
+				// With a handle, the native size is snapshotted, so a read after this returns it.
+				// The pixel format has no getter and stays unassigned.
+				__T_VCL_TMP_STORAGE__	storage = new __T_VCL_TMP_STORAGE__();
+				if( Get_Own_Handle() != 0 )
+				{
+					storage.Height.Set( Height );
+					storage.Width.Set( Width );
+				}
+				__VCL_TMP_Storage__ = storage;
 			}
 			base.VCL_PopulateStorage( InvalidateHandle );
 		}
 
 		public override void VCL_PopulateFromStorage()
 		{
-			// Buffered width, height and pixel format are discarded here, not replayed onto the
-			// native bitmap.
+			// Buffered pixel format, width and height are replayed onto the native bitmap once
+			// storage is cleared, so the setters write through.
 			if( this.Get_Own_Handle() != 0 && __VCL_TMP_Storage__ != null )
 			{
 				var __VCL_Temp_TMP_Storage = __VCL_TMP_Storage__;
 				__VCL_TMP_Storage__ = null;
+				if( __VCL_Temp_TMP_Storage.PixelFormat.IsAssigned() )
+				{
+					PixelFormat = __VCL_Temp_TMP_Storage.PixelFormat.Get();
+				}
+				if( __VCL_Temp_TMP_Storage.Width.IsAssigned() )
+				{
+					Width = __VCL_Temp_TMP_Storage.Width.Get();
+				}
+				if( __VCL_Temp_TMP_Storage.Height.IsAssigned() )
+				{
+					Height = __VCL_Temp_TMP_Storage.Height.Get();
+				}
 				System.IDisposable	disposable = __VCL_Temp_TMP_Storage as System.IDisposable;
 				if( disposable != null )
 				{
