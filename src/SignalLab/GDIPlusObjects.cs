@@ -417,7 +417,7 @@ public GPPenCollection AdditionalPens
 			bool constructed = false;
 			try
 			{
-			// The collection is built from other's pens when other is given, else it starts empty.
+			// The collection is built from other's pens when other is given, else without copying.
 			if( other != null )
 			{
 				__m_VCL_AdditionalPens = new GPPenCollection( this , "AdditionalPens", other.AdditionalPens );
