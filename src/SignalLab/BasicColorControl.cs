@@ -115,7 +115,7 @@ public class BasicColorControl : BasicControl
     base._VCL_InitializeDefaults( FormInitSection, true ); 
   }
 
-  public BasicColorControl( System.ComponentModel.IComponent root, [MarshalAs(UnmanagedType.U1)] bool FormInitSection, [MarshalAs(UnmanagedType.U1)] bool __unnamed002 ) : base( root, FormInitSection, false )
+  public BasicColorControl( System.ComponentModel.IComponent root, [MarshalAs(UnmanagedType.U1)] bool FormInitSection, [MarshalAs(UnmanagedType.U1)] bool opened ) : base( root, FormInitSection, false )
   {
     bool Aborted = true;
     try
@@ -248,9 +248,9 @@ public class BasicColorControl : BasicControl
     }
   }
 
-  protected override void Dispose( [MarshalAs(UnmanagedType.U1)] bool __T190_IS_DISPOSING__ ) 
+  protected override void Dispose( [MarshalAs(UnmanagedType.U1)] bool disposing ) 
   {
-    if( __T190_IS_DISPOSING__ )
+    if( disposing )
     {
       try
       {

@@ -193,7 +193,7 @@ public class BasicGenericReal : CommonRealFilter
   /// If defaults fail, base.Dispose(true) runs and the exception propagates. m_InUpdate is then
   /// left raised.
   /// </summary>
-  public BasicGenericReal( System.ComponentModel.IComponent root, [MarshalAs( UnmanagedType.U1 )]bool FormInitSection, [MarshalAs( UnmanagedType.U1 )]bool __unnamed002 ) : base(root, FormInitSection, false )
+  public BasicGenericReal( System.ComponentModel.IComponent root, [MarshalAs( UnmanagedType.U1 )]bool FormInitSection, [MarshalAs( UnmanagedType.U1 )]bool opened ) : base(root, FormInitSection, false )
   {
 bool __InitSuccessful = false;
 try
@@ -280,7 +280,7 @@ finally
   /// <summary>
   /// The int argument is unused. It only picks base(100) with Opened set to true.
   /// </summary>
-  public BasicGenericReal( int __unnamed001 ) : base(100)
+  public BasicGenericReal( int unused ) : base(100)
   {
       bool __InitSuccessful = false;
       try

@@ -73,7 +73,7 @@ public class BasicStartGenericReal : BasicGenericReal
     base._VCL_InitializeDefaults( FormInitSection, true );
   }
 
-  public BasicStartGenericReal( System.ComponentModel.IComponent root, [MarshalAs( UnmanagedType.U1 )]bool FormInitSection, [MarshalAs( UnmanagedType.U1 )]bool __unnamed002 ) : base(root, FormInitSection, false )
+  public BasicStartGenericReal( System.ComponentModel.IComponent root, [MarshalAs( UnmanagedType.U1 )]bool FormInitSection, [MarshalAs( UnmanagedType.U1 )]bool opened ) : base(root, FormInitSection, false )
   {
 bool __InitSuccessful = false;
 try
@@ -160,7 +160,7 @@ finally
   /// <summary>
   /// The int argument is unused. It selects the base(100) path with Opened set to true.
   /// </summary>
-  public BasicStartGenericReal( int __unnamed001 ) : base(100)
+  public BasicStartGenericReal( int unused ) : base(100)
   {
       bool __InitSuccessful = false;
       try

@@ -400,9 +400,9 @@ namespace Ixvotix.SignalLab
 		 /// Members are released only on explicit disposal; the finally block makes sure the base
 		 /// is disposed even when releasing a member throws.
 		 /// </summary>
-		 protected override void Dispose( bool __VCL_fromDispose )
+		 protected override void Dispose( bool disposing )
 		{
-			if( __VCL_fromDispose )
+			if( disposing )
 			{
 				try
 				{

@@ -324,10 +324,10 @@ public class ColorItem : GPColorItem
     }
   }
 
-  protected override void Dispose( [MarshalAs(UnmanagedType.U1)] bool __T427_IS_DISPOSING__ ) 
+  protected override void Dispose( [MarshalAs(UnmanagedType.U1)] bool disposing ) 
   {
     // Storage is released only on explicit disposal. Base disposal still runs if that throws.
-    if( __T427_IS_DISPOSING__ )
+    if( disposing )
     {
       try
       {

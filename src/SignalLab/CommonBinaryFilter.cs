@@ -168,7 +168,7 @@ namespace Ixvotix.SignalLab
 			}
 		}
 
-		public CommonBinaryFilter(int MaxOutputs) : base(100)
+		public CommonBinaryFilter(int unused) : base(100)
 		{
 			bool constructed = false;
 			try

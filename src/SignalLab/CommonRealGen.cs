@@ -86,7 +86,7 @@ public class CommonRealGen : CommonBaseRealGen
     /// base.Dispose(true) releases what the base constructor set up and the exception still
     /// propagates.
     /// </summary>
-    public CommonRealGen( System.ComponentModel.IComponent root, [MarshalAs( UnmanagedType.U1 )]bool FormInitSection, [MarshalAs( UnmanagedType.U1 )]bool __unnamed002 ) : base(root, FormInitSection, false )
+    public CommonRealGen( System.ComponentModel.IComponent root, [MarshalAs( UnmanagedType.U1 )]bool FormInitSection, [MarshalAs( UnmanagedType.U1 )]bool opened ) : base(root, FormInitSection, false )
     {
 bool __InitSuccessful = false;
 try
@@ -173,7 +173,7 @@ finally
     /// <summary>
     /// The int argument is unused. It only selects this overload, which passes Opened as true.
     /// </summary>
-    public CommonRealGen( int __unnamed001 ) : base(100)
+    public CommonRealGen( int unused ) : base(100)
     {
         bool __InitSuccessful = false;
         try

@@ -343,11 +343,11 @@ public class ControlBackground : Vcl.VclProperty
     }
   }
 
-  protected override void Dispose( [MarshalAs(UnmanagedType.U1)] bool __T190_IS_DISPOSING__ ) 
+  protected override void Dispose( [MarshalAs(UnmanagedType.U1)] bool disposing ) 
   {
     // The storage is released only on explicit disposal. The finally block makes sure base
     // disposal runs even if releasing throws.
-    if( __T190_IS_DISPOSING__ )
+    if( disposing )
     {
       try
       {

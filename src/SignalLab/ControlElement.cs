@@ -163,9 +163,9 @@ namespace Ixvotix.SignalLab
 		 /// <summary>
 		 /// The base is always disposed through finally, even if releasing Position throws.
 		 /// </summary>
-		 protected override void Dispose( bool __VCL_fromDispose )
+		 protected override void Dispose( bool disposing )
 		{
-			if( __VCL_fromDispose )
+			if( disposing )
 			{
 				try
 				{

@@ -110,7 +110,7 @@ namespace Ixvotix.SignalLab
       return __VCL_TMP_Storage__ != null;
     }
     
-    public ComponentItem( System.ComponentModel.IComponent root, bool FormInitSection, bool __unnamed002 ) : base( root, FormInitSection, false )
+    public ComponentItem( System.ComponentModel.IComponent root, bool FormInitSection, bool opened ) : base( root, FormInitSection, false )
     {
       bool Fail__1 = false;
       try
@@ -191,7 +191,7 @@ namespace Ixvotix.SignalLab
           base.Dispose( true );
       }
     }
-    public ComponentItem( int __unnamed001 ) : base( 100 )
+    public ComponentItem( int unused ) : base( 100 )
     {
       bool Fail__1 = false;
       try
@@ -368,7 +368,7 @@ namespace Ixvotix.SignalLab
       return __VCL_TMP_Storage__ != null;
     }
     
-    public ComponentElement( System.ComponentModel.IComponent root, bool FormInitSection, bool __unnamed002 ) : base( root, FormInitSection, false )
+    public ComponentElement( System.ComponentModel.IComponent root, bool FormInitSection, bool opened ) : base( root, FormInitSection, false )
     {
       bool Fail__1 = false;
       try
@@ -446,7 +446,7 @@ namespace Ixvotix.SignalLab
           base.Dispose( true );
       }
     }
-    public ComponentElement( int __unnamed001 ) : base( 100 )
+    public ComponentElement( int unused ) : base( 100 )
     {
       bool Fail__1 = false;
       try
