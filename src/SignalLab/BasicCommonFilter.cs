@@ -338,7 +338,7 @@ namespace Ixvotix.SignalLab
     /// <summary>
     /// Runs from Dispose(true) and releases storage unless this object is already disposed.
     /// </summary>
-    private void _Internal_Construct()
+    private void DisposeMembers()
     {
       if (this.m_IsDisposed)
       {
@@ -362,7 +362,7 @@ namespace Ixvotix.SignalLab
       {
         try
         {
-          _Internal_Construct();
+          DisposeMembers();
         }
         finally
         {

@@ -449,7 +449,7 @@ namespace Ixvotix.SignalLab
 		/// Disposes the buffer, then each child. A null check covers children that were never
 		/// created.
 		/// </summary>
-		private void Dispose_VCL_NET()
+		private void DisposeMembers()
 		{
 			if( m_IsDisposed )
 			{
@@ -487,7 +487,7 @@ namespace Ixvotix.SignalLab
 			{
 				try
 				{
-					Dispose_VCL_NET();
+					DisposeMembers();
 				}
 
 				finally

@@ -202,7 +202,7 @@ namespace Ixvotix.SignalLab
 		/// Returns early once disposed, so a second Dispose does not unregister or dispose the pins
 		/// again.
 		/// </summary>
-		private void __T_Cleanup__()
+		private void ReleasePins()
 		{
 			if (m_IsDisposed)
 				return;
@@ -230,7 +230,7 @@ namespace Ixvotix.SignalLab
 			{
 				try
 				{
-					__T_Cleanup__();
+					ReleasePins();
 				}
 				finally
 				{

@@ -228,7 +228,7 @@ namespace Ixvotix.SignalLab
     /// <summary>
     /// Holds nothing to release, but Dispose(true) still calls it before base disposal.
     /// </summary>
-    private void _Internal_Construct()
+    private void DisposeMembers()
     {
     }
 
@@ -241,7 +241,7 @@ namespace Ixvotix.SignalLab
       {
         try
         {
-          _Internal_Construct();
+          DisposeMembers();
         }
         finally
         {

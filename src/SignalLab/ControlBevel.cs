@@ -413,7 +413,7 @@ namespace Ixvotix.SignalLab
 		/// <summary>
 		/// Guarded by m_IsDisposed so a second Dispose does not dispose the Width child again.
 		/// </summary>
-		private void Dispose_VCL_NET()
+		private void DisposeMembers()
 		{
 			if( m_IsDisposed )
 			{
@@ -445,7 +445,7 @@ namespace Ixvotix.SignalLab
 			{
 				try
 				{
-					Dispose_VCL_NET();
+					DisposeMembers();
 				}
 
 				finally
@@ -808,7 +808,7 @@ namespace Ixvotix.SignalLab
 		}
 		#region IDisposable Members
 
-		private void Dispose_VCL_NET()
+		private void DisposeMembers()
 		{
 			if( m_IsDisposed )
 			{
@@ -832,7 +832,7 @@ namespace Ixvotix.SignalLab
 			{
 				try
 				{
-					Dispose_VCL_NET();
+					DisposeMembers();
 				}
 
 				finally
