@@ -18,13 +18,13 @@ namespace Ixvotix.SignalLab
       // base.
       if( ( Get_Own_Handle() != 0 ) && ( __VCL_TMP_Storage__ != null ) )
       {
-        __T_VCL_TMP_STORAGE__ VCL_TMP_Storage__ = __VCL_TMP_Storage__;
+        __T_VCL_TMP_STORAGE__ storage = __VCL_TMP_Storage__;
         // ComponentItem stores only Index. Storage is cleared first, so an assigned Index is
         // written to the native object.
-        __VCL_TMP_Storage__ = ( __T_VCL_TMP_STORAGE__ )( null );
-        if( VCL_TMP_Storage__.Index.IsAssigned() )
-          Index = VCL_TMP_Storage__.Index.Get();
-        System.IDisposable disposable1 = VCL_TMP_Storage__ as System.IDisposable;
+        __VCL_TMP_Storage__ = null;
+        if( storage.Index.IsAssigned() )
+          Index = storage.Index.Get();
+        System.IDisposable disposable1 = storage as System.IDisposable;
         if( disposable1 != null)
         {
           disposable1.Dispose();
@@ -112,7 +112,7 @@ namespace Ixvotix.SignalLab
     
     public ComponentItem( System.ComponentModel.IComponent root, bool FormInitSection, bool opened ) : base( root, FormInitSection, false )
     {
-      bool Fail__1 = false;
+      bool constructed = false;
       try
       {
         ++m_InUpdate;
@@ -121,101 +121,101 @@ namespace Ixvotix.SignalLab
         // The flag is set only after initialisation completes. If _VCL_InitializeDefaults throws,
         // the finally block disposes the half-built object. m_InUpdate is left raised in that
         // case.
-        Fail__1 = true;
+        constructed = true;
       }
       finally
       {
-        if( ! Fail__1 )
+        if( ! constructed )
           base.Dispose( true );
       }
     }
     public ComponentItem( System.ComponentModel.IComponent root, bool FormInitSection ) : base( root, FormInitSection, false )
     {
-      bool Fail__1 = false;
+      bool constructed = false;
       try
       {
         ++m_InUpdate;
         _VCL_InitializeDefaults( root != null, false );
         --m_InUpdate;
-        Fail__1 = true;
+        constructed = true;
       }
       finally
       {
-        if( ! Fail__1 )
+        if( ! constructed )
           base.Dispose( true );
       }
     }
     public ComponentItem( bool FormInitSection ) : base( FormInitSection )
     {
-      bool Fail__1 = false;
+      bool constructed = false;
       try
       {
         _VCL_InitializeDefaults( FormInitSection, false );
-        Fail__1 = true;
+        constructed = true;
       }
       finally
       {
-        if( ! Fail__1 )
+        if( ! constructed )
           base.Dispose( true );
       }
     }
     public ComponentItem( System.ComponentModel.IContainer container ) : base( container )
     {
-      bool Fail__1 = false;
+      bool constructed = false;
       try
       {
         ++m_InUpdate;
         _VCL_InitializeDefaults( container != null, false );
         --m_InUpdate;
-        Fail__1 = true;
+        constructed = true;
       }
       finally
       {
-        if( ! Fail__1 )
+        if( ! constructed )
           base.Dispose( true );
       }
     }
     public ComponentItem( System.ComponentModel.IComponent root ) : base( root )
     {
-      bool Fail__1 = false;
+      bool constructed = false;
       try
       {
         ++m_InUpdate;
         _VCL_InitializeDefaults( root != null, false );
         --m_InUpdate;
-        Fail__1 = true;
+        constructed = true;
       }
       finally
       {
-        if( ! Fail__1 )
+        if( ! constructed )
           base.Dispose( true );
       }
     }
     public ComponentItem( int unused ) : base( 100 )
     {
-      bool Fail__1 = false;
+      bool constructed = false;
       try
       {
         _VCL_InitializeDefaults( false, true );
-        Fail__1 = true;
+        constructed = true;
       }
       finally
       {
-        if( ! Fail__1 )
+        if( ! constructed )
           base.Dispose( true );
       }
     }
     public ComponentItem() : base( 100 )
     {
-      bool Fail__1 = false;
+      bool constructed = false;
       try
       {
         _VCL_InitializeDefaults( false, false );
-        Fail__1 = true;
+        constructed = true;
       }
       finally
       {
-        if( ! Fail__1 )
+        if( ! constructed )
           base.Dispose( true );
       }
     }
@@ -319,16 +319,16 @@ namespace Ixvotix.SignalLab
     {
       if( ( Get_Own_Handle() != 0 ) && ( __VCL_TMP_Storage__ != null ) )
       {
-        __T_VCL_TMP_STORAGE__ VCL_TMP_Storage__ = __VCL_TMP_Storage__;
+        __T_VCL_TMP_STORAGE__ storage = __VCL_TMP_Storage__;
         // Clears the field before writing Visible back. While the field is null and a handle
         // exists, the setter goes straight to the native object instead of back into the storage
         // being drained.
-        __VCL_TMP_Storage__ = ( __T_VCL_TMP_STORAGE__ )( null );
+        __VCL_TMP_Storage__ = null;
         // Only values assigned while there was no handle are pushed. Anything left unset keeps
         // whatever the native object already holds.
-        if( VCL_TMP_Storage__.Visible.IsAssigned() )
-          Visible = VCL_TMP_Storage__.Visible.Get();
-        System.IDisposable disposable1 = VCL_TMP_Storage__ as System.IDisposable;
+        if( storage.Visible.IsAssigned() )
+          Visible = storage.Visible.Get();
+        System.IDisposable disposable1 = storage as System.IDisposable;
         if( disposable1 != null)
         {
           disposable1.Dispose();
@@ -370,107 +370,107 @@ namespace Ixvotix.SignalLab
     
     public ComponentElement( System.ComponentModel.IComponent root, bool FormInitSection, bool opened ) : base( root, FormInitSection, false )
     {
-      bool Fail__1 = false;
+      bool constructed = false;
       try
       {
         ++m_InUpdate;
         _VCL_InitializeDefaults( root != null, true );
         --m_InUpdate;
-        Fail__1 = true;
+        constructed = true;
       }
       finally
       {
-        if( ! Fail__1 )
+        if( ! constructed )
           base.Dispose( true );
       }
     }
     public ComponentElement( System.ComponentModel.IComponent root, bool FormInitSection ) : base( root, FormInitSection, false )
     {
-      bool Fail__1 = false;
+      bool constructed = false;
       try
       {
         ++m_InUpdate;
         _VCL_InitializeDefaults( root != null, false );
         --m_InUpdate;
-        Fail__1 = true;
+        constructed = true;
       }
       finally
       {
-        if( ! Fail__1 )
+        if( ! constructed )
           base.Dispose( true );
       }
     }
     public ComponentElement( bool FormInitSection ) : base( FormInitSection )
     {
-      bool Fail__1 = false;
+      bool constructed = false;
       try
       {
         _VCL_InitializeDefaults( FormInitSection, false );
-        Fail__1 = true;
+        constructed = true;
       }
       finally
       {
-        if( ! Fail__1 )
+        if( ! constructed )
           base.Dispose( true );
       }
     }
     public ComponentElement( System.ComponentModel.IContainer container ) : base( container )
     {
-      bool Fail__1 = false;
+      bool constructed = false;
       try
       {
         ++m_InUpdate;
         _VCL_InitializeDefaults( container != null, false );
         --m_InUpdate;
-        Fail__1 = true;
+        constructed = true;
       }
       finally
       {
-        if( ! Fail__1 )
+        if( ! constructed )
           base.Dispose( true );
       }
     }
     public ComponentElement( System.ComponentModel.IComponent root ) : base( root )
     {
-      bool Fail__1 = false;
+      bool constructed = false;
       try
       {
         ++m_InUpdate;
         _VCL_InitializeDefaults( root != null, false );
         --m_InUpdate;
-        Fail__1 = true;
+        constructed = true;
       }
       finally
       {
-        if( ! Fail__1 )
+        if( ! constructed )
           base.Dispose( true );
       }
     }
     public ComponentElement( int unused ) : base( 100 )
     {
-      bool Fail__1 = false;
+      bool constructed = false;
       try
       {
         _VCL_InitializeDefaults( false, true );
-        Fail__1 = true;
+        constructed = true;
       }
       finally
       {
-        if( ! Fail__1 )
+        if( ! constructed )
           base.Dispose( true );
       }
     }
     public ComponentElement() : base( 100 )
     {
-      bool Fail__1 = false;
+      bool constructed = false;
       try
       {
         _VCL_InitializeDefaults( false, false );
-        Fail__1 = true;
+        constructed = true;
       }
       finally
       {
-        if( ! Fail__1 )
+        if( ! constructed )
           base.Dispose( true );
       }
     }
@@ -568,13 +568,13 @@ namespace Ixvotix.SignalLab
     {
       if( ( Get_Own_Handle() != 0 ) && ( __VCL_TMP_Storage__ != null ) )
       {
-        __T_VCL_TMP_STORAGE__ VCL_TMP_Storage__ = __VCL_TMP_Storage__;
+        __T_VCL_TMP_STORAGE__ storage = __VCL_TMP_Storage__;
         // Clears the field before assigning Color, so the setter writes through to the native
         // handle and does not refill the temporary storage.
-        __VCL_TMP_Storage__ = ( __T_VCL_TMP_STORAGE__ )( null );
-        if( VCL_TMP_Storage__.Color.IsAssigned() )
-          Color = VCL_TMP_Storage__.Color.Get();
-        System.IDisposable disposable1 = VCL_TMP_Storage__ as System.IDisposable;
+        __VCL_TMP_Storage__ = null;
+        if( storage.Color.IsAssigned() )
+          Color = storage.Color.Get();
+        System.IDisposable disposable1 = storage as System.IDisposable;
         if( disposable1 != null)
         {
           disposable1.Dispose();
@@ -615,7 +615,7 @@ namespace Ixvotix.SignalLab
     }
     public GPColorItem( Vcl.IVclContainer container, int handle, GPColorItem other ) : base( container, handle, other )
     {
-      bool Fail__1 = false;
+      bool constructed = false;
       try
       {
         // The copy gets its own storage when the owning container is still handle-less, so the
@@ -625,7 +625,7 @@ namespace Ixvotix.SignalLab
 
         if ( other == null )
         {
-        Fail__1 = true;
+        constructed = true;
         return;
         }
         // When the source is still storage-backed, only its assigned value is copied. Reading
@@ -635,7 +635,7 @@ namespace Ixvotix.SignalLab
           if ( other.__VCL_TMP_Storage__.Color.IsAssigned() )
             Color = other.__VCL_TMP_Storage__.Color.Get();
 
-        Fail__1 = true;
+        constructed = true;
         return;
         }
         
@@ -643,42 +643,42 @@ namespace Ixvotix.SignalLab
         // defaults.
         if ( ! other.Get_Has_Storage() && ( other.Get_Own_Handle() == 0 ) )
         {
-        Fail__1 = true;
+        constructed = true;
         return;
         }
         Color = other.Color;
   
-      Fail__1 = true;
+      constructed = true;
       }
       finally
       {
-        if ( !Fail__1 )
+        if ( !constructed )
           base.Dispose( true );
       }
     }
     public GPColorItem( Vcl.IVclContainer container, int handle ) : base( container, handle )
     {
-      bool Fail__1 = false;
+      bool constructed = false;
       try
       {
         if ( ! container.Get_Has_Storage() )
         {
-        Fail__1 = true;
+        constructed = true;
         return;
         }
         __VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
 
-      Fail__1 = true;
+      constructed = true;
       }
       finally
       {
-        if ( !Fail__1 )
+        if ( !constructed )
           base.Dispose( true );
       }
     }
     public GPColorItem( Vcl.IVclContainer container, string property_name, GPColorItem other ) : base( container, property_name, other )
     {
-      bool Fail__1 = false;
+      bool constructed = false;
       try
       {
         if ( container.Get_Has_Storage() )
@@ -686,7 +686,7 @@ namespace Ixvotix.SignalLab
 
         if ( other == null )
         {
-        Fail__1 = true;
+        constructed = true;
         return;
         }
         if ( other.__VCL_TMP_Storage__ != null )
@@ -694,62 +694,62 @@ namespace Ixvotix.SignalLab
           if ( other.__VCL_TMP_Storage__.Color.IsAssigned() )
             Color = other.__VCL_TMP_Storage__.Color.Get();
 
-        Fail__1 = true;
+        constructed = true;
         return;
         }
         
         if ( ! other.Get_Has_Storage() && ( other.Get_Own_Handle() == 0 ) )
         {
-        Fail__1 = true;
+        constructed = true;
         return;
         }
         Color = other.Color;
   
-      Fail__1 = true;
+      constructed = true;
       }
       finally
       {
-        if ( !Fail__1 )
+        if ( !constructed )
           base.Dispose( true );
       }
     }
     public GPColorItem( Vcl.IVclContainer container, string property_name ) : base( container, property_name )
     {
-      bool Fail__1 = false;
+      bool constructed = false;
       try
       {
         if ( ! container.Get_Has_Storage() )
         {
-        Fail__1 = true;
+        constructed = true;
         return;
         }
         __VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
 
-      Fail__1 = true;
+      constructed = true;
       }
       finally
       {
-        if ( !Fail__1 )
+        if ( !constructed )
           base.Dispose( true );
       }
     }
     public GPColorItem( Vcl.IVclContainer container ) : base( container )
     {
-      bool Fail__1 = false;
+      bool constructed = false;
       try
       {
         if ( ! container.Get_Has_Storage() )
         {
-        Fail__1 = true;
+        constructed = true;
         return;
         }
         __VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
 
-      Fail__1 = true;
+      constructed = true;
       }
       finally
       {
-        if ( !Fail__1 )
+        if ( !constructed )
           base.Dispose( true );
       }
     }
@@ -761,16 +761,16 @@ namespace Ixvotix.SignalLab
     /// </summary>
     public GPColorItem()
     {
-      bool Fail__1 = false;
+      bool constructed = false;
       try
       {
         __VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
 
-      Fail__1 = true;
+      constructed = true;
       }
       finally
       {
-        if ( !Fail__1 )
+        if ( !constructed )
           base.Dispose( true );
       }
     }
