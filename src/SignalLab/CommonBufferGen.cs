@@ -38,8 +38,7 @@ namespace Ixvotix.SignalLab
 		{
 			// True from VCL_PopulateStorage, or a BufferSize set without a handle, until
 			// VCL_PopulateFromStorage or VCL_DestroyIntStorge clears it.
-			bool result = __VCL_TMP_Storage__ != null;
-			return result;
+			return __VCL_TMP_Storage__ != null;
 		}
 
 		/// <summary>
@@ -48,16 +47,16 @@ namespace Ixvotix.SignalLab
 		public override void VCL_PopulateStorage([global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.U1)]bool InvalidateHandle)
 		{
 			if (__VCL_TMP_Storage__ == null) {
-				__T_VCL_TMP_STORAGE__ __VCL_TMP_STORAGE__ = new __T_VCL_TMP_STORAGE__();
+				__T_VCL_TMP_STORAGE__ storage = new __T_VCL_TMP_STORAGE__();
 				if (Get_Own_Handle() != 0) {
 					// Runs while the field is still null, so the getter reads the live native
 					// value instead of the empty storage.
-					__VCL_TMP_STORAGE__.BufferSize.Set(BufferSize);
+					storage.BufferSize.Set(BufferSize);
 				}
 
 				// Published only after the snapshot; assigning first would make the getter read
 				// storage.
-				__VCL_TMP_Storage__ = __VCL_TMP_STORAGE__;
+				__VCL_TMP_Storage__ = storage;
 			}
 
 			// Called whether or not storage already existed.
@@ -69,16 +68,16 @@ namespace Ixvotix.SignalLab
 			// Without a handle nothing is applied and the storage is kept for a later call.
 			if (Get_Own_Handle() != 0) {
 				if (__VCL_TMP_Storage__ != null) {
-					__T_VCL_TMP_STORAGE__ _ = __VCL_TMP_Storage__;
+					__T_VCL_TMP_STORAGE__ storage = __VCL_TMP_Storage__;
 					// Cleared before assigning BufferSize so the setter writes to the native
 					// object instead of back into storage.
 					__VCL_TMP_Storage__ = null;
 					// An unassigned value leaves the native default in place.
-					if (_.BufferSize.IsAssigned()) {
-						BufferSize = _.BufferSize.Get();
+					if (storage.BufferSize.IsAssigned()) {
+						BufferSize = storage.BufferSize.Get();
 					}
 
-					global::System.IDisposable __disposable__ = _ as global::System.IDisposable;
+					global::System.IDisposable __disposable__ = storage as global::System.IDisposable;
 					if (__disposable__ != null) {
 						__disposable__.Dispose();
 						__disposable__ = null;
@@ -134,9 +133,7 @@ namespace Ixvotix.SignalLab
 				if (__VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.BufferSize.IsAssigned()) {
 					result = __VCL_TMP_Storage__.BufferSize.Get();
 				} else if (Get_Own_Handle() != 0) {
-					int _v_;
-					_v_ = global::Vcl.Native.Access.VCL_GetIntegerProperty(Get_VCL_Handle(), (@"BufferSize"));
-					result = _v_;
+					result = global::Vcl.Native.Access.VCL_GetIntegerProperty(Get_VCL_Handle(), (@"BufferSize"));
 				} else {
 					// Matches the DefaultValue attribute, so the designer treats an unset
 					// generator as default.
