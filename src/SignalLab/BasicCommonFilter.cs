@@ -24,17 +24,7 @@ namespace Ixvotix.SignalLab
     [return: MarshalAs(UnmanagedType.U1)]
     public override bool Get_Has_Storage()
     {
-      int flag;
-      if (__VCL_TMP_Storage__ != null)
-      {
-        flag = 1;
-      }
-      else
-      {
-        flag = 0;
-      }
-      bool result = flag != 0;
-      return result;
+      return __VCL_TMP_Storage__ != null;
     }
 
     /// <summary>
@@ -95,17 +85,7 @@ namespace Ixvotix.SignalLab
         }
         else if (Get_Own_Handle() != 0)
         {
-          int nativeValue = Vcl.Native.Access.VCL_GetIntegerProperty(Get_VCL_Handle(), "Enabled");
-          int flag;
-          if (nativeValue != 0)
-          {
-            flag = 1;
-          }
-          else
-          {
-            flag = 0;
-          }
-          result = flag != 0;
+          result = Vcl.Native.Access.VCL_GetIntegerProperty(Get_VCL_Handle(), "Enabled") != 0;
         }
         else
         {
@@ -164,18 +144,8 @@ namespace Ixvotix.SignalLab
       try
       {
         ++m_InUpdate;
-        int flag;
-        if (root != null)
-        {
-          flag = 1;
-        }
-        else
-        {
-          flag = 0;
-        }
-        // Initializing is true exactly when a root was supplied.
-        bool Initializing = flag != 0;
-        _VCL_InitializeDefaults(Initializing, true);
+        // FormInitSection is true exactly when a root was supplied.
+        _VCL_InitializeDefaults(root != null, true);
         --m_InUpdate;
         constructed = true;
       }
@@ -194,17 +164,7 @@ namespace Ixvotix.SignalLab
       try
       {
         ++m_InUpdate;
-        int flag;
-        if (root != null)
-        {
-          flag = 1;
-        }
-        else
-        {
-          flag = 0;
-        }
-        bool Initializing = flag != 0;
-        _VCL_InitializeDefaults(Initializing, false);
+        _VCL_InitializeDefaults(root != null, false);
         --m_InUpdate;
         constructed = true;
       }
@@ -244,18 +204,8 @@ namespace Ixvotix.SignalLab
       try
       {
         ++m_InUpdate;
-        int flag;
-        if (container != null)
-        {
-          flag = 1;
-        }
-        else
-        {
-          flag = 0;
-        }
-        bool Initializing = flag != 0;
-        // Initializing is true exactly when a container was supplied.
-        _VCL_InitializeDefaults(Initializing, false);
+        // FormInitSection is true exactly when a container was supplied.
+        _VCL_InitializeDefaults(container != null, false);
         --m_InUpdate;
         constructed = true;
       }
@@ -274,17 +224,7 @@ namespace Ixvotix.SignalLab
       try
       {
         ++m_InUpdate;
-        int flag;
-        if (root != null)
-        {
-          flag = 1;
-        }
-        else
-        {
-          flag = 0;
-        }
-        bool Initializing = flag != 0;
-        _VCL_InitializeDefaults(Initializing, false);
+        _VCL_InitializeDefaults(root != null, false);
         --m_InUpdate;
         constructed = true;
       }

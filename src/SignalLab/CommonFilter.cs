@@ -57,18 +57,8 @@ namespace Ixvotix.SignalLab
       try
       {
         ++m_InUpdate;
-        int flag;
-        if (root != null)
-        {
-          flag = 1;
-        }
-        else
-        {
-          flag = 0;
-        }
-        // Initializing is true exactly when a root was supplied.
-        bool Initializing = flag != 0;
-        _VCL_InitializeDefaults(Initializing, true);
+        // FormInitSection is true exactly when a root was supplied.
+        _VCL_InitializeDefaults(root != null, true);
         --m_InUpdate;
         constructed = true;
       }
@@ -87,17 +77,7 @@ namespace Ixvotix.SignalLab
       try
       {
         ++m_InUpdate;
-        int flag;
-        if (root != null)
-        {
-          flag = 1;
-        }
-        else
-        {
-          flag = 0;
-        }
-        bool Initializing = flag != 0;
-        _VCL_InitializeDefaults(Initializing, false);
+        _VCL_InitializeDefaults(root != null, false);
         --m_InUpdate;
         constructed = true;
       }
@@ -136,17 +116,7 @@ namespace Ixvotix.SignalLab
       try
       {
         ++m_InUpdate;
-        int flag;
-        if (container != null)
-        {
-          flag = 1;
-        }
-        else
-        {
-          flag = 0;
-        }
-        bool Initializing = flag != 0;
-        _VCL_InitializeDefaults(Initializing, false);
+        _VCL_InitializeDefaults(container != null, false);
         --m_InUpdate;
         constructed = true;
       }
@@ -165,17 +135,7 @@ namespace Ixvotix.SignalLab
       try
       {
         ++m_InUpdate;
-        int flag;
-        if (root != null)
-        {
-          flag = 1;
-        }
-        else
-        {
-          flag = 0;
-        }
-        bool Initializing = flag != 0;
-        _VCL_InitializeDefaults(Initializing, false);
+        _VCL_InitializeDefaults(root != null, false);
         --m_InUpdate;
         constructed = true;
       }
