@@ -36,7 +36,7 @@ public class BasicGenericReal : CommonRealFilter
   public override
     bool Get_Has_Storage()
     {
-      return __VCL_TMP_Storage__ != null ? true : false;
+      return __VCL_TMP_Storage__ != null;
     }
 
   /// <summary>
@@ -198,8 +198,7 @@ public class BasicGenericReal : CommonRealFilter
 bool __InitSuccessful = false;
 try
 {    m_InUpdate ++;
-    _VCL_InitializeDefaults( root != null ? true : false, true );
-;
+    _VCL_InitializeDefaults( root != null, true );
     m_InUpdate --;
     __InitSuccessful = true;
 }
@@ -215,8 +214,7 @@ finally
 bool __InitSuccessful = false;
 try
 {    m_InUpdate ++;
-    _VCL_InitializeDefaults( root != null ? true : false, false );
-;
+    _VCL_InitializeDefaults( root != null, false );
     m_InUpdate --;
     __InitSuccessful = true;
 }
@@ -233,7 +231,6 @@ bool __InitSuccessful = false;
 try
 {
     _VCL_InitializeDefaults( FormInitSection, false );
-;
     __InitSuccessful = true;
 }
 finally
@@ -248,8 +245,7 @@ finally
 bool __InitSuccessful = false;
 try
 {    m_InUpdate ++;
-    _VCL_InitializeDefaults( container != null ? true : false, false );
-;
+    _VCL_InitializeDefaults( container != null, false );
     m_InUpdate --;
     __InitSuccessful = true;
 }
@@ -265,8 +261,7 @@ finally
 bool __InitSuccessful = false;
 try
 {    m_InUpdate ++;
-    _VCL_InitializeDefaults( root != null ? true : false, false );
-;
+    _VCL_InitializeDefaults( root != null, false );
     m_InUpdate --;
     __InitSuccessful = true;
 }

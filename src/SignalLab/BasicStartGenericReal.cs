@@ -78,8 +78,7 @@ public class BasicStartGenericReal : BasicGenericReal
 bool __InitSuccessful = false;
 try
 {    m_InUpdate ++;
-    _VCL_InitializeDefaults( root != null ? true : false, true );
-;
+    _VCL_InitializeDefaults( root != null, true );
     m_InUpdate --;
     __InitSuccessful = true;
 }
@@ -95,8 +94,7 @@ finally
 bool __InitSuccessful = false;
 try
 {    m_InUpdate ++;
-    _VCL_InitializeDefaults( root != null ? true : false, false );
-;
+    _VCL_InitializeDefaults( root != null, false );
     m_InUpdate --;
     __InitSuccessful = true;
 }
@@ -113,7 +111,6 @@ bool __InitSuccessful = false;
 try
 {
     _VCL_InitializeDefaults( FormInitSection, false );
-;
     __InitSuccessful = true;
 }
 finally
@@ -128,8 +125,7 @@ finally
 bool __InitSuccessful = false;
 try
 {    m_InUpdate ++;
-    _VCL_InitializeDefaults( container != null ? true : false, false );
-;
+    _VCL_InitializeDefaults( container != null, false );
     m_InUpdate --;
     __InitSuccessful = true;
 }
@@ -145,8 +141,7 @@ finally
 bool __InitSuccessful = false;
 try
 {    m_InUpdate ++;
-    _VCL_InitializeDefaults( root != null ? true : false, false );
-;
+    _VCL_InitializeDefaults( root != null, false );
     m_InUpdate --;
     __InitSuccessful = true;
 }

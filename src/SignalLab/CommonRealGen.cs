@@ -91,8 +91,7 @@ public class CommonRealGen : CommonBaseRealGen
 bool __InitSuccessful = false;
 try
 {    m_InUpdate ++;
-    _VCL_InitializeDefaults( root != null ? true : false, true );
-;
+    _VCL_InitializeDefaults( root != null, true );
     m_InUpdate --;
     __InitSuccessful = true;
 }
@@ -108,8 +107,7 @@ finally
 bool __InitSuccessful = false;
 try
 {    m_InUpdate ++;
-    _VCL_InitializeDefaults( root != null ? true : false, false );
-;
+    _VCL_InitializeDefaults( root != null, false );
     m_InUpdate --;
     __InitSuccessful = true;
 }
@@ -126,7 +124,6 @@ bool __InitSuccessful = false;
 try
 {
     _VCL_InitializeDefaults( FormInitSection, false );
-;
     __InitSuccessful = true;
 }
 finally
@@ -141,8 +138,7 @@ finally
 bool __InitSuccessful = false;
 try
 {    m_InUpdate ++;
-    _VCL_InitializeDefaults( container != null ? true : false, false );
-;
+    _VCL_InitializeDefaults( container != null, false );
     m_InUpdate --;
     __InitSuccessful = true;
 }
@@ -158,8 +154,7 @@ finally
 bool __InitSuccessful = false;
 try
 {    m_InUpdate ++;
-    _VCL_InitializeDefaults( root != null ? true : false, false );
-;
+    _VCL_InitializeDefaults( root != null, false );
     m_InUpdate --;
     __InitSuccessful = true;
 }
