@@ -51,8 +51,7 @@ namespace Ixvotix.SignalLab
 				__VCL_TMP_Storage__ = null;
 				if( OwnStorage.Color.IsAssigned() )
 				{
-					Color OwnValue = OwnStorage.Color.Get();
-					Color = OwnValue;
+					Color = OwnStorage.Color.Get();
 				}
 
 				IDisposable OwnDisposable = OwnStorage as IDisposable;
@@ -249,8 +248,7 @@ namespace Ixvotix.SignalLab
 				{
 					if( other.__VCL_TMP_Storage__.Color.IsAssigned() )
 					{
-						Color OwnValue = other.__VCL_TMP_Storage__.Color.Get();
-						Color = OwnValue;
+						Color = other.__VCL_TMP_Storage__.Color.Get();
 					}
 
 					OwnHandle = true;
@@ -333,8 +331,7 @@ namespace Ixvotix.SignalLab
 				{
 					if( other.__VCL_TMP_Storage__.Color.IsAssigned() )
 					{
-						Color OwnValue = other.__VCL_TMP_Storage__.Color.Get();
-						Color = OwnValue;
+						Color = other.__VCL_TMP_Storage__.Color.Get();
 					}
 
 					OwnHandle = true;

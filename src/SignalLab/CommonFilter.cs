@@ -24,8 +24,7 @@ namespace Ixvotix.SignalLab
     {
       get
       {
-        double sampleRate = TSLCommonFilter.GetVC_SampleRate(Get_Own_Handle());
-        return sampleRate;
+        return TSLCommonFilter.GetVC_SampleRate(Get_Own_Handle());
       }
     }
 

@@ -28,9 +28,7 @@ namespace Ixvotix.SignalLab
 		{
 			get
 			{
-				OpenWire.Proxy.SourcePin result;
-				result = __m_VCL_OutputPin;
-				return result;
+				return __m_VCL_OutputPin;
 			}
 
 			set

@@ -43,8 +43,7 @@ public class ControlBackground : Vcl.VclProperty
     if( Get_Own_Handle() != 0 )
     {
       local_tmp_storage.UseParentColor.Set( UseParentColor );
-      Color local_Color = Color;
-      local_tmp_storage.Color.Set( local_Color );
+      local_tmp_storage.Color.Set( Color );
     }
     // The field is set only after the snapshot is taken. The getters above read the native object,
     // and would return the empty storage instead if the field were assigned first.
@@ -66,8 +65,7 @@ public class ControlBackground : Vcl.VclProperty
         UseParentColor = local_storage.UseParentColor.Get();
       if( local_storage.Color.IsAssigned() )
       {
-        Color local_Color = local_storage.Color.Get();
-        Color = local_Color;
+        Color = local_storage.Color.Get();
       }
 
       if( local_storage is IDisposable )
@@ -182,8 +180,7 @@ public class ControlBackground : Vcl.VclProperty
           UseParentColor = other.__VCL_TMP_Storage__.UseParentColor.Get();
         if( other.__VCL_TMP_Storage__.Color.IsAssigned() )
         {
-          Color local_StoredColor = other.__VCL_TMP_Storage__.Color.Get();
-          Color = local_StoredColor;
+          Color = other.__VCL_TMP_Storage__.Color.Get();
         }
         Aborted = false;
         return;
@@ -197,8 +194,7 @@ public class ControlBackground : Vcl.VclProperty
       }
       // The values are read through the source's properties, which query its native object.
       UseParentColor = other.UseParentColor;
-      Color local_Color = other.Color;
-      Color = local_Color;
+      Color = other.Color;
       Aborted = false;
     }
     finally
@@ -250,8 +246,7 @@ public class ControlBackground : Vcl.VclProperty
           UseParentColor = other.__VCL_TMP_Storage__.UseParentColor.Get();
         if( other.__VCL_TMP_Storage__.Color.IsAssigned() )
         {
-          Color local_StoredColor = other.__VCL_TMP_Storage__.Color.Get();
-          Color = local_StoredColor;
+          Color = other.__VCL_TMP_Storage__.Color.Get();
         }
         Aborted = false;
         return;
@@ -263,8 +258,7 @@ public class ControlBackground : Vcl.VclProperty
         return;
       }
       UseParentColor = other.UseParentColor;
-      Color local_Color = other.Color;
-      Color = local_Color;
+      Color = other.Color;
       Aborted = false;
     }
     finally
