@@ -158,7 +158,7 @@ namespace Ixvotix.SignalLab
 					// The colour is packed as 0xAARRGGBB. For example, A=128, R=10, G=20, B=30
 					// gives 0x800A141E, which is 2148144158. The unchecked casts keep the alpha
 					// shift into the top byte from being treated as overflow.
-					uint OwnValue = value.B + ( unchecked( (  uint  )value.G ) << ( int  )8 ) + ( unchecked( (  uint  )value.R ) << ( int  )16 ) + ( unchecked( (  uint  )value.A ) << ( int  )24 );
+					uint OwnValue = value.B + ( unchecked( (  uint  )value.G ) << 8 ) + ( unchecked( (  uint  )value.R ) << 16 ) + ( unchecked( (  uint  )value.A ) << 24 );
 					Access.VCL_SetCardinalProperty( Get_VCL_Handle(), "Color", OwnValue );
 				}
 			}
@@ -220,7 +220,7 @@ namespace Ixvotix.SignalLab
 		/// read from the handle.
 		/// </summary>
 		public BasicControlBorder( IVclContainer container, int handle, BasicControlBorder other ) : 
-			base( container, handle, ( BasicControlProperty )other )
+			base( container, handle, other )
 		{
 			bool OwnHandle = false;
 			try
@@ -255,7 +255,7 @@ namespace Ixvotix.SignalLab
 					return;
 				}
 
-				if( ( other.Get_Has_Storage() == false ) && ( other.Get_Own_Handle() == 0 ) )
+				if( ( ! other.Get_Has_Storage() ) && ( other.Get_Own_Handle() == 0 ) )
 				{
 					OwnHandle = true;
 					return;
@@ -305,7 +305,7 @@ namespace Ixvotix.SignalLab
 
 
 		public BasicControlBorder( IVclContainer container, string property_name, BasicControlBorder other ) : 
-			base( container, property_name, ( BasicControlProperty )other )
+			base( container, property_name, other )
 		{
 			bool OwnHandle = false;
 			try
@@ -338,7 +338,7 @@ namespace Ixvotix.SignalLab
 					return;
 				}
 
-				if( ( other.Get_Has_Storage() == false ) && ( other.Get_Own_Handle() == 0 ) )
+				if( ( ! other.Get_Has_Storage() ) && ( other.Get_Own_Handle() == 0 ) )
 				{
 					OwnHandle = true;
 					return;

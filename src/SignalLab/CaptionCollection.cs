@@ -40,7 +40,7 @@ namespace Ixvotix.SignalLab
 		{
 			get
 			{
-				return( SignalLab.CaptionCollectionItem )GetItem( index );
+				return GetItem( index );
 			}
 			set
 			{
@@ -53,7 +53,7 @@ namespace Ixvotix.SignalLab
 		/// </summary>
 		internal SignalLab.CaptionCollectionItem IntAdd()
 		{
-			return( SignalLab.CaptionCollectionItem )base.IntAdd();
+			return base.IntAdd();
 		}
 
 		public void Insert( int index, SignalLab.CaptionCollectionItem value )
@@ -68,7 +68,7 @@ namespace Ixvotix.SignalLab
 
 		public new SignalLab.CaptionCollectionItem Add()
 		{
-			return( SignalLab.CaptionCollectionItem )base.Add();
+			return base.Add();
 		}
 
 		public override void Add( int count )

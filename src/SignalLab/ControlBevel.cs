@@ -199,7 +199,7 @@ namespace Ixvotix.SignalLab
 		/// the copied Style lands in the buffer rather than on a handle.
 		/// </summary>
 		public ControlBevel( IVclContainer container, int handle, ControlBevel other ) : 
-			base( container, handle, ( BasicControlProperty )other )
+			base( container, handle, other )
 		{
 			bool OwnHandle = false;
 			try
@@ -232,7 +232,7 @@ namespace Ixvotix.SignalLab
 
 				// The source has neither buffer nor handle, so there is nothing to copy and
 				// defaults remain.
-				if( ( other.Get_Has_Storage() == false ) && ( other.Get_Own_Handle() == 0 ) )
+				if( ( ! other.Get_Has_Storage() ) && ( other.Get_Own_Handle() == 0 ) )
 				{
 					OwnHandle = true;
 					return;
@@ -285,7 +285,7 @@ namespace Ixvotix.SignalLab
 		/// property name within the container.
 		/// </summary>
 		public ControlBevel( IVclContainer container, string property_name, ControlBevel other ) : 
-			base( container, property_name, ( BasicControlProperty )other )
+			base( container, property_name, other )
 		{
 			bool OwnHandle = false;
 			try
@@ -314,7 +314,7 @@ namespace Ixvotix.SignalLab
 					return;
 				}
 
-				if( ( other.Get_Has_Storage() == false ) && ( other.Get_Own_Handle() == 0 ) )
+				if( ( ! other.Get_Has_Storage() ) && ( other.Get_Own_Handle() == 0 ) )
 				{
 					OwnHandle = true;
 					return;
@@ -607,7 +607,7 @@ namespace Ixvotix.SignalLab
 		/// the same buffer, handle and default rules.
 		/// </summary>
 		public ControlInnerBevel( IVclContainer container, int handle, ControlInnerBevel other ) : 
-			base( container, handle, ( ControlBevel )other )
+			base( container, handle, other )
 		{
 			bool OwnHandle = false;
 			try
@@ -634,7 +634,7 @@ namespace Ixvotix.SignalLab
 					return;
 				}
 
-				if( ( other.Get_Has_Storage() == false ) && ( other.Get_Own_Handle() == 0 ) )
+				if( ( ! other.Get_Has_Storage() ) && ( other.Get_Own_Handle() == 0 ) )
 				{
 					OwnHandle = true;
 					return;
@@ -685,7 +685,7 @@ namespace Ixvotix.SignalLab
 
 
 		public ControlInnerBevel( IVclContainer container, string property_name, ControlInnerBevel other ) : 
-			base( container, property_name, ( ControlBevel )other )
+			base( container, property_name, other )
 		{
 			bool OwnHandle = false;
 			try
@@ -712,7 +712,7 @@ namespace Ixvotix.SignalLab
 					return;
 				}
 
-				if( ( other.Get_Has_Storage() == false ) && ( other.Get_Own_Handle() == 0 ) )
+				if( ( ! other.Get_Has_Storage() ) && ( other.Get_Own_Handle() == 0 ) )
 				{
 					OwnHandle = true;
 					return;

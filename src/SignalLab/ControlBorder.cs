@@ -109,8 +109,8 @@ public class ControlBorder : BasicControlBorder
 		{
 			// The old radius object is detached from this container before the replacement
 			// registers under the same "CornerRadius" name.
-			this.Remove_VCL_Child( (IVclContainer)__m_VCL_CornerRadius );
-            __m_VCL_CornerRadius	=	new ElementSize( (IVclContainer)this, "CornerRadius", value );
+			this.Remove_VCL_Child( __m_VCL_CornerRadius );
+            __m_VCL_CornerRadius	=	new ElementSize( this, "CornerRadius", value );
 		}
 	}
 	// ====================================================================
@@ -181,7 +181,7 @@ public class ControlBorder : BasicControlBorder
 
 		try
 			{
-			__m_VCL_CornerRadius = new ElementSize( (IVclContainer)this, "CornerRadius" );
+			__m_VCL_CornerRadius = new ElementSize( this, "CornerRadius" );
 
 			exception = false;
 			}
@@ -194,7 +194,7 @@ public class ControlBorder : BasicControlBorder
 			}
 	}
 	// -------------------------------------------------------------------
-	public ControlBorder( IVclContainer container, Int32 handle, ControlBorder other ) : base( container, handle, (BasicControlBorder)other )
+	public ControlBorder( IVclContainer container, Int32 handle, ControlBorder other ) : base( container, handle, other )
 	{
 		bool	exception		=	true;
 
@@ -211,12 +211,12 @@ public class ControlBorder : BasicControlBorder
 			// A null source gets a CornerRadius of its own, as the constructors without a source do.
 			if( other == null )
 				{
-				__m_VCL_CornerRadius	=	new ElementSize( (IVclContainer)this, "CornerRadius" );
+				__m_VCL_CornerRadius	=	new ElementSize( this, "CornerRadius" );
 				exception	=	false;
 				return;
 				}
 
-            __m_VCL_CornerRadius	=	new ElementSize( (IVclContainer)this, "CornerRadius", other.CornerRadius );
+            __m_VCL_CornerRadius	=	new ElementSize( this, "CornerRadius", other.CornerRadius );
 
 			// A source that is still buffering gives its stored Shape, if assigned, rather than
 			// reading through a getter from a control with no handle.
@@ -265,7 +265,7 @@ public class ControlBorder : BasicControlBorder
 				__VCL_TMP_Storage__		=	new __T_VCL_TMP_STORAGE__();
 				}
 
-            __m_VCL_CornerRadius	=	new ElementSize( (IVclContainer)this, "CornerRadius" );
+            __m_VCL_CornerRadius	=	new ElementSize( this, "CornerRadius" );
 
 			exception = false;
 			}
@@ -278,7 +278,7 @@ public class ControlBorder : BasicControlBorder
 			}
 	}
 	// -------------------------------------------------------------------
-	public ControlBorder( IVclContainer container, string property_name, ControlBorder other ) : base( container, property_name, (BasicControlBorder)other )
+	public ControlBorder( IVclContainer container, string property_name, ControlBorder other ) : base( container, property_name, other )
 	{
 		bool	exception		=	true;
 
@@ -291,12 +291,12 @@ public class ControlBorder : BasicControlBorder
 
 			if( other == null )
 				{
-				__m_VCL_CornerRadius	=	new ElementSize( (IVclContainer)this, "CornerRadius" );
+				__m_VCL_CornerRadius	=	new ElementSize( this, "CornerRadius" );
 				exception	=	false;
 				return;
 				}
 
-            __m_VCL_CornerRadius	=	new ElementSize( (IVclContainer)this, "CornerRadius", other.CornerRadius );
+            __m_VCL_CornerRadius	=	new ElementSize( this, "CornerRadius", other.CornerRadius );
 
 			if( other.__VCL_TMP_Storage__ != null )
 				{
@@ -339,7 +339,7 @@ public class ControlBorder : BasicControlBorder
 				__VCL_TMP_Storage__		=	new __T_VCL_TMP_STORAGE__();
 				}
 
-            __m_VCL_CornerRadius	=	new ElementSize( (IVclContainer)this, "CornerRadius" );
+            __m_VCL_CornerRadius	=	new ElementSize( this, "CornerRadius" );
 
 			exception = false;
 			}
@@ -363,7 +363,7 @@ public class ControlBorder : BasicControlBorder
 				__VCL_TMP_Storage__		=	new __T_VCL_TMP_STORAGE__();
 				}
 
-            __m_VCL_CornerRadius	=	new ElementSize( (IVclContainer)this, "CornerRadius" );
+            __m_VCL_CornerRadius	=	new ElementSize( this, "CornerRadius" );
 
 			exception = false;
 			}
@@ -385,7 +385,7 @@ public class ControlBorder : BasicControlBorder
 			// With no container or handle, every value must be buffered from the start.
 			__VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
 
-            __m_VCL_CornerRadius	=	new ElementSize( (IVclContainer)this, "CornerRadius" );
+            __m_VCL_CornerRadius	=	new ElementSize( this, "CornerRadius" );
 
 			exception = false;
 			}

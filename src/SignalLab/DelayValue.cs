@@ -87,7 +87,7 @@ namespace Ixvotix.SignalLab
 
 				// Without storage or handle this returns 100, matching the DefaultValue(100)
 				// attribute.
-				return (int)100;
+				return 100;
 			}
 			
 			set
