@@ -60,9 +60,6 @@ public class BasicColorControl : BasicControl
       __VCL_TMP_Storage__ = null;
       if( local_storage.Visible.IsAssigned() )
         Visible = local_storage.Visible.Get();
-
-      if( local_storage is IDisposable )
-        ((IDisposable)local_storage).Dispose();
    }
    base.VCL_PopulateFromStorage();
  }
@@ -100,9 +97,6 @@ public class BasicColorControl : BasicControl
   {
     if( __VCL_TMP_Storage__ != null )
     {
-      if( __VCL_TMP_Storage__ is IDisposable )
-        ((IDisposable)__VCL_TMP_Storage__).Dispose();
-   
       __VCL_TMP_Storage__ = null;
     }
     
@@ -240,12 +234,6 @@ public class BasicColorControl : BasicControl
   {
     if( m_IsDisposed )
       return;
-    
-    if( __VCL_TMP_Storage__ != null )
-    {
-      if( __VCL_TMP_Storage__ is IDisposable )
-        ((IDisposable)__VCL_TMP_Storage__).Dispose();
-    }
   }
 
   protected override void Dispose( [MarshalAs(UnmanagedType.U1)] bool disposing ) 

@@ -66,10 +66,6 @@ namespace Ixvotix.SignalLab
           // native default.
           if(Storage.SynchronizeType.IsAssigned())
             this.SynchronizeType = Storage.SynchronizeType.Get();
-
-          IDisposable Disposable = Storage as IDisposable;
-          if(Disposable != null)
-            Disposable.Dispose();
         }
 
         // A recreated handle has no event hook, so Stopped is registered again when it has any
@@ -157,10 +153,6 @@ namespace Ixvotix.SignalLab
     {
       if(__VCL_TMP_Storage__ != null)
       {
-        IDisposable Disposable = __VCL_TMP_Storage__ as IDisposable;
-        if(Disposable != null)
-          Disposable.Dispose();
-
         __VCL_TMP_Storage__ = null;
       }
 
@@ -305,13 +297,6 @@ namespace Ixvotix.SignalLab
     {
       if(m_IsDisposed)
         return;
-
-      if(__VCL_TMP_Storage__ != null)
-      {
-        IDisposable Disposable = __VCL_TMP_Storage__ as IDisposable;
-        if(Disposable != null)
-          Disposable.Dispose();
-      }
 
       __m_VCL_OnStopDispatch.ClearReff(Get_Own_Handle(), "OnStop");
     }

@@ -75,8 +75,6 @@ public class BasicGenericReal : CommonRealFilter
 
         if( Tmp.SynchronizeType.IsAssigned() )
           SynchronizeType = Tmp.SynchronizeType.Get();
-
-        (Tmp as System.IDisposable)?.Dispose();
       }
 
       // Stopped handlers are registered again on the current handle.
@@ -170,8 +168,6 @@ public class BasicGenericReal : CommonRealFilter
   {
       if( __VCL_TMP_Storage__ != null )
       {
-        (__VCL_TMP_Storage__ as System.IDisposable)?.Dispose();
-
         __VCL_TMP_Storage__ = null;
       }
 
@@ -313,13 +309,7 @@ finally
   if( m_IsDisposed )
     return;
 
-      if( __VCL_TMP_Storage__ != null )
-      {
-        (__VCL_TMP_Storage__ as System.IDisposable)?.Dispose();
-
-      }
-
-      // This runs after any buffered storage is disposed.
+      // Drops the native OnStop registration for this handle.
       __m_VCL_OnStopDispatch.ClearReff( Get_Own_Handle(), "OnStop" );
   }
 

@@ -69,9 +69,6 @@ namespace Ixvotix.SignalLab
 
 				if( Temp.Text.IsAssigned() )
 					Text = Temp.Text.Get();
-
-				if( Temp is IDisposable )
-					((IDisposable)Temp).Dispose();
 			}
 
 			base.VCL_PopulateFromStorage();
@@ -182,9 +179,6 @@ namespace Ixvotix.SignalLab
 		{
 			if( __VCL_TMP_Storage__ != null )
 			{
-				if( __VCL_TMP_Storage__ is IDisposable )
-					(( IDisposable )__VCL_TMP_Storage__).Dispose();
-
 				__VCL_TMP_Storage__ = null;
 			}
 
@@ -382,12 +376,6 @@ namespace Ixvotix.SignalLab
 			// Guards against a second release once disposal has run.
 			if( m_IsDisposed )
 				return;
-
-			if( __VCL_TMP_Storage__ != null )
-			{
-				if( __VCL_TMP_Storage__ is IDisposable )
-					(( IDisposable )__VCL_TMP_Storage__).Dispose();
-			}
 
 			if( __m_VCL_Position != null )
 				__m_VCL_Position.Dispose();

@@ -68,9 +68,6 @@ public class ColorItem : GPColorItem
       // Range is replayed only if it was assigned while buffered.
       if( local_storage.Range.IsAssigned() )
         Range = local_storage.Range.Get();
-
-      if( local_storage is IDisposable )
-        ((IDisposable)local_storage).Dispose();
    }
    base.VCL_PopulateFromStorage();
  }
@@ -139,9 +136,6 @@ public class ColorItem : GPColorItem
   {
     if( __VCL_TMP_Storage__ != null )
     {
-      if( __VCL_TMP_Storage__ is IDisposable )
-        ((IDisposable)__VCL_TMP_Storage__).Dispose();
-   
       __VCL_TMP_Storage__ = null;
     }
     
@@ -313,15 +307,9 @@ public class ColorItem : GPColorItem
   
   void ReleaseTmpStorage()
   {
-    // Returns early after disposal so the buffer is not disposed again.
+    // Returns early after disposal.
     if( m_IsDisposed )
       return;
-    
-    if( __VCL_TMP_Storage__ != null )
-    {
-      if( __VCL_TMP_Storage__ is IDisposable )
-        ((IDisposable)__VCL_TMP_Storage__).Dispose();
-    }
   }
 
   protected override void Dispose( [MarshalAs(UnmanagedType.U1)] bool disposing ) 
