@@ -53,12 +53,6 @@ namespace Ixvotix.SignalLab
 				{
 					Color = OwnStorage.Color.Get();
 				}
-
-				IDisposable OwnDisposable = OwnStorage as IDisposable;
-				if( OwnDisposable != null )
-				{
-					OwnDisposable.Dispose();
-				}
 			}
 
 			base.VCL_PopulateFromStorage();
@@ -169,12 +163,6 @@ namespace Ixvotix.SignalLab
 		{
 			if( __VCL_TMP_Storage__ != null )
 			{
-				IDisposable OwnDisposable = __VCL_TMP_Storage__ as IDisposable;
-				if( OwnDisposable != null )
-				{
-					OwnDisposable.Dispose();
-				}
-
 				__VCL_TMP_Storage__ = null;
 			}
 
@@ -443,7 +431,7 @@ namespace Ixvotix.SignalLab
 		#region IDisposable Members
 
 		/// <summary>
-		/// Disposes the buffer, then each child. A null check covers children that were never
+		/// Disposes each child. A null check covers children that were never
 		/// created.
 		/// </summary>
 		private void DisposeMembers()
@@ -451,15 +439,6 @@ namespace Ixvotix.SignalLab
 			if( m_IsDisposed )
 			{
 				return;
-			}
-
-			if( __VCL_TMP_Storage__ != null )
-			{
-				IDisposable OwnDisposable = __VCL_TMP_Storage__ as IDisposable;
-				if( OwnDisposable != null )
-				{
-					OwnDisposable.Dispose();
-				}
 			}
 
 			if( __m_VCL_BevelOuter != null )

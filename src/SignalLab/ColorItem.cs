@@ -314,7 +314,7 @@ public class ColorItem : GPColorItem
 
   protected override void Dispose( [MarshalAs(UnmanagedType.U1)] bool disposing ) 
   {
-    // Storage is released only on explicit disposal. Base disposal still runs if that throws.
+    // ReleaseTmpStorage runs only on explicit disposal. Base disposal still runs if that throws.
     if( disposing )
     {
       try

@@ -67,9 +67,6 @@ public class ControlBackground : Vcl.VclProperty
       {
         Color = local_storage.Color.Get();
       }
-
-      if( local_storage is IDisposable )
-        ((IDisposable)local_storage).Dispose();
    }
    base.VCL_PopulateFromStorage();
  }
@@ -139,10 +136,7 @@ public class ControlBackground : Vcl.VclProperty
   {
     if( __VCL_TMP_Storage__ != null )
     {
-      if( __VCL_TMP_Storage__ is IDisposable )
-        ((IDisposable)__VCL_TMP_Storage__).Dispose();
-   
-      // Cleared after disposal so Get_Has_Storage reports false and later writes go to the native
+      // Cleared so that Get_Has_Storage reports false and later writes go to the native
       // object.
       __VCL_TMP_Storage__ = null;
     }
@@ -326,20 +320,14 @@ public class ControlBackground : Vcl.VclProperty
 
   void ReleaseTmpStorage()
   {
-    // This does nothing once disposed, so the storage is not disposed twice.
+    // This does nothing once disposed.
     if( m_IsDisposed )
       return;
-    
-    if( __VCL_TMP_Storage__ != null )
-    {
-      if( __VCL_TMP_Storage__ is IDisposable )
-        ((IDisposable)__VCL_TMP_Storage__).Dispose();
-    }
   }
 
   protected override void Dispose( [MarshalAs(UnmanagedType.U1)] bool disposing ) 
   {
-    // The storage is released only on explicit disposal. The finally block makes sure base
+    // ReleaseTmpStorage runs only on explicit disposal. The finally block makes sure base
     // disposal runs even if releasing throws.
     if( disposing )
     {

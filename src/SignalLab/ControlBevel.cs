@@ -66,12 +66,6 @@ namespace Ixvotix.SignalLab
 				{
 					Style = OwnStorage.Style.Get();
 				}
-
-				IDisposable OwnDisposable = OwnStorage as IDisposable;
-				if( OwnDisposable != null )
-				{
-					OwnDisposable.Dispose();
-				}
 			}
 
 			base.VCL_PopulateFromStorage();
@@ -153,12 +147,6 @@ namespace Ixvotix.SignalLab
 		{
 			if( __VCL_TMP_Storage__ != null )
 			{
-				IDisposable OwnDisposable = __VCL_TMP_Storage__ as IDisposable;
-				if( OwnDisposable != null )
-				{
-					OwnDisposable.Dispose();
-				}
-
 				__VCL_TMP_Storage__ = null;
 			}
 
@@ -420,15 +408,6 @@ namespace Ixvotix.SignalLab
 				return;
 			}
 
-			if( __VCL_TMP_Storage__ != null )
-			{
-				IDisposable OwnDisposable = __VCL_TMP_Storage__ as IDisposable;
-				if( OwnDisposable != null )
-				{
-					OwnDisposable.Dispose();
-				}
-			}
-
 			if( __m_VCL_Width != null )
 			{
 				__m_VCL_Width.Dispose();
@@ -523,12 +502,6 @@ namespace Ixvotix.SignalLab
 				{
 					Style = OwnStorage.Style.Get();
 				}
-
-				IDisposable OwnDisposable = OwnStorage as IDisposable;
-				if( OwnDisposable != null )
-				{
-					OwnDisposable.Dispose();
-				}
 			}
 
 			// The base call then replays the base class buffer as well.
@@ -584,12 +557,6 @@ namespace Ixvotix.SignalLab
 		{
 			if( __VCL_TMP_Storage__ != null )
 			{
-				IDisposable OwnDisposable = __VCL_TMP_Storage__ as IDisposable;
-				if( OwnDisposable != null )
-				{
-					OwnDisposable.Dispose();
-				}
-
 				__VCL_TMP_Storage__ = null;
 			}
 
@@ -813,15 +780,6 @@ namespace Ixvotix.SignalLab
 			if( m_IsDisposed )
 			{
 				return;
-			}
-
-			if( __VCL_TMP_Storage__ != null )
-			{
-				IDisposable OwnDisposable = __VCL_TMP_Storage__ as IDisposable;
-				if( OwnDisposable != null )
-				{
-					OwnDisposable.Dispose();
-				}
 			}
 
 		}

@@ -81,12 +81,6 @@ public class ControlBorder : BasicControlBorder
 				{
 				this.Shape	=  Temp_Storage.Shape.Get();
 				}
-
-			if( Temp_Storage is IDisposable )
-				{
-				 ( (IDisposable)Temp_Storage ).Dispose();
-				}
-
 			}
 
 		base.VCL_PopulateFromStorage();
@@ -162,9 +156,6 @@ public class ControlBorder : BasicControlBorder
 	{
 		if( __VCL_TMP_Storage__ != null )
 			{
-			if( __VCL_TMP_Storage__ is IDisposable )
-				( (IDisposable)__VCL_TMP_Storage__ ).Dispose();
-
 			__VCL_TMP_Storage__ = null;
 			}
 
@@ -400,15 +391,9 @@ public class ControlBorder : BasicControlBorder
 	// -------------------------------------------------------------------
 	void	Destroy()
 	{
-		// A second dispose does nothing, so storage and the corner radius are released only once.
+		// A second dispose does nothing, so the corner radius is released only once.
 		if( m_IsDisposed )
 			return;
-
-		if( __VCL_TMP_Storage__ != null )
-			{
-			if( __VCL_TMP_Storage__ is IDisposable )
-				( (IDisposable)__VCL_TMP_Storage__ ).Dispose();
-			}
 
         if( __m_VCL_CornerRadius != null )
             __m_VCL_CornerRadius.Dispose();

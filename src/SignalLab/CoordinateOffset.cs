@@ -81,10 +81,6 @@ namespace Ixvotix.SignalLab
 		{
 			if( __VCL_TMP_Storage__ != null )
 			{
-				IDisposable xDisposable = __VCL_TMP_Storage__ as IDisposable;
-				if( xDisposable != null )
-					xDisposable.Dispose();
-				
 				__VCL_TMP_Storage__ = null;
 			}
 			
@@ -120,10 +116,6 @@ namespace Ixvotix.SignalLab
 				
 				if( xStorage.CoordinateMode.IsAssigned() )
 					this.CoordinateMode = xStorage.CoordinateMode.Get();
-				
-				IDisposable xDisposable = xStorage as IDisposable;
-				if( xDisposable != null )
-					xDisposable.Dispose();
 			}
 			
 			// The base call moves CX and CY; this override handles only its own storage.
@@ -335,16 +327,9 @@ namespace Ixvotix.SignalLab
 
 	void DisposeStorage()
 	{
-		// Skips disposal once the object has already been disposed.
+		// Returns early once the object has already been disposed.
 		if( m_IsDisposed )
 			return;
-		if( __VCL_TMP_Storage__ != null )
-		{
-			IDisposable xDisposable = __VCL_TMP_Storage__ as IDisposable;
-			if( xDisposable != null )
-				xDisposable.Dispose();
-			
-		}
 	}
 
 

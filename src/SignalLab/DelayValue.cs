@@ -117,10 +117,6 @@ namespace Ixvotix.SignalLab
 		{
 			if( __VCL_TMP_Storage__ != null )
 			{
-				IDisposable xDisposable = __VCL_TMP_Storage__ as IDisposable;
-				if( xDisposable != null )
-					xDisposable.Dispose();
-				
 				__VCL_TMP_Storage__ = null;
 			}
 			
@@ -169,10 +165,6 @@ namespace Ixvotix.SignalLab
 				
 				if( xStorage.Mode.IsAssigned() )
 					Mode = xStorage.Mode.Get();
-				
-				IDisposable xDisposable = xStorage as IDisposable;
-				if( xDisposable != null )
-					xDisposable.Dispose();
 			}
 			
 			base.VCL_PopulateFromStorage();
@@ -390,16 +382,9 @@ namespace Ixvotix.SignalLab
 
 	void DisposeStorage()
 	{
-		// Prevents disposing the storage again after the object is disposed.
+		// Returns early once the object is disposed.
 		if( m_IsDisposed )
 			return;
-		if( __VCL_TMP_Storage__ != null )
-		{
-			IDisposable xDisposable = __VCL_TMP_Storage__ as IDisposable;
-			if( xDisposable != null )
-				xDisposable.Dispose();
-			
-		}
 	}
 
 
