@@ -58,11 +58,6 @@ namespace Ixvotix.SignalLab
         {
           this.Enabled = storage.Enabled.Get();
         }
-        System.IDisposable disposable = storage as System.IDisposable;
-        if (disposable != null)
-        {
-          disposable.Dispose();
-        }
       }
       base.VCL_PopulateFromStorage();
     }
@@ -118,11 +113,6 @@ namespace Ixvotix.SignalLab
     {
       if (__VCL_TMP_Storage__ != null)
       {
-        System.IDisposable disposable = __VCL_TMP_Storage__ as System.IDisposable;
-        if (disposable != null)
-        {
-          disposable.Dispose();
-        }
         __VCL_TMP_Storage__ = null;
       }
       base.VCL_DestroyIntStorge();
@@ -276,21 +266,10 @@ namespace Ixvotix.SignalLab
     }
 
     /// <summary>
-    /// Runs from Dispose(true) and releases storage unless this object is already disposed.
+    /// Runs from Dispose(true); the storage holds nothing to release.
     /// </summary>
     private void DisposeMembers()
     {
-      if (this.m_IsDisposed)
-      {
-      }
-      else if (__VCL_TMP_Storage__ != null)
-      {
-        System.IDisposable disposable = __VCL_TMP_Storage__ as System.IDisposable;
-        if (disposable != null)
-        {
-          disposable.Dispose();
-        }
-      }
     }
 
     /// <summary>

@@ -76,12 +76,6 @@ namespace Ixvotix.SignalLab
 					if (storage.BufferSize.IsAssigned()) {
 						BufferSize = storage.BufferSize.Get();
 					}
-
-					global::System.IDisposable __disposable__ = storage as global::System.IDisposable;
-					if (__disposable__ != null) {
-						__disposable__.Dispose();
-						__disposable__ = null;
-					}
 				}
 
 				// Runs only with a handle, after storage is flushed. The dispatcher gets the
@@ -168,12 +162,6 @@ namespace Ixvotix.SignalLab
 		public override void VCL_DestroyIntStorge()
 		{
 			if (__VCL_TMP_Storage__ != null) {
-				global::System.IDisposable __disposable__ = __VCL_TMP_Storage__ as global::System.IDisposable;
-				if (__disposable__ != null) {
-					__disposable__.Dispose();
-					__disposable__ = null;
-				}
-
 				__VCL_TMP_Storage__ = null;
 			}
 
@@ -302,14 +290,6 @@ namespace Ixvotix.SignalLab
 		{
 			if (m_IsDisposed) {
 				return ;
-			}
-
-			if (__VCL_TMP_Storage__ != null) {
-				global::System.IDisposable __disposable__ = __VCL_TMP_Storage__ as global::System.IDisposable;
-				if (__disposable__ != null) {
-					__disposable__.Dispose();
-					__disposable__ = null;
-				}
 			}
 
 			// Removes every OnStart binding for this handle in one call, whatever handlers remain.

@@ -24,11 +24,6 @@ namespace Ixvotix.SignalLab
         __VCL_TMP_Storage__ = null;
         if( storage.Index.IsAssigned() )
           Index = storage.Index.Get();
-        System.IDisposable disposable1 = storage as System.IDisposable;
-        if( disposable1 != null)
-        {
-          disposable1.Dispose();
-        }
       }
       
       base.VCL_PopulateFromStorage();
@@ -225,15 +220,8 @@ namespace Ixvotix.SignalLab
       if( m_IsDisposed )
         return;
 
-      // Only disposes the storage. The field is not cleared here, and base.Dispose(true) still
+      // Nothing to dispose. The field is not cleared here, and base.Dispose(true) still
       // runs from the caller's finally block.
-      if( __VCL_TMP_Storage__ != null )
-      {
-        System.IDisposable disposable = ( __VCL_TMP_Storage__ ) as System.IDisposable;
-        if( disposable != null )
-
-        disposable.Dispose();
-      }
     }
     protected override void Dispose( bool Disposing )
     {
@@ -264,12 +252,6 @@ namespace Ixvotix.SignalLab
     {
       if( __VCL_TMP_Storage__ != null )
       {
-        System.IDisposable disposable = ( __VCL_TMP_Storage__ ) as System.IDisposable;
-        if( disposable != null) 
-        { 
-          disposable.Dispose();
-        }
-    
         // Nulling the field makes getters fall through to the native handle and makes
         // Get_Has_Storage report false.
         __VCL_TMP_Storage__ = null;
@@ -328,11 +310,6 @@ namespace Ixvotix.SignalLab
         // whatever the native object already holds.
         if( storage.Visible.IsAssigned() )
           Visible = storage.Visible.Get();
-        System.IDisposable disposable1 = storage as System.IDisposable;
-        if( disposable1 != null)
-        {
-          disposable1.Dispose();
-        }
       }
       
       base.VCL_PopulateFromStorage();
@@ -479,14 +456,6 @@ namespace Ixvotix.SignalLab
     {
       if( m_IsDisposed )
         return;
-
-      if( __VCL_TMP_Storage__ != null )
-      {
-        System.IDisposable disposable = ( __VCL_TMP_Storage__ ) as System.IDisposable;
-        if( disposable != null )
-
-        disposable.Dispose();
-      }
     }
     protected override void Dispose( bool Disposing )
     {
@@ -514,12 +483,6 @@ namespace Ixvotix.SignalLab
     {
       if( __VCL_TMP_Storage__ != null )
       {
-        System.IDisposable disposable = ( __VCL_TMP_Storage__ ) as System.IDisposable;
-        if( disposable != null) 
-        { 
-          disposable.Dispose();
-        }
-    
         __VCL_TMP_Storage__ = null;
       }
     
@@ -574,11 +537,6 @@ namespace Ixvotix.SignalLab
         __VCL_TMP_Storage__ = null;
         if( storage.Color.IsAssigned() )
           Color = storage.Color.Get();
-        System.IDisposable disposable1 = storage as System.IDisposable;
-        if( disposable1 != null)
-        {
-          disposable1.Dispose();
-        }
       }
       
       base.VCL_PopulateFromStorage();
@@ -779,14 +737,6 @@ namespace Ixvotix.SignalLab
     {
       if( m_IsDisposed )
         return;
-
-      if( __VCL_TMP_Storage__ != null )
-      {
-        System.IDisposable disposable = ( __VCL_TMP_Storage__ ) as System.IDisposable;
-        if( disposable != null )
-
-        disposable.Dispose();
-      }
     }
     protected override void Dispose( bool Disposing )
     {
@@ -810,12 +760,6 @@ namespace Ixvotix.SignalLab
     {
       if( __VCL_TMP_Storage__ != null )
       {
-        System.IDisposable disposable = ( __VCL_TMP_Storage__ ) as System.IDisposable;
-        if( disposable != null) 
-        { 
-          disposable.Dispose();
-        }
-    
         __VCL_TMP_Storage__ = null;
       }
     
