@@ -183,19 +183,19 @@ namespace Ixvotix.SignalLab
 		public BasicControlBorder( int handle ) : 
 			base( handle )
 		{
-			bool OwnHandle = false;
+			bool constructed = false;
 			try
 			{
 				__m_VCL_BevelOuter = new ControlBevel( this, "BevelOuter" );
 				__m_VCL_BevelInner = new ControlInnerBevel( this, "BevelInner" );
 				__m_VCL_Width = new ElementSize( this, "Width" );
 
-				OwnHandle = true;
+				constructed = true;
 			}
 
 			finally
 			{
-				if( ! OwnHandle )
+				if( ! constructed )
 				{
 					base.Dispose( true );
 				}
@@ -210,7 +210,7 @@ namespace Ixvotix.SignalLab
 		public BasicControlBorder( IVclContainer container, int handle, BasicControlBorder other ) : 
 			base( container, handle, other )
 		{
-			bool OwnHandle = false;
+			bool constructed = false;
 			try
 			{
 				// Created before the copy so that Color is assigned into the buffer when the
@@ -225,7 +225,7 @@ namespace Ixvotix.SignalLab
 					__m_VCL_BevelOuter = new ControlBevel( this, "BevelOuter" );
 					__m_VCL_BevelInner = new ControlInnerBevel( this, "BevelInner" );
 					__m_VCL_Width = new ElementSize( this, "Width" );
-					OwnHandle = true;
+					constructed = true;
 					return;
 				}
 
@@ -239,24 +239,24 @@ namespace Ixvotix.SignalLab
 						Color = other.__VCL_TMP_Storage__.Color.Get();
 					}
 
-					OwnHandle = true;
+					constructed = true;
 					return;
 				}
 
 				if( ( ! other.Get_Has_Storage() ) && ( other.Get_Own_Handle() == 0 ) )
 				{
-					OwnHandle = true;
+					constructed = true;
 					return;
 				}
 
 				Color = other.Color;
 
-				OwnHandle = true;
+				constructed = true;
 			}
 
 			finally
 			{
-				if( ! OwnHandle )
+				if( ! constructed )
 				{
 					base.Dispose( true );
 				}
@@ -267,7 +267,7 @@ namespace Ixvotix.SignalLab
 		public BasicControlBorder( IVclContainer container, int handle ) : 
 			base( container, handle )
 		{
-			bool OwnHandle = false;
+			bool constructed = false;
 			try
 			{
 				if( container.Get_Has_Storage() )
@@ -279,12 +279,12 @@ namespace Ixvotix.SignalLab
 				__m_VCL_BevelInner = new ControlInnerBevel( this, "BevelInner" );
 				__m_VCL_Width = new ElementSize( this, "Width" );
 
-				OwnHandle = true;
+				constructed = true;
 			}
 
 			finally
 			{
-				if( ! OwnHandle )
+				if( ! constructed )
 				{
 					base.Dispose( true );
 				}
@@ -295,7 +295,7 @@ namespace Ixvotix.SignalLab
 		public BasicControlBorder( IVclContainer container, string property_name, BasicControlBorder other ) : 
 			base( container, property_name, other )
 		{
-			bool OwnHandle = false;
+			bool constructed = false;
 			try
 			{
 				if( container.Get_Has_Storage() )
@@ -308,7 +308,7 @@ namespace Ixvotix.SignalLab
 					__m_VCL_BevelOuter = new ControlBevel( this, "BevelOuter" );
 					__m_VCL_BevelInner = new ControlInnerBevel( this, "BevelInner" );
 					__m_VCL_Width = new ElementSize( this, "Width" );
-					OwnHandle = true;
+					constructed = true;
 					return;
 				}
 
@@ -322,24 +322,24 @@ namespace Ixvotix.SignalLab
 						Color = other.__VCL_TMP_Storage__.Color.Get();
 					}
 
-					OwnHandle = true;
+					constructed = true;
 					return;
 				}
 
 				if( ( ! other.Get_Has_Storage() ) && ( other.Get_Own_Handle() == 0 ) )
 				{
-					OwnHandle = true;
+					constructed = true;
 					return;
 				}
 
 				Color = other.Color;
 
-				OwnHandle = true;
+				constructed = true;
 			}
 
 			finally
 			{
-				if( ! OwnHandle )
+				if( ! constructed )
 				{
 					base.Dispose( true );
 				}
@@ -349,7 +349,7 @@ namespace Ixvotix.SignalLab
 		public BasicControlBorder( IVclContainer container, string property_name ) : 
 			base( container, property_name )
 		{
-			bool OwnHandle = false;
+			bool constructed = false;
 			try
 			{
 				if( container.Get_Has_Storage() )
@@ -361,12 +361,12 @@ namespace Ixvotix.SignalLab
 				__m_VCL_BevelInner = new ControlInnerBevel( this, "BevelInner" );
 				__m_VCL_Width = new ElementSize( this, "Width" );
 
-				OwnHandle = true;
+				constructed = true;
 			}
 
 			finally
 			{
-				if( ! OwnHandle )
+				if( ! constructed )
 				{
 					base.Dispose( true );
 				}
@@ -376,7 +376,7 @@ namespace Ixvotix.SignalLab
 		public BasicControlBorder( IVclContainer container ) : 
 			base( container )
 		{
-			bool OwnHandle = false;
+			bool constructed = false;
 			try
 			{
 				if( container.Get_Has_Storage() )
@@ -388,12 +388,12 @@ namespace Ixvotix.SignalLab
 				__m_VCL_BevelInner = new ControlInnerBevel( this, "BevelInner" );
 				__m_VCL_Width = new ElementSize( this, "Width" );
 
-				OwnHandle = true;
+				constructed = true;
 			}
 
 			finally
 			{
-				if( ! OwnHandle )
+				if( ! constructed )
 				{
 					base.Dispose( true );
 				}
@@ -407,7 +407,7 @@ namespace Ixvotix.SignalLab
 		/// </summary>
 		public BasicControlBorder()
 		{
-			bool OwnHandle = false;
+			bool constructed = false;
 			try
 			{
 				// The buffer must exist before the children are built, because they check this
@@ -417,12 +417,12 @@ namespace Ixvotix.SignalLab
 				__m_VCL_BevelInner = new ControlInnerBevel( this, "BevelInner" );
 				__m_VCL_Width = new ElementSize( this, "Width" );
 
-				OwnHandle = true;
+				constructed = true;
 			}
 
 			finally
 			{
-				if( ! OwnHandle )
+				if( ! constructed )
 				{
 					base.Dispose( true );
 				}

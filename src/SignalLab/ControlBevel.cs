@@ -165,17 +165,17 @@ namespace Ixvotix.SignalLab
 		{
 			// If construction throws before this flag is set, the finally block releases what the
 			// base constructor acquired.
-			bool OwnHandle = false;
+			bool constructed = false;
 			try
 			{
 				__m_VCL_Width = new ElementSize( this, "Width" );
 
-				OwnHandle = true;
+				constructed = true;
 			}
 
 			finally
 			{
-				if( ! OwnHandle )
+				if( ! constructed )
 				{
 					base.Dispose( true );
 				}
@@ -189,7 +189,7 @@ namespace Ixvotix.SignalLab
 		public ControlBevel( IVclContainer container, int handle, ControlBevel other ) : 
 			base( container, handle, other )
 		{
-			bool OwnHandle = false;
+			bool constructed = false;
 			try
 			{
 				if( container.Get_Has_Storage() )
@@ -200,7 +200,7 @@ namespace Ixvotix.SignalLab
 				if( other == null )
 				{
 					__m_VCL_Width = new ElementSize( this, "Width" );
-					OwnHandle = true;
+					constructed = true;
 					return;
 				}
 
@@ -214,7 +214,7 @@ namespace Ixvotix.SignalLab
 						Style = other.__VCL_TMP_Storage__.Style.Get();
 					}
 
-					OwnHandle = true;
+					constructed = true;
 					return;
 				}
 
@@ -222,19 +222,19 @@ namespace Ixvotix.SignalLab
 				// defaults remain.
 				if( ( ! other.Get_Has_Storage() ) && ( other.Get_Own_Handle() == 0 ) )
 				{
-					OwnHandle = true;
+					constructed = true;
 					return;
 				}
 
 				// The source is live, so its value is read through its handle.
 				Style = other.Style;
 
-				OwnHandle = true;
+				constructed = true;
 			}
 
 			finally
 			{
-				if( ! OwnHandle )
+				if( ! constructed )
 				{
 					base.Dispose( true );
 				}
@@ -245,7 +245,7 @@ namespace Ixvotix.SignalLab
 		public ControlBevel( IVclContainer container, int handle ) : 
 			base( container, handle )
 		{
-			bool OwnHandle = false;
+			bool constructed = false;
 			try
 			{
 				if( container.Get_Has_Storage() )
@@ -255,12 +255,12 @@ namespace Ixvotix.SignalLab
 
 				__m_VCL_Width = new ElementSize( this, "Width" );
 
-				OwnHandle = true;
+				constructed = true;
 			}
 
 			finally
 			{
-				if( ! OwnHandle )
+				if( ! constructed )
 				{
 					base.Dispose( true );
 				}
@@ -275,7 +275,7 @@ namespace Ixvotix.SignalLab
 		public ControlBevel( IVclContainer container, string property_name, ControlBevel other ) : 
 			base( container, property_name, other )
 		{
-			bool OwnHandle = false;
+			bool constructed = false;
 			try
 			{
 				if( container.Get_Has_Storage() )
@@ -286,7 +286,7 @@ namespace Ixvotix.SignalLab
 				if( other == null )
 				{
 					__m_VCL_Width = new ElementSize( this, "Width" );
-					OwnHandle = true;
+					constructed = true;
 					return;
 				}
 
@@ -298,24 +298,24 @@ namespace Ixvotix.SignalLab
 						Style = other.__VCL_TMP_Storage__.Style.Get();
 					}
 
-					OwnHandle = true;
+					constructed = true;
 					return;
 				}
 
 				if( ( ! other.Get_Has_Storage() ) && ( other.Get_Own_Handle() == 0 ) )
 				{
-					OwnHandle = true;
+					constructed = true;
 					return;
 				}
 
 				Style = other.Style;
 
-				OwnHandle = true;
+				constructed = true;
 			}
 
 			finally
 			{
-				if( ! OwnHandle )
+				if( ! constructed )
 				{
 					base.Dispose( true );
 				}
@@ -325,7 +325,7 @@ namespace Ixvotix.SignalLab
 		public ControlBevel( IVclContainer container, string property_name ) : 
 			base( container, property_name )
 		{
-			bool OwnHandle = false;
+			bool constructed = false;
 			try
 			{
 				if( container.Get_Has_Storage() )
@@ -335,12 +335,12 @@ namespace Ixvotix.SignalLab
 
 				__m_VCL_Width = new ElementSize( this, "Width" );
 
-				OwnHandle = true;
+				constructed = true;
 			}
 
 			finally
 			{
-				if( ! OwnHandle )
+				if( ! constructed )
 				{
 					base.Dispose( true );
 				}
@@ -350,7 +350,7 @@ namespace Ixvotix.SignalLab
 		public ControlBevel( IVclContainer container ) : 
 			base( container )
 		{
-			bool OwnHandle = false;
+			bool constructed = false;
 			try
 			{
 				if( container.Get_Has_Storage() )
@@ -360,12 +360,12 @@ namespace Ixvotix.SignalLab
 
 				__m_VCL_Width = new ElementSize( this, "Width" );
 
-				OwnHandle = true;
+				constructed = true;
 			}
 
 			finally
 			{
-				if( ! OwnHandle )
+				if( ! constructed )
 				{
 					base.Dispose( true );
 				}
@@ -379,18 +379,18 @@ namespace Ixvotix.SignalLab
 		/// </summary>
 		public ControlBevel()
 		{
-			bool OwnHandle = false;
+			bool constructed = false;
 			try
 			{
 				__VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
 				__m_VCL_Width = new ElementSize( this, "Width" );
 
-				OwnHandle = true;
+				constructed = true;
 			}
 
 			finally
 			{
-				if( ! OwnHandle )
+				if( ! constructed )
 				{
 					base.Dispose( true );
 				}
@@ -576,7 +576,7 @@ namespace Ixvotix.SignalLab
 		public ControlInnerBevel( IVclContainer container, int handle, ControlInnerBevel other ) : 
 			base( container, handle, other )
 		{
-			bool OwnHandle = false;
+			bool constructed = false;
 			try
 			{
 				if( container.Get_Has_Storage() )
@@ -586,7 +586,7 @@ namespace Ixvotix.SignalLab
 
 				if( other == null )
 				{
-					OwnHandle = true;
+					constructed = true;
 					return;
 				}
 
@@ -597,24 +597,24 @@ namespace Ixvotix.SignalLab
 						Style = other.__VCL_TMP_Storage__.Style.Get();
 					}
 
-					OwnHandle = true;
+					constructed = true;
 					return;
 				}
 
 				if( ( ! other.Get_Has_Storage() ) && ( other.Get_Own_Handle() == 0 ) )
 				{
-					OwnHandle = true;
+					constructed = true;
 					return;
 				}
 
 				Style = other.Style;
 
-				OwnHandle = true;
+				constructed = true;
 			}
 
 			finally
 			{
-				if( ! OwnHandle )
+				if( ! constructed )
 				{
 					base.Dispose( true );
 				}
@@ -625,25 +625,25 @@ namespace Ixvotix.SignalLab
 		public ControlInnerBevel( IVclContainer container, int handle ) : 
 			base( container, handle )
 		{
-			bool OwnHandle = false;
+			bool constructed = false;
 			try
 			{
 				// Without a buffering container no buffer is needed, because values go to the
 				// handle.
 				if( ! container.Get_Has_Storage() )
 				{
-					OwnHandle = true;
+					constructed = true;
 					return;
 				}
 
 				__VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
 
-				OwnHandle = true;
+				constructed = true;
 			}
 
 			finally
 			{
-				if( ! OwnHandle )
+				if( ! constructed )
 				{
 					base.Dispose( true );
 				}
@@ -654,7 +654,7 @@ namespace Ixvotix.SignalLab
 		public ControlInnerBevel( IVclContainer container, string property_name, ControlInnerBevel other ) : 
 			base( container, property_name, other )
 		{
-			bool OwnHandle = false;
+			bool constructed = false;
 			try
 			{
 				if( container.Get_Has_Storage() )
@@ -664,7 +664,7 @@ namespace Ixvotix.SignalLab
 
 				if( other == null )
 				{
-					OwnHandle = true;
+					constructed = true;
 					return;
 				}
 
@@ -675,24 +675,24 @@ namespace Ixvotix.SignalLab
 						Style = other.__VCL_TMP_Storage__.Style.Get();
 					}
 
-					OwnHandle = true;
+					constructed = true;
 					return;
 				}
 
 				if( ( ! other.Get_Has_Storage() ) && ( other.Get_Own_Handle() == 0 ) )
 				{
-					OwnHandle = true;
+					constructed = true;
 					return;
 				}
 
 				Style = other.Style;
 
-				OwnHandle = true;
+				constructed = true;
 			}
 
 			finally
 			{
-				if( ! OwnHandle )
+				if( ! constructed )
 				{
 					base.Dispose( true );
 				}
@@ -702,23 +702,23 @@ namespace Ixvotix.SignalLab
 		public ControlInnerBevel( IVclContainer container, string property_name ) : 
 			base( container, property_name )
 		{
-			bool OwnHandle = false;
+			bool constructed = false;
 			try
 			{
 				if( ! container.Get_Has_Storage() )
 				{
-					OwnHandle = true;
+					constructed = true;
 					return;
 				}
 
 				__VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
 
-				OwnHandle = true;
+				constructed = true;
 			}
 
 			finally
 			{
-				if( ! OwnHandle )
+				if( ! constructed )
 				{
 					base.Dispose( true );
 				}
@@ -728,23 +728,23 @@ namespace Ixvotix.SignalLab
 		public ControlInnerBevel( IVclContainer container ) : 
 			base( container )
 		{
-			bool OwnHandle = false;
+			bool constructed = false;
 			try
 			{
 				if( ! container.Get_Has_Storage() )
 				{
-					OwnHandle = true;
+					constructed = true;
 					return;
 				}
 
 				__VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
 
-				OwnHandle = true;
+				constructed = true;
 			}
 
 			finally
 			{
-				if( ! OwnHandle )
+				if( ! constructed )
 				{
 					base.Dispose( true );
 				}
@@ -757,17 +757,17 @@ namespace Ixvotix.SignalLab
 		/// </summary>
 		public ControlInnerBevel()
 		{
-			bool OwnHandle = false;
+			bool constructed = false;
 			try
 			{
 				__VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
 
-				OwnHandle = true;
+				constructed = true;
 			}
 
 			finally
 			{
-				if( ! OwnHandle )
+				if( ! constructed )
 				{
 					base.Dispose( true );
 				}
