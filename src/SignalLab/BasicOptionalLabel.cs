@@ -51,8 +51,6 @@ public override void VCL_PopulateFromStorage()
 
         if( TempStorage.Visible.IsAssigned() )
 			Visible = TempStorage.Visible.Get();
-
-        (TempStorage as System.IDisposable)?.Dispose();
 	}
 
 	base.VCL_PopulateFromStorage();
@@ -115,7 +113,6 @@ public override void VCL_DestroyIntStorge()
 {
 if( __VCL_TMP_Storage__ != null )
    {
-   (__VCL_TMP_Storage__ as System.IDisposable)?.Dispose();
    __VCL_TMP_Storage__ = null;
    }
 
@@ -280,11 +277,7 @@ private void __ClearChildPointers()
 {
 if(m_IsDisposed)
 	return;
-	
-if( __VCL_TMP_Storage__ != null )
-    (__VCL_TMP_Storage__ as System.IDisposable)?.Dispose();
-
-// The owned font is disposed along with the storage.
+// The owned font is disposed with this label.
 m_VCL_Font?.Dispose();
 }
 

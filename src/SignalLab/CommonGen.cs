@@ -76,12 +76,6 @@ namespace Ixvotix.SignalLab
           {
             SampleRate = storage.SampleRate.Get();
           }
-
-          System.IDisposable disposable = storage as System.IDisposable;
-          if(disposable != null)
-          {
-            disposable.Dispose();
-          }
         }
 
         // Re-registers the native OnStop handler under the current handle whenever Stopped has
@@ -354,12 +348,6 @@ namespace Ixvotix.SignalLab
     {
       if(__VCL_TMP_Storage__ != null)
       {
-        System.IDisposable disposable = __VCL_TMP_Storage__ as System.IDisposable;
-        if(disposable != null)
-        {
-          disposable.Dispose();
-        }
-
         __VCL_TMP_Storage__ = null;
       }
 
@@ -525,15 +513,6 @@ namespace Ixvotix.SignalLab
       if(m_IsDisposed)
       {
         return;
-      }
-
-      if(__VCL_TMP_Storage__ != null)
-      {
-        System.IDisposable storage = __VCL_TMP_Storage__ as System.IDisposable;
-        if(storage != null)
-        {
-          storage.Dispose();
-        }
       }
 
       // Both pins are unregistered and the native OnStop link is cleared before the pin objects

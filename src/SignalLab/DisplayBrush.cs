@@ -65,8 +65,6 @@ public override void VCL_PopulateFromStorage()
 
         if( TempStorage.Style.IsAssigned() )
 			Style = TempStorage.Style.Get();
-
-        (TempStorage as System.IDisposable)?.Dispose();
 	}
 
 	base.VCL_PopulateFromStorage();
@@ -138,7 +136,6 @@ public override void VCL_DestroyIntStorge()
 {
 if( __VCL_TMP_Storage__ != null )
    {
-   (__VCL_TMP_Storage__ as System.IDisposable)?.Dispose();
    __VCL_TMP_Storage__ = null;
    }
 
@@ -288,16 +285,10 @@ catch( System.Exception )
 	}
 }
 
-/// <summary>
-/// Skips work once disposed so a repeated Dispose does not touch storage twice.
-/// </summary>
 private void __ClearChildPointers()
 {
 if(m_IsDisposed)
 	return;
-	
-if( __VCL_TMP_Storage__ != null )
-    (__VCL_TMP_Storage__ as System.IDisposable)?.Dispose();
 }
 
 protected override void Dispose(bool disposing)

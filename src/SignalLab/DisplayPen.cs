@@ -55,8 +55,6 @@ public override void VCL_PopulateFromStorage()
 
         if( TempStorage.Color.IsAssigned() )
 			Color = TempStorage.Color.Get();
-
-        (TempStorage as System.IDisposable)?.Dispose();
 	}
 
 	base.VCL_PopulateFromStorage();
@@ -105,7 +103,6 @@ public override void VCL_DestroyIntStorge()
 {
 if( __VCL_TMP_Storage__ != null )
    {
-   (__VCL_TMP_Storage__ as System.IDisposable)?.Dispose();
    __VCL_TMP_Storage__ = null;
    }
 
@@ -246,9 +243,6 @@ private void __ClearChildPointers()
 {
 if(m_IsDisposed)
 	return;
-	
-if( __VCL_TMP_Storage__ != null )
-    (__VCL_TMP_Storage__ as System.IDisposable)?.Dispose();
 }
 
 protected override void Dispose(bool disposing)

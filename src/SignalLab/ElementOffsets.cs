@@ -485,9 +485,6 @@ namespace Ixvotix.SignalLab
 				
 				if( tVCLInternalvariablestorage.Text.IsAssigned() )				
 					Text = tVCLInternalvariablestorage.Text.Get();
-				System.IDisposable tVCLDisposable = tVCLInternalvariablestorage as System.IDisposable;
-				if( tVCLDisposable != null )
-					tVCLDisposable.Dispose();
 			}
 			base.VCL_PopulateFromStorage();
 		}
@@ -563,9 +560,6 @@ namespace Ixvotix.SignalLab
 		{
 			if( __VCL_TMP_Storage__ != null )
 			{
-				System.IDisposable tVCLDisposable = __VCL_TMP_Storage__ as System.IDisposable;
-				if( tVCLDisposable != null )
-					tVCLDisposable.Dispose();
 				__VCL_TMP_Storage__ = null;
 			}
 			__m_VCL_Font.VCL_DestroyIntStorge();
@@ -738,14 +732,6 @@ namespace Ixvotix.SignalLab
 			if( m_IsDisposed )
 				return;
 				
-            // The storage is disposed but the field is not cleared, unlike in
-            // VCL_DestroyIntStorge.
-            if( __VCL_TMP_Storage__ != null )
-            {
-                System.IDisposable tVCLDisposable = __VCL_TMP_Storage__ as System.IDisposable;
-                if( tVCLDisposable != null )
-                    tVCLDisposable.Dispose();
-            }
             if( __m_VCL_Font != null )
                 __m_VCL_Font.Dispose();
                 

@@ -68,10 +68,6 @@ public class GPOptionalPen : GPPen
 				{
 					Enabled = myStorage.Enabled.Get();
 				}
-				if( myStorage is System.IDisposable )
-				{
-					((System.IDisposable)( myStorage )).Dispose();
-				}
 			}
 			base.VCL_PopulateFromStorage();
 		}//VCL_PopulateFromStorage
@@ -131,10 +127,6 @@ public class GPOptionalPen : GPPen
 		{
 			if( __VCL_TMP_Storage__ != null )
 			{
-				if( __VCL_TMP_Storage__ is System.IDisposable )
-				{
-					((System.IDisposable)( __VCL_TMP_Storage__ )).Dispose();
-				}
 				__VCL_TMP_Storage__ = null;
 			}
 			base.VCL_DestroyIntStorge();
@@ -311,13 +303,6 @@ public class GPOptionalPen : GPPen
 			if( m_IsDisposed )
 			{
 				return;
-			}
-			if( __VCL_TMP_Storage__ != null )
-			{
-				if( __VCL_TMP_Storage__ is System.IDisposable )
-				{
-					((System.IDisposable)( __VCL_TMP_Storage__ )).Dispose();
-				}
 			}
 		}//__Dispose
 
@@ -618,10 +603,6 @@ public class GPBasicFont : Vcl.VclProperty
 					// handle and the "Style" property name, and FromInt works on that instance.
 					Style.FromInt( myStorage.Style.Get() );
 				}
-				if( myStorage is System.IDisposable )
-				{
-					((System.IDisposable)( myStorage )).Dispose();
-				}
 			}
 			base.VCL_PopulateFromStorage();
 		}//VCL_PopulateFromStorage
@@ -719,10 +700,6 @@ public FontStyles Style
 		{
 			if( __VCL_TMP_Storage__ != null )
 			{
-				if( __VCL_TMP_Storage__ is System.IDisposable )
-				{
-					((System.IDisposable)( __VCL_TMP_Storage__ )).Dispose();
-				}
 				__VCL_TMP_Storage__ = null;
 			}
 			base.VCL_DestroyIntStorge();
@@ -902,13 +879,6 @@ public FontStyles Style
 			if( m_IsDisposed )
 			{
 				return;
-			}
-			if( __VCL_TMP_Storage__ != null )
-			{
-				if( __VCL_TMP_Storage__ is System.IDisposable )
-				{
-					((System.IDisposable)( __VCL_TMP_Storage__ )).Dispose();
-				}
 			}
 		}//__Dispose
 

@@ -83,12 +83,6 @@ namespace Ixvotix.SignalLab
 
 					if( ATmpStorage.LinearGradientMode.IsAssigned() )
 						this.LinearGradientMode = ATmpStorage.LinearGradientMode.Get();
-
-					// The storage class does not implement IDisposable, so this cast yields null
-					// in the shown code and Dispose is not reached.
-					IDisposable ADisposable = ( ( object ) ATmpStorage ) as IDisposable;
-					if( ADisposable != null )
-						ADisposable.Dispose();
 				}
 			}
 
@@ -310,10 +304,6 @@ namespace Ixvotix.SignalLab
 		{
 			if( __VCL_TMP_Storage__ != null )
 			{
-				IDisposable ADisposable = ( ( object ) __VCL_TMP_Storage__ ) as IDisposable;
-				if( ADisposable != null )
-					ADisposable.Dispose();
-
 				__VCL_TMP_Storage__ = null;
 			}
 
@@ -592,18 +582,10 @@ namespace Ixvotix.SignalLab
 		//---------------------------------------------------------------------------
 		void __fastcall_Dispose()
 		{
-			// Disposes the temporary storage and the four child objects, skipping any that were
-			// never created. This runs only once, guarded by m_IsDisposed. The reference to the
-			// storage itself is not cleared.
+			// Disposes the four child objects, skipping any that were never created. This runs only
+			// once, guarded by m_IsDisposed.
 			if( !m_IsDisposed )
 			{
-				if( __VCL_TMP_Storage__ != null )
-				{
-					IDisposable ADisposable = ( ( object ) __VCL_TMP_Storage__ ) as IDisposable;
-					if( ADisposable != null )
-						ADisposable.Dispose();
-				}
-
 				if( __m_VCL_Texture != null )
 					(( IDisposable ) ( __m_VCL_Texture )).Dispose();
 

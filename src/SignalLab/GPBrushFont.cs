@@ -62,7 +62,6 @@ public class GPBrushFont : GPSimpleBrushFont
 		 if( storage.Size.IsAssigned() )
 		    this.Size = storage.Size.Get();
 		 
-         if(((object)storage as IDisposable) != null) ((IDisposable)(object)storage).Dispose();
       }
 
       base.VCL_PopulateFromStorage();
@@ -117,7 +116,6 @@ public class GPBrushFont : GPSimpleBrushFont
        // Values still held here are discarded, not pushed to the handle.
        if( __VCL_TMP_Storage__ != null )
        {
-         if(((object)__VCL_TMP_Storage__ as IDisposable) != null) ((IDisposable)(object)__VCL_TMP_Storage__).Dispose();
          __VCL_TMP_Storage__ = null;
        }
       base.VCL_DestroyIntStorge();
@@ -262,14 +260,8 @@ public class GPBrushFont : GPSimpleBrushFont
 
       private void Process_DISPOSE_OF_CHILD_CLASSES()
       {
-         // Prevents disposing the storage twice.
          if( m_IsDisposed )
             return ;
-
-         if( __VCL_TMP_Storage__ != null )
-         {
-           if(((object)__VCL_TMP_Storage__ as IDisposable) != null) ((IDisposable)(object)__VCL_TMP_Storage__).Dispose();
-         }
       }
 
        protected override void Dispose( [MarshalAs(UnmanagedType.U1)]bool disposing )
@@ -282,7 +274,6 @@ public class GPBrushFont : GPSimpleBrushFont
 
           try
           {
-            // The finally block still runs base disposal if disposing the storage throws.
             Process_DISPOSE_OF_CHILD_CLASSES();
           }
           finally

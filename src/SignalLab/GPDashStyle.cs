@@ -52,9 +52,6 @@ namespace Ixvotix.SignalLab
 					Style = OldStorage.Style.Get();
 				if( OldStorage.Offset.IsAssigned() )
 					Offset = OldStorage.Offset.Get();
-				System.IDisposable VCL_DisposeVar = OldStorage as System.IDisposable;
-				if( VCL_DisposeVar != null )
-					VCL_DisposeVar.Dispose();
 			}
 			base.VCL_PopulateFromStorage();
 		}
@@ -151,9 +148,6 @@ namespace Ixvotix.SignalLab
 		{
 			if( __VCL_TMP_Storage__ != null )
 			{
-				System.IDisposable VCL_DisposeVar = __VCL_TMP_Storage__ as System.IDisposable;
-				if( VCL_DisposeVar != null )
-					VCL_DisposeVar.Dispose();
 				__VCL_TMP_Storage__ = null;
 			}
 
@@ -347,13 +341,6 @@ namespace Ixvotix.SignalLab
 			// Repeated dispose calls return early once the base has marked the instance disposed.
 			if( m_IsDisposed )
 				return;
-
-			if( __VCL_TMP_Storage__ != null )
-			{
-				System.IDisposable VCL_DisposeVar = __VCL_TMP_Storage__ as System.IDisposable;
-				if( VCL_DisposeVar != null )
-					VCL_DisposeVar.Dispose();
-			}
 
 			if( __m_VCL_CustomDash != null )
 				__m_VCL_CustomDash.Dispose();

@@ -61,7 +61,6 @@ public class GPFont : GPSimpleFont
 		 if( storage.Size.IsAssigned() )
 		    this.Size = storage.Size.Get();
 		 
-         if(((object)storage as IDisposable) != null) ((IDisposable)(object)storage).Dispose();
       }
 
       base.VCL_PopulateFromStorage();
@@ -116,7 +115,6 @@ public class GPFont : GPSimpleFont
        // Any size held here is dropped without reaching the handle.
        if( __VCL_TMP_Storage__ != null )
        {
-         if(((object)__VCL_TMP_Storage__ as IDisposable) != null) ((IDisposable)(object)__VCL_TMP_Storage__).Dispose();
          __VCL_TMP_Storage__ = null;
        }
       base.VCL_DestroyIntStorge();
@@ -261,14 +259,8 @@ public class GPFont : GPSimpleFont
 
       private void Process_DISPOSE_OF_CHILD_CLASSES()
       {
-         // Guards against disposing the storage a second time.
          if( m_IsDisposed )
             return ;
-
-         if( __VCL_TMP_Storage__ != null )
-         {
-           if(((object)__VCL_TMP_Storage__ as IDisposable) != null) ((IDisposable)(object)__VCL_TMP_Storage__).Dispose();
-         }
       }
 
        protected override void Dispose( [MarshalAs(UnmanagedType.U1)]bool disposing )
@@ -285,7 +277,6 @@ public class GPFont : GPSimpleFont
           }
           finally
           {
-            // The finally block ensures base disposal even if storage disposal throws.
             base.Dispose( true );
           }
        }

@@ -55,7 +55,6 @@ public class GPOptionalText : global::Vcl.VclProperty
 		    this.Enabled = storage.Enabled.Get();
 		 
 
-         if(((object)storage as IDisposable) != null) ((IDisposable)(object)storage).Dispose();
       }
 
       base.VCL_PopulateFromStorage();
@@ -131,7 +130,6 @@ public class GPOptionalText : global::Vcl.VclProperty
     {
        if( __VCL_TMP_Storage__ != null )
        {
-         if(((object)__VCL_TMP_Storage__ as IDisposable) != null) ((IDisposable)(object)__VCL_TMP_Storage__).Dispose();
          __VCL_TMP_Storage__ = null;
        }
       // The child font's storage is dropped together with this one's.
@@ -303,11 +301,6 @@ public class GPOptionalText : global::Vcl.VclProperty
          if( m_IsDisposed )
             return ;
 
-         if( __VCL_TMP_Storage__ != null )
-         {
-           if(((object)__VCL_TMP_Storage__ as IDisposable) != null) ((IDisposable)(object)__VCL_TMP_Storage__).Dispose();
-         }
-
          // The owned font is disposed along with its container.
          if(((IDisposable)(object)__m_VCL_Font) != null) ((IDisposable)(object)__m_VCL_Font).Dispose();
       }
@@ -322,8 +315,7 @@ public class GPOptionalText : global::Vcl.VclProperty
 
           try
           {
-            // The finally block still runs base disposal if disposing the storage or the font
-            // throws.
+            // The finally block still runs base disposal if disposing the font throws.
             Process_DISPOSE_OF_CHILD_CLASSES();
           }
           finally

@@ -95,12 +95,6 @@ public class GPPen : VclProperty
 				MiterLimit = store.MiterLimit.Get();
 			if( store.LineJoin.IsAssigned() )
 				LineJoin = store.LineJoin.Get();
-
-			// The storage class does not implement IDisposable as shown, so this only matters if
-			// that type changes.
-			System.IDisposable disposable = store as System.IDisposable;
-			if( disposable != null )
-				disposable.Dispose();
 		}
 	    }
 
@@ -330,9 +324,6 @@ public class GPPen : VclProperty
 	{
 		if( __VCL_TMP_Storage__ != null )
 		{
-                System.IDisposable disposable = __VCL_TMP_Storage__ as System.IDisposable;
-                if( disposable != null )
-                    disposable.Dispose();
                 __VCL_TMP_Storage__ = null;
 		}
 
@@ -558,12 +549,6 @@ public class GPPen : VclProperty
 	{
         if( m_IsDisposed )
             return;
-        if(null != __VCL_TMP_Storage__)
-        {
-            IDisposable TmpDisposable = __VCL_TMP_Storage__ as IDisposable;
-            if(null != TmpDisposable)
-                TmpDisposable.Dispose();
-        }
 		if( __m_VCL_Brush != null )
 			((IDisposable)__m_VCL_Brush).Dispose();
 		if( __m_VCL_DashStyle != null )

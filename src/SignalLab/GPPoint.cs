@@ -71,15 +71,6 @@ namespace Ixvotix.SignalLab
 
 				if( temp.Y.IsAssigned() )
 					Y = temp.Y.Get();
-
-				if( temp != null )
-				{
-					IDisposable temp_disposable = temp as IDisposable;
-					if( temp_disposable != null )
-					{
-						temp_disposable.Dispose();
-					}
-				}
 			}
 
 			base.VCL_PopulateFromStorage();
@@ -165,12 +156,6 @@ namespace Ixvotix.SignalLab
 		{
 			if( __VCL_TMP_Storage__ != null )
 			{
-				IDisposable temp_disposable = __VCL_TMP_Storage__ as IDisposable;
-				if( temp_disposable != null )
-				{
-					temp_disposable.Dispose();
-				}
-
 				__VCL_TMP_Storage__ = null;
 			}
 
@@ -367,21 +352,8 @@ namespace Ixvotix.SignalLab
 			// Repeated disposal does nothing here.
 			if( m_IsDisposed )
 				return;
-
-			if( __VCL_TMP_Storage__ != null )
-			{
-				IDisposable temp_disposable = __VCL_TMP_Storage__ as IDisposable;
-				if( temp_disposable != null )
-				{
-					temp_disposable.Dispose();
-				}
-			}
 		}
 
-		/// <summary>
-		/// Temporary storage is released only on explicit disposal; the base is disposed even if
-		/// that release throws.
-		/// </summary>
 		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
 			if( disposing )

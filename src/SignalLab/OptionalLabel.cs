@@ -52,12 +52,6 @@ namespace Ixvotix.SignalLab
         {
           Text = storage.Text.Get();
         }
-
-        System.IDisposable disposable = storage as System.IDisposable;
-        if(disposable != null)
-        {
-          disposable.Dispose();
-        }
       }
 
       base.VCL_PopulateFromStorage();
@@ -109,12 +103,6 @@ namespace Ixvotix.SignalLab
     {
       if(__VCL_TMP_Storage__ != null)
       {
-        System.IDisposable disposable = __VCL_TMP_Storage__ as System.IDisposable;
-        if(disposable != null)
-        {
-          disposable.Dispose();
-        }
-
         __VCL_TMP_Storage__ = null;
       }
 
@@ -296,20 +284,10 @@ namespace Ixvotix.SignalLab
       {
         return;
       }
-
-      if(__VCL_TMP_Storage__ != null)
-      {
-        System.IDisposable disposable = __VCL_TMP_Storage__ as System.IDisposable;
-        if(disposable != null)
-        {
-          disposable.Dispose();
-        }
-      }
     }
 
     protected override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
     {
-      // Storage is released first, and base.Dispose still runs if that throws.
       if(disposing)
       {
         try
