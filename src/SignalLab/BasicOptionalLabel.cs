@@ -164,7 +164,7 @@ try
 
 	// No storage and no handle on the other label means its visibility cannot be read, so the
 	// default stays.
-	if( ( other.Get_Has_Storage() == false ) && (other.Get_Own_Handle() == 0) )
+	if( ( !other.Get_Has_Storage() ) && (other.Get_Own_Handle() == 0) )
 		return;
 
 	Visible = other.Visible;
@@ -215,7 +215,7 @@ try
 		return;
 		}
 
-	if( ( other.Get_Has_Storage() == false ) && (other.Get_Own_Handle() == 0) )
+	if( ( !other.Get_Has_Storage() ) && (other.Get_Own_Handle() == 0) )
 		return;
 
 	Visible = other.Visible;

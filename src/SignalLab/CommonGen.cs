@@ -119,7 +119,7 @@ namespace Ixvotix.SignalLab
       {
         // Assigning builds a new SinkPin named "EnablePin" from value and registers it. The
         // previous pin object is replaced, not changed.
-        __m_VCL_EnablePin = new OpenWire.Proxy.SinkPin((Vcl.IVclContainer) this, "EnablePin", value);
+        __m_VCL_EnablePin = new OpenWire.Proxy.SinkPin(this, "EnablePin", value);
         OpenWire.Proxy.Pin.OWPinRegister(EnablePin);
       }
     }
@@ -137,7 +137,7 @@ namespace Ixvotix.SignalLab
 
       set
       {
-        __m_VCL_ClockPin = new OpenWire.Proxy.SinkPin((Vcl.IVclContainer) this, "ClockPin", value);
+        __m_VCL_ClockPin = new OpenWire.Proxy.SinkPin(this, "ClockPin", value);
         OpenWire.Proxy.Pin.OWPinRegister(ClockPin);
       }
     }
@@ -362,9 +362,9 @@ namespace Ixvotix.SignalLab
     protected void _VCL_InitializeDefaults([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool FormInitSection, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool Opened)
     {
       __m_VCL_OnStopDispatch = new Ixvotix.SignalLab.Native.SLCommonGen._EventHandler_(this);
-      __m_VCL_EnablePin = new OpenWire.Proxy.SinkPin((Vcl.IVclContainer) this, "EnablePin");
+      __m_VCL_EnablePin = new OpenWire.Proxy.SinkPin(this, "EnablePin");
       OpenWire.Proxy.Pin.OWPinRegister(EnablePin);
-      __m_VCL_ClockPin = new OpenWire.Proxy.SinkPin((Vcl.IVclContainer) this, "ClockPin");
+      __m_VCL_ClockPin = new OpenWire.Proxy.SinkPin(this, "ClockPin");
       OpenWire.Proxy.Pin.OWPinRegister(ClockPin);
       base._VCL_InitializeDefaults(FormInitSection, true);
     }
@@ -520,16 +520,14 @@ namespace Ixvotix.SignalLab
       OpenWire.Proxy.Pin.OWPinDeleted(EnablePin);
       OpenWire.Proxy.Pin.OWPinDeleted(ClockPin);
       __m_VCL_OnStopDispatch.ClearReff(Get_Own_Handle(), "OnStop");
-      System.IDisposable enablePin = __m_VCL_EnablePin as System.IDisposable;
-      if(enablePin != null)
+      if(__m_VCL_EnablePin != null)
       {
-        enablePin.Dispose();
+        __m_VCL_EnablePin.Dispose();
       }
 
-      System.IDisposable clockPin = __m_VCL_ClockPin as System.IDisposable;
-      if(clockPin != null)
+      if(__m_VCL_ClockPin != null)
       {
-        clockPin.Dispose();
+        __m_VCL_ClockPin.Dispose();
       }
     }
 

@@ -172,7 +172,7 @@ try
 		}
 
 	// Nothing to copy when the other instance has neither storage nor a native handle.
-	if( ( other.Get_Has_Storage() == false ) && (other.Get_Own_Handle() == 0) )
+	if( ( !other.Get_Has_Storage() ) && (other.Get_Own_Handle() == 0) )
 		return;
 
 	Color = other.Color;
@@ -224,7 +224,7 @@ try
 		return;
 		}
 
-	if( ( other.Get_Has_Storage() == false ) && (other.Get_Own_Handle() == 0) )
+	if( ( !other.Get_Has_Storage() ) && (other.Get_Own_Handle() == 0) )
 		return;
 
 	Color = other.Color;

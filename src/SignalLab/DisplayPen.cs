@@ -136,7 +136,7 @@ try
 
 	// Leave defaults when the other pen holds no storage and no handle, since there is nothing to
 	// read.
-	if( ( other.Get_Has_Storage() == false ) && (other.Get_Own_Handle() == 0) )
+	if( ( !other.Get_Has_Storage() ) && (other.Get_Own_Handle() == 0) )
 		return;
 
 	Color = other.Color;
@@ -182,7 +182,7 @@ try
 		return;
 		}
 
-	if( ( other.Get_Has_Storage() == false ) && (other.Get_Own_Handle() == 0) )
+	if( ( !other.Get_Has_Storage() ) && (other.Get_Own_Handle() == 0) )
 		return;
 
 	Color = other.Color;

@@ -91,7 +91,7 @@ public class GPOptionalPen : GPPen
 			if( Get_Own_Handle() != 0 )
 			{
 				// Any nonzero native value reads as true.
-				result = (((Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "Enabled" )) != 0 )? true : false );
+				result = ( Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "Enabled" ) != 0 );
 				return result;
 			}
 			// With neither storage nor handle, the pen reads as disabled.
@@ -114,7 +114,7 @@ public class GPOptionalPen : GPPen
 			else
 			{
 				// Stored natively as 1 for true and 0 for false.
-				Vcl.Native.Access.VCL_SetIntegerProperty( Get_VCL_Handle(), "Enabled", ((value == true)? 1 : 0 ) );
+				Vcl.Native.Access.VCL_SetIntegerProperty( Get_VCL_Handle(), "Enabled", ( value ? 1 : 0 ) );
 			}
 		}//Set
 
@@ -522,7 +522,7 @@ public GPPenCollection AdditionalPens
 			}
 			if( __m_VCL_AdditionalPens != null )
 			{
-				((System.IDisposable)( __m_VCL_AdditionalPens )).Dispose();
+				__m_VCL_AdditionalPens.Dispose();
 			}
 		}//__Dispose
 
@@ -674,7 +674,7 @@ public FontStyles Style
 				return result;
 			}
 			// With neither storage nor handle, the style is 0.
-			result = new FontStyles( (int)0 );
+			result = new FontStyles( 0 );
 			return result;
 		}//Get
 		set
@@ -1098,7 +1098,7 @@ public GPBrush Brush
 			}
 			if( __m_VCL_Brush != null )
 			{
-				((System.IDisposable)( __m_VCL_Brush )).Dispose();
+				__m_VCL_Brush.Dispose();
 			}
 		}//__Dispose
 
@@ -1306,7 +1306,7 @@ public GPOptionalMultiPen Pen
 			}
 			if( __m_VCL_Pen != null )
 			{
-				((System.IDisposable)( __m_VCL_Pen )).Dispose();
+				__m_VCL_Pen.Dispose();
 			}
 		}//__Dispose
 

@@ -587,16 +587,16 @@ namespace Ixvotix.SignalLab
 			if( !m_IsDisposed )
 			{
 				if( __m_VCL_Texture != null )
-					(( IDisposable ) ( __m_VCL_Texture )).Dispose();
+					__m_VCL_Texture.Dispose();
 
 				if( __m_VCL_Gradient != null )
-					(( IDisposable ) ( __m_VCL_Gradient )).Dispose();
+					__m_VCL_Gradient.Dispose();
 
 				if( __m_VCL_Hatch != null )
-					(( IDisposable ) ( __m_VCL_Hatch )).Dispose();
+					__m_VCL_Hatch.Dispose();
 
 				if( __m_VCL_InterpolationColors != null )
-					(( IDisposable ) ( __m_VCL_InterpolationColors )).Dispose();
+					__m_VCL_InterpolationColors.Dispose();
 			}
 		
 		}

@@ -45,7 +45,7 @@ public class GPBrushFont : GPSimpleBrushFont
          {
             storage.Size.Set( this.Size );
          }
-         __VCL_TMP_Storage__ = (__T_VCL_TMP_STORAGE__)storage;
+         __VCL_TMP_Storage__ = storage;
       }
       base.VCL_PopulateStorage( InvalidateHandle );
     }
@@ -125,7 +125,7 @@ public class GPBrushFont : GPSimpleBrushFont
 		{
 		}
 
-		public GPBrushFont( Vcl.IVclContainer container, int handle, GPBrushFont other ) : base( container, handle, (GPSimpleBrushFont)other )
+		public GPBrushFont( Vcl.IVclContainer container, int handle, GPBrushFont other ) : base( container, handle, other )
 		{
 		    try
 		    {
@@ -177,7 +177,7 @@ public class GPBrushFont : GPSimpleBrushFont
 		    }
 		}
 
-		public GPBrushFont( Vcl.IVclContainer container, string property_name, GPBrushFont other ) : base( container, property_name, (GPSimpleBrushFont)other )
+		public GPBrushFont( Vcl.IVclContainer container, string property_name, GPBrushFont other ) : base( container, property_name, other )
 		{
 		    try
 		    {

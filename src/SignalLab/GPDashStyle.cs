@@ -180,7 +180,7 @@ namespace Ixvotix.SignalLab
 			{
 				// A container still holding temporary storage implies no native handle yet, so
 				// this instance buffers its values as well.
-				if( container.Get_Has_Storage() == true )
+				if( container.Get_Has_Storage() )
 					__VCL_TMP_Storage__ = new GPDashStyle.__T_VCL_TMP_STORAGE__();
 
 				if( other == null )
@@ -201,7 +201,7 @@ namespace Ixvotix.SignalLab
 					VCL_CreatingResources = true;
 					return;
 				}
-				else if( ( other.Get_Has_Storage() == false ) && ( other.Get_Own_Handle() == 0 ) )
+				else if( ( !other.Get_Has_Storage() ) && ( other.Get_Own_Handle() == 0 ) )
 				{
 					
 					VCL_CreatingResources = true;
@@ -225,7 +225,7 @@ namespace Ixvotix.SignalLab
 			bool VCL_CreatingResources = false;
 			try
 			{
-				if( container.Get_Has_Storage() == true )
+				if( container.Get_Has_Storage() )
 					__VCL_TMP_Storage__ = new GPDashStyle.__T_VCL_TMP_STORAGE__();
 
 				__m_VCL_CustomDash = new GPCustomDash( this, "CustomDash" );
@@ -243,7 +243,7 @@ namespace Ixvotix.SignalLab
 			bool VCL_CreatingResources = false;
 			try
 			{
-				if( container.Get_Has_Storage() == true )
+				if( container.Get_Has_Storage() )
 					__VCL_TMP_Storage__ = new GPDashStyle.__T_VCL_TMP_STORAGE__();
 
 				if( other == null )
@@ -264,7 +264,7 @@ namespace Ixvotix.SignalLab
 					VCL_CreatingResources = true;
 					return;
 				}
-				else if( ( other.Get_Has_Storage() == false ) && ( other.Get_Own_Handle() == 0 ) )
+				else if( ( !other.Get_Has_Storage() ) && ( other.Get_Own_Handle() == 0 ) )
 				{
 					
 					VCL_CreatingResources = true;
@@ -286,7 +286,7 @@ namespace Ixvotix.SignalLab
 			bool VCL_CreatingResources = false;
 			try
 			{
-				if( container.Get_Has_Storage() == true )
+				if( container.Get_Has_Storage() )
 					__VCL_TMP_Storage__ = new GPDashStyle.__T_VCL_TMP_STORAGE__();
 
 				__m_VCL_CustomDash = new GPCustomDash( this, "CustomDash" );
@@ -304,7 +304,7 @@ namespace Ixvotix.SignalLab
 			bool VCL_CreatingResources = false;
 			try
 			{
-				if( container.Get_Has_Storage() == true )
+				if( container.Get_Has_Storage() )
 					__VCL_TMP_Storage__ = new GPDashStyle.__T_VCL_TMP_STORAGE__();
 
 				__m_VCL_CustomDash = new GPCustomDash( this, "CustomDash" );

@@ -45,7 +45,7 @@ public class GPFont : GPSimpleFont
             // unassigned.
             storage.Size.Set( this.Size );
          }
-         __VCL_TMP_Storage__ = (__T_VCL_TMP_STORAGE__)storage;
+         __VCL_TMP_Storage__ = storage;
       }
       base.VCL_PopulateStorage( InvalidateHandle );
     }
@@ -124,7 +124,7 @@ public class GPFont : GPSimpleFont
 		{
 		}
 
-		public GPFont( Vcl.IVclContainer container, int handle, GPFont other ) : base( container, handle, (GPSimpleFont)other )
+		public GPFont( Vcl.IVclContainer container, int handle, GPFont other ) : base( container, handle, other )
 		{
 		    try
 		    {
@@ -176,7 +176,7 @@ public class GPFont : GPSimpleFont
 		    }
 		}
 
-		public GPFont( Vcl.IVclContainer container, string property_name, GPFont other ) : base( container, property_name, (GPSimpleFont)other )
+		public GPFont( Vcl.IVclContainer container, string property_name, GPFont other ) : base( container, property_name, other )
 		{
 		    try
 		    {

@@ -39,7 +39,7 @@ public class GPOptionalText : global::Vcl.VclProperty
          {
             storage.Enabled.Set( this.Enabled );
          }
-         __VCL_TMP_Storage__ = (__T_VCL_TMP_STORAGE__)storage;
+         __VCL_TMP_Storage__ = storage;
       }
       base.VCL_PopulateStorage( InvalidateHandle );
     }
@@ -151,7 +151,7 @@ public class GPOptionalText : global::Vcl.VclProperty
 		    }
 		}
 
-		public GPOptionalText( Vcl.IVclContainer container, int handle, GPOptionalText other ) : base( container, handle, (Vcl.VclProperty)other )
+		public GPOptionalText( Vcl.IVclContainer container, int handle, GPOptionalText other ) : base( container, handle, other )
 		{
 		    try
 		    {
@@ -210,7 +210,7 @@ public class GPOptionalText : global::Vcl.VclProperty
 		    }
 		}
 
-		public GPOptionalText( Vcl.IVclContainer container, string property_name, GPOptionalText other ) : base( container, property_name, (Vcl.VclProperty)other )
+		public GPOptionalText( Vcl.IVclContainer container, string property_name, GPOptionalText other ) : base( container, property_name, other )
 		{
 		    try
 		    {
@@ -302,7 +302,7 @@ public class GPOptionalText : global::Vcl.VclProperty
             return ;
 
          // The owned font is disposed along with its container.
-         if(((IDisposable)(object)__m_VCL_Font) != null) ((IDisposable)(object)__m_VCL_Font).Dispose();
+         if( __m_VCL_Font != null ) __m_VCL_Font.Dispose();
       }
 
        protected override void Dispose( [MarshalAs(UnmanagedType.U1)]bool disposing )

@@ -550,11 +550,11 @@ public class GPPen : VclProperty
         if( m_IsDisposed )
             return;
 		if( __m_VCL_Brush != null )
-			((IDisposable)__m_VCL_Brush).Dispose();
+			__m_VCL_Brush.Dispose();
 		if( __m_VCL_DashStyle != null )
-			((IDisposable)__m_VCL_DashStyle).Dispose();
+			__m_VCL_DashStyle.Dispose();
 		if( __m_VCL_Compound != null )
-			((IDisposable)__m_VCL_Compound).Dispose();
+			__m_VCL_Compound.Dispose();
 	}
 
 	/// <summary>

@@ -194,7 +194,7 @@ public class GPPenCollectionItem : VclCollectionItem
 		if( m_IsDisposed )
 			return;
 		if( __m_VCL_Pen != null )
-			((IDisposable)__m_VCL_Pen).Dispose();
+			__m_VCL_Pen.Dispose();
 	}
 
 	/// <summary>

@@ -27,7 +27,7 @@ public class GenericFilter : BasicStartGenericFilter
 		Ixvotix.SignalLab.Native.TSLGenericFilter._LoagVCLLibrary_();
 		// Passes true only outside a BeginUpdate-style section; the container constructor raises
 		// m_InUpdate first so this receives false there.
-		OpenVcl( "TSLGenericVCFilter", FormInitSection, m_InUpdate == 0 ? true : false );
+		OpenVcl( "TSLGenericVCFilter", FormInitSection, m_InUpdate == 0 );
 		// Base defaults are applied after the native control is opened, so the dispatch object
 		// created next does not exist yet while they run.
 		_VCL_InitializeDefaults( FormInitSection, true );

@@ -38,7 +38,7 @@ public class GenericGen : CommonBlockGen
     protected void _VCL_InitializeDefaults( [MarshalAs( UnmanagedType.U1 )]bool FormInitSection )
     {
         TSLGenericGen._LoagVCLLibrary_();
-        OpenVcl( "TSLGenericVCGen", FormInitSection, m_InUpdate == 0 ? true : false );
+        OpenVcl( "TSLGenericVCGen", FormInitSection, m_InUpdate == 0 );
         _VCL_InitializeDefaults( FormInitSection, true );
         __m_VCL_GenerateDispatch = new _GenerateEvent_( );
     }
@@ -81,7 +81,7 @@ finally
 bool __InitSuccessful = false;
 try
 {    m_InUpdate ++;
-    _VCL_InitializeDefaults( container != null ? true : false );
+    _VCL_InitializeDefaults( container != null );
 ;
     m_InUpdate --;
     __InitSuccessful = true;
@@ -98,7 +98,7 @@ finally
 bool __InitSuccessful = false;
 try
 {
-    _VCL_InitializeDefaults( root != null ? true : false );
+    _VCL_InitializeDefaults( root != null );
 ;
     __InitSuccessful = true;
 }
