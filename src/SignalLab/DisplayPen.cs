@@ -74,8 +74,7 @@ public Color Color
 			{
 			// Reads the native pen's colour as an integer and converts it to a Color.
 			int Value = Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "Color" );
-			Color AColor = Vcl.Native.Access.GetFromColorVCL( Value );
-			return AColor;
+			return Vcl.Native.Access.GetFromColorVCL( Value );
 			}
 
         	// Black is returned when neither storage nor handle can supply a value.
@@ -93,8 +92,7 @@ public Color Color
 		else
 			{
         	// The colour is converted to the native integer form before it is written.
-        	int VCLColor = Vcl.Native.Access.GetVCLColor( value );
-  			Vcl.Native.Access.VCL_SetIntegerProperty( Get_VCL_Handle(), "Color", VCLColor );
+  			Vcl.Native.Access.VCL_SetIntegerProperty( Get_VCL_Handle(), "Color", Vcl.Native.Access.GetVCLColor( value ) );
 			}
     }
 }

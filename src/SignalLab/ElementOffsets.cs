@@ -505,8 +505,7 @@ namespace Ixvotix.SignalLab
 				// With no storage and no handle, 0 is returned as the default angle.
 				if( Get_Own_Handle() == 0 )
 					return 0;
-				System.Single tVCLResult = Vcl.Native.Access.VCL_GetFloatProperty( Get_VCL_Handle(), "Angle" );
-				return tVCLResult;
+				return Vcl.Native.Access.VCL_GetFloatProperty( Get_VCL_Handle(), "Angle" );
 			}
 			set
 			{
@@ -538,8 +537,7 @@ namespace Ixvotix.SignalLab
 				// declared default value.
 				if( Get_Own_Handle() == 0 )
 					return "";
-				System.String tVCLResult = Vcl.Native.Access.VCL_GetStringProperty( Get_VCL_Handle(), "Text" );
-				return tVCLResult;
+				return Vcl.Native.Access.VCL_GetStringProperty( Get_VCL_Handle(), "Text" );
 			}
 			set
 			{

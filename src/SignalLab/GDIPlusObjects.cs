@@ -28,8 +28,7 @@ public class GPOptionalPen : GPPen
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 	public override bool Get_Has_Storage()
 		{
-			bool result = ( __VCL_TMP_Storage__ != null );
-			return result;
+			return ( __VCL_TMP_Storage__ != null );
 		}
 
 	public override void VCL_PopulateStorage( [param: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool InvalidateHandle )
@@ -357,8 +356,7 @@ public GPPenCollection AdditionalPens
 	{
 		get
 		{
-			GPPenCollection result = __m_VCL_AdditionalPens;
-			return result;
+			return __m_VCL_AdditionalPens;
 		}//Get
 		set
 		{
@@ -564,8 +562,7 @@ public class GPBasicFont : Vcl.VclProperty
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 	public override bool Get_Has_Storage()
 		{
-			bool result = ( __VCL_TMP_Storage__ != null );
-			return result;
+			return ( __VCL_TMP_Storage__ != null );
 		}
 
 	public override void VCL_PopulateStorage( [param: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool InvalidateHandle )
@@ -739,8 +736,7 @@ public FontStyles Style
 					Name = other.Name;
 					// The style is read from other in full and then assigned, so the setter stores
 					// its integer form.
-					FontStyles temp_Style = other.Style;
-					Style = temp_Style;
+					Style = other.Style;
 				}
 			}
 			constructed = true;
@@ -799,8 +795,7 @@ public FontStyles Style
 				else if( other.Get_Has_Storage() || ( other.Get_Own_Handle() != 0 ) )
 				{
 					Name = other.Name;
-					FontStyles temp_Style = other.Style;
-					Style = temp_Style;
+					Style = other.Style;
 				}
 			}
 			constructed = true;
@@ -933,8 +928,7 @@ public GPBrush Brush
 	{
 		get
 		{
-			GPBrush result = __m_VCL_Brush;
-			return result;
+			return __m_VCL_Brush;
 		}//Get
 		set
 		{
@@ -1144,8 +1138,7 @@ public GPOptionalMultiPen Pen
 	{
 		get
 		{
-			GPOptionalMultiPen result = __m_VCL_Pen;
-			return result;
+			return __m_VCL_Pen;
 		}//Get
 		set
 		{

@@ -32,7 +32,7 @@ public class GPBrushFont : GPSimpleBrushFont
 	public override bool Get_Has_Storage()
 	{
 		// Containers call this to decide whether child properties start in storage mode.
-		bool __Result = __VCL_TMP_Storage__ != null ? true : false;return __Result;
+		return __VCL_TMP_Storage__ != null;
 	}
 
     public override void VCL_PopulateStorage([MarshalAs(UnmanagedType.U1)]bool InvalidateHandle)
@@ -86,8 +86,7 @@ public class GPBrushFont : GPSimpleBrushFont
             else
             if( Get_Own_Handle() != 0 )
 			{
-				int vcl_ret = Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "Size" );
-				__Result = vcl_ret;
+				__Result = Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "Size" );
 			}
 			else
 			{

@@ -7,9 +7,7 @@ namespace Ixvotix.SignalLab
 		[return: System.Runtime.InteropServices.MarshalAs( System.Runtime.InteropServices.UnmanagedType.U1 )]
 		public override bool Get_Has_Storage()
 		{
-			bool VCL_Result = false;
-			VCL_Result = __VCL_TMP_Storage__ != null;
-			return VCL_Result;
+			return __VCL_TMP_Storage__ != null;
 		}
 
 		private class __T_VCL_TMP_STORAGE__
@@ -65,8 +63,7 @@ namespace Ixvotix.SignalLab
 		{
 			get
 			{
-				GPCustomDash VCL_Result = __m_VCL_CustomDash;
-				return VCL_Result;
+				return __m_VCL_CustomDash;
 			}
 			set
 			{

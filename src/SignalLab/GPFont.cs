@@ -31,7 +31,7 @@ public class GPFont : GPSimpleFont
 	public override bool Get_Has_Storage()
 	{
 		// Containers query this so their child properties start in the same mode.
-		bool __Result = __VCL_TMP_Storage__ != null ? true : false;return __Result;
+		return __VCL_TMP_Storage__ != null;
 	}
 
     public override void VCL_PopulateStorage([MarshalAs(UnmanagedType.U1)]bool InvalidateHandle)
@@ -85,8 +85,7 @@ public class GPFont : GPSimpleFont
             else
             if( Get_Own_Handle() != 0 )
 			{
-				int vcl_ret = Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "Size" );
-				__Result = vcl_ret;
+				__Result = Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "Size" );
 			}
 			else
 			{

@@ -26,8 +26,7 @@ namespace Ixvotix.SignalLab
             // The value is read from the native image on every access and is never cached. It is
             // hidden from serialization because it follows from the stored data.
             get {
-            	int __result = Native.TLPGPImage.GetHeight(Get_Own_Handle());
-            	return __result;
+            	return Native.TLPGPImage.GetHeight(Get_Own_Handle());
             }
         }
 
@@ -37,8 +36,7 @@ namespace Ixvotix.SignalLab
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), Description("Returns the Width of the image.")]
         public int Width {
             get {
-            	int __result = Native.TLPGPImage.GetWidth(Get_Own_Handle());
-            	return __result;
+            	return Native.TLPGPImage.GetWidth(Get_Own_Handle());
             }
         }
 
@@ -50,8 +48,7 @@ namespace Ixvotix.SignalLab
             // Unlike Height and Width, this property is serialized by the designer. The stored
             // bytes are what carry the image contents into the generated code.
             get {
-            	VclBinaryData __result = fBinaryData;
-            	return __result;
+            	return fBinaryData;
             }
 
             // The setter accepts null. In that case the field is cleared and SetOwner is skipped.
@@ -106,8 +103,7 @@ namespace Ixvotix.SignalLab
         /// </summary>
         public bool IsEmpty()
         {
-        	bool __result = Native.TLPGPImage.IsEmpty(Get_Own_Handle());
-        	return __result;
+        	return Native.TLPGPImage.IsEmpty(Get_Own_Handle());
         }
 
         /// <summary>
@@ -266,8 +262,7 @@ namespace Ixvotix.SignalLab
             // against Count. IndexerName("Items") exposes the indexer as "Items" to languages that
             // call it by name.
             get {
-            	Ixvotix.SignalLab.Blend __result = Native.TLPGPBlends.GetItem(Get_Own_Handle(), Index);
-            	return __result;
+            	return Native.TLPGPBlends.GetItem(Get_Own_Handle(), Index);
             }
 
             set {
@@ -283,8 +278,7 @@ namespace Ixvotix.SignalLab
             // Count is read from the native collection on each access, so it reflects changes made
             // through the native side.
             get {
-            	int __result = Native.TLPGPBlends.GetCount(Get_Own_Handle());
-            	return __result;
+            	return Native.TLPGPBlends.GetCount(Get_Own_Handle());
             }
         }
 

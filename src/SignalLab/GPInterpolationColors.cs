@@ -19,8 +19,7 @@ namespace Ixvotix.SignalLab
 		{
 			get
 			{
-				GPInterpolationColor ret = TLPGPInterpolationColors.GetItem(Get_Own_Handle(), Index);
-				return ret;
+				return TLPGPInterpolationColors.GetItem(Get_Own_Handle(), Index);
 			}
 
 			set
@@ -36,8 +35,7 @@ namespace Ixvotix.SignalLab
 		{
 			get
 			{
-				int ret = TLPGPInterpolationColors.GetCount(Get_Own_Handle());
-				return ret;
+				return TLPGPInterpolationColors.GetCount(Get_Own_Handle());
 			}
 		}
 
@@ -51,8 +49,7 @@ namespace Ixvotix.SignalLab
 		{
 			get
 			{
-				Vcl.VclBinaryData ret = fBinaryData;
-				return ret;
+				return fBinaryData;
 			}
 
 			set

@@ -27,7 +27,7 @@ public class GPOptionalText : global::Vcl.VclProperty
     [return: MarshalAs(UnmanagedType.U1)]
 	public override bool Get_Has_Storage()
 	{
-		bool __Result = __VCL_TMP_Storage__ != null ? true : false;return __Result;
+		return __VCL_TMP_Storage__ != null;
 	}
 
     public override void VCL_PopulateStorage([MarshalAs(UnmanagedType.U1)]bool InvalidateHandle)
@@ -100,9 +100,8 @@ public class GPOptionalText : global::Vcl.VclProperty
             else
             if( Get_Own_Handle() != 0 )
 			{
-				int vcl_ret = Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "Enabled" );
 				// The handle keeps the flag as an integer, and any nonzero value reads as true.
-				__Result = ( vcl_ret != 0 );
+				__Result = ( Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "Enabled" ) != 0 );
 			}
 			else
 			{

@@ -28,8 +28,7 @@ public class GPPen : VclProperty
 	{
 		// Storage exists while values are held locally; it is created when a property is set
 		// without an own handle and cleared once the values are passed on.
-		bool Result = __VCL_TMP_Storage__ != null;
-		return Result;
+		return __VCL_TMP_Storage__ != null;
 	}
 	/// <summary>
 	/// Holds pending values for the four scalar properties only. Brush, DashStyle and Compound are

@@ -23,24 +23,21 @@ public class GPPenCollection : VclCollectionProperty<GPPenCollectionItem>
 	/// </summary>
 	protected override GPPenCollectionItem CreateInstance( IVclContainer container, string property_name, GPPenCollectionItem other )
 	{
-        GPPenCollectionItem Item = new GPPenCollectionItem( container, property_name, other );
-		return Item;
+		return new GPPenCollectionItem( container, property_name, other );
 	}
 	/// <summary>
 	/// This factory wraps an existing native collection item given by handle.
 	/// </summary>
 	protected override GPPenCollectionItem CreateInstance( Int32 CollectionItem )
 	{
-        GPPenCollectionItem Item = new GPPenCollectionItem(CollectionItem);
-		return Item;
+		return new GPPenCollectionItem(CollectionItem);
 	}
     /// <summary>
     /// This factory builds a detached item whose pen starts in local storage.
     /// </summary>
     protected override GPPenCollectionItem CreateInstance()
     {
-        GPPenCollectionItem Item = new GPPenCollectionItem();
-        return Item;
+        return new GPPenCollectionItem();
     }
 	/// <summary>
 	/// Hides the base indexer so that callers get the typed item.
@@ -64,8 +61,7 @@ public class GPPenCollection : VclCollectionProperty<GPPenCollectionItem>
 	/// </summary>
 	internal GPPenCollectionItem IntAdd()
 	{
-        GPPenCollectionItem Result = base.IntAdd();
-		return Result;
+		return base.IntAdd();
 	}
 	public void Insert( Int32 index, GPPenCollectionItem value )
 	{
@@ -77,8 +73,7 @@ public class GPPenCollection : VclCollectionProperty<GPPenCollectionItem>
 	}
 	public GPPenCollectionItem Add()
 	{
-        GPPenCollectionItem Result = base.Add();
-		return Result;
+		return base.Add();
 	}
 	public override void Add( Int32 count )
 	{
@@ -101,8 +96,7 @@ public class GPPenCollection : VclCollectionProperty<GPPenCollectionItem>
 	/// </summary>
 	public Int32 IndexOf( GPPenCollectionItem value )
 	{
-		Int32 Result = List.IndexOf(value);
-        return Result;
+		return List.IndexOf(value);
 	}
 
 	public override void VCL_DestroyIntStorge()

@@ -24,9 +24,7 @@ namespace Ixvotix.SignalLab
 		public override bool Get_Has_Storage()
 		{
 			// True while values live in temporary storage rather than on the native side.
-			bool result = ( __VCL_TMP_Storage__ != null );
-
-			return result;
+			return ( __VCL_TMP_Storage__ != null );
 		}
 
 		/// <summary>
