@@ -273,7 +273,7 @@ catch( System.Exception )
 	}
 }
 
-private void __ClearChildPointers()
+private void DisposeMembers()
 {
 if(m_IsDisposed)
 	return;
@@ -287,7 +287,7 @@ if( disposing )
     {
     try
 		{
-        __ClearChildPointers();
+        DisposeMembers();
 		}
 	finally
 		{

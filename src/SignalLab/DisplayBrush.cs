@@ -285,7 +285,7 @@ catch( System.Exception )
 	}
 }
 
-private void __ClearChildPointers()
+private void DisposeMembers()
 {
 if(m_IsDisposed)
 	return;
@@ -297,7 +297,7 @@ if( disposing )
     {
     try
 		{
-        __ClearChildPointers();
+        DisposeMembers();
 		}
 	finally
 		{

@@ -237,7 +237,7 @@ catch( System.Exception )
 	}
 }
 
-private void __ClearChildPointers()
+private void DisposeMembers()
 {
 if(m_IsDisposed)
 	return;
@@ -249,7 +249,7 @@ if( disposing )
     {
     try
 		{
-        __ClearChildPointers();
+        DisposeMembers();
 		}
 	finally
 		{

@@ -580,7 +580,7 @@ namespace Ixvotix.SignalLab
 			}
 		}
 		//---------------------------------------------------------------------------
-		void __fastcall_Dispose()
+		void DisposeMembers()
 		{
 			// Disposes the four child objects, skipping any that were never created. This runs only
 			// once, guarded by m_IsDisposed.
@@ -609,7 +609,7 @@ namespace Ixvotix.SignalLab
 				{
 					// The finally block makes sure the base class is disposed even if releasing a
 					// child object throws.
-					__fastcall_Dispose();
+					DisposeMembers();
 				}
 
 				finally

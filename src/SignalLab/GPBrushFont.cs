@@ -257,7 +257,7 @@ public class GPBrushFont : GPSimpleBrushFont
 
 		#endregion Constructors
 
-      private void Process_DISPOSE_OF_CHILD_CLASSES()
+      private void DisposeMembers()
       {
          if( m_IsDisposed )
             return ;
@@ -273,7 +273,7 @@ public class GPBrushFont : GPSimpleBrushFont
 
           try
           {
-            Process_DISPOSE_OF_CHILD_CLASSES();
+            DisposeMembers();
           }
           finally
           {

@@ -256,7 +256,7 @@ public class GPFont : GPSimpleFont
 
 		#endregion Constructors
 
-      private void Process_DISPOSE_OF_CHILD_CLASSES()
+      private void DisposeMembers()
       {
          if( m_IsDisposed )
             return ;
@@ -272,7 +272,7 @@ public class GPFont : GPSimpleFont
 
           try
           {
-            Process_DISPOSE_OF_CHILD_CLASSES();
+            DisposeMembers();
           }
           finally
           {

@@ -295,7 +295,7 @@ public class GPOptionalText : global::Vcl.VclProperty
 
 		#endregion Constructors
 
-      private void Process_DISPOSE_OF_CHILD_CLASSES()
+      private void DisposeMembers()
       {
          if( m_IsDisposed )
             return ;
@@ -315,7 +315,7 @@ public class GPOptionalText : global::Vcl.VclProperty
           try
           {
             // The finally block still runs base disposal if disposing the font throws.
-            Process_DISPOSE_OF_CHILD_CLASSES();
+            DisposeMembers();
           }
           finally
           {

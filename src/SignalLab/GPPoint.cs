@@ -345,7 +345,7 @@ namespace Ixvotix.SignalLab
 			}
 		}
 
-		private void __T_Dtor()
+		private void DisposeMembers()
 		{
 			// Repeated disposal does nothing here.
 			if( m_IsDisposed )
@@ -358,7 +358,7 @@ namespace Ixvotix.SignalLab
 			{
 				try
 				{
-					__T_Dtor();
+					DisposeMembers();
 				}
 				finally
 				{
