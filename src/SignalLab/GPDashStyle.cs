@@ -343,11 +343,11 @@ namespace Ixvotix.SignalLab
 				__m_VCL_CustomDash.Dispose();
 		}
 
-		protected override void Dispose( [System.Runtime.InteropServices.MarshalAs( System.Runtime.InteropServices.UnmanagedType.U1 )] bool VCL_Safe )
+		protected override void Dispose( [System.Runtime.InteropServices.MarshalAs( System.Runtime.InteropServices.UnmanagedType.U1 )] bool disposing )
 		{
 			// Child resources are released only on the managed path; the finally block makes sure
 			// the base is disposed even if that release throws.
-			if( VCL_Safe )
+			if( disposing )
 				try
 				{
 					VCL_Dispose();

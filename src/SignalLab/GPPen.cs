@@ -560,11 +560,11 @@ public class GPPen : VclProperty
 	/// Owned children are released only on explicit disposal. The base is still always disposed,
 	/// even if releasing the children throws.
 	/// </summary>
-	protected override void Dispose([ System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1) ] bool Value)
+	protected override void Dispose([ System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1) ] bool disposing)
 	{
-		if( !Value )
+		if( !disposing )
 		{
-			base.Dispose(Value);
+			base.Dispose(disposing);
 			return;
 		}
 		try
@@ -573,7 +573,7 @@ public class GPPen : VclProperty
 		}
 		finally
 		{
-		base.Dispose( Value );
+		base.Dispose( disposing );
 		}
 	}
 }

@@ -201,11 +201,11 @@ public class GPPenCollectionItem : VclCollectionItem
 	/// The pen is released only when disposing explicitly, and the base dispose always runs
 	/// afterwards.
 	/// </summary>
-	protected override void Dispose([ System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1) ] bool Value)
+	protected override void Dispose([ System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1) ] bool disposing)
 	{
-		if( !Value )
+		if( !disposing )
 		{
-			base.Dispose(Value);
+			base.Dispose(disposing);
 			return;
 		}
 		try
@@ -214,7 +214,7 @@ public class GPPenCollectionItem : VclCollectionItem
 		}
 		finally
 		{
-		base.Dispose( Value );
+		base.Dispose( disposing );
 		}
 	}
 }
