@@ -453,17 +453,17 @@ namespace Ixvotix.SignalLab
 			// already buffered.
 			if ( __VCL_TMP_Storage__ == null )
 			{
-				__T_VCL_TMP_STORAGE__ tVCLInternalvariablestorage = new __T_VCL_TMP_STORAGE__();
+				__T_VCL_TMP_STORAGE__ storage = new __T_VCL_TMP_STORAGE__();
 				// With a handle, current native values are copied into storage before it becomes
 				// active, so later reads return them; without a handle the slots stay unassigned.
 				if ( Get_Own_Handle() != 0 )
 				{
 					
-					tVCLInternalvariablestorage.Angle.Set( Angle );
+					storage.Angle.Set( Angle );
 					
-					tVCLInternalvariablestorage.Text.Set( Text );
+					storage.Text.Set( Text );
 				}
-				__VCL_TMP_Storage__ = tVCLInternalvariablestorage;
+				__VCL_TMP_Storage__ = storage;
 			}
 			base.VCL_PopulateStorage( InvalidateHandle );
 		}
@@ -475,16 +475,16 @@ namespace Ixvotix.SignalLab
 			// run, so they write through to the native layer instead of back into storage.
 			if ( Get_Own_Handle() != 0 && __VCL_TMP_Storage__ != null )
 			{
-				__T_VCL_TMP_STORAGE__ tVCLInternalvariablestorage = __VCL_TMP_Storage__;
+				__T_VCL_TMP_STORAGE__ storage = __VCL_TMP_Storage__;
 				__VCL_TMP_Storage__ = null;
 				
 				// Only assigned slots are replayed, so a value never set leaves the native default
 				// untouched.
-				if( tVCLInternalvariablestorage.Angle.IsAssigned() )				
-					Angle = tVCLInternalvariablestorage.Angle.Get();
+				if( storage.Angle.IsAssigned() )				
+					Angle = storage.Angle.Get();
 				
-				if( tVCLInternalvariablestorage.Text.IsAssigned() )				
-					Text = tVCLInternalvariablestorage.Text.Get();
+				if( storage.Text.IsAssigned() )				
+					Text = storage.Text.Get();
 			}
 			base.VCL_PopulateFromStorage();
 		}

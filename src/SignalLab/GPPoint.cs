@@ -58,17 +58,17 @@ namespace Ixvotix.SignalLab
 		{
 			if( (Get_Own_Handle() != 0) && (__VCL_TMP_Storage__ != null) )
 			{
-				__T_VCL_TMP_STORAGE__  temp = __VCL_TMP_Storage__;
+				__T_VCL_TMP_STORAGE__  storage = __VCL_TMP_Storage__;
 				// Storage is cleared before the assignments so the X and Y setters write through
 				// to the native handle instead of back into storage.
 				__VCL_TMP_Storage__ = null;
 
 				// Only assigned fields are sent, so a coordinate never set keeps its native value.
-				if( temp.X.IsAssigned() )
-					X = temp.X.Get();
+				if( storage.X.IsAssigned() )
+					X = storage.X.Get();
 
-				if( temp.Y.IsAssigned() )
-					Y = temp.Y.Get();
+				if( storage.Y.IsAssigned() )
+					Y = storage.Y.Get();
 			}
 
 			base.VCL_PopulateFromStorage();

@@ -58,17 +58,17 @@ namespace Ixvotix.SignalLab
 		{
 			if( (Get_Own_Handle() != 0) && (__VCL_TMP_Storage__ != null) )
 			{
-				__T_VCL_TMP_STORAGE__  temp = __VCL_TMP_Storage__;
+				__T_VCL_TMP_STORAGE__  storage = __VCL_TMP_Storage__;
 				// Storage is cleared before the assignments so the Width and Height setters write
 				// through to the native handle instead of back into storage.
 				__VCL_TMP_Storage__ = null;
 
 				// Only assigned fields are sent, so a dimension never set keeps its native value.
-				if( temp.Width.IsAssigned() )
-					Width = temp.Width.Get();
+				if( storage.Width.IsAssigned() )
+					Width = storage.Width.Get();
 
-				if( temp.Height.IsAssigned() )
-					Height = temp.Height.Get();
+				if( storage.Height.IsAssigned() )
+					Height = storage.Height.Get();
 			}
 
 			base.VCL_PopulateFromStorage();
