@@ -155,24 +155,24 @@ namespace Ixvotix.SignalLab
 
 		public GPDashStyle( int handle ) : base( handle )
 		{
-			bool VCL_CreatingResources = false;
+			bool constructed = false;
 			// The flag is set only after every step succeeds; an exception skips it and the
 			// finally block releases the base resources.
 			try
 			{
 				__m_VCL_CustomDash = new GPCustomDash( this, "CustomDash" );
-				VCL_CreatingResources = true;
+				constructed = true;
 			}
 			finally
 			{
-				if( !VCL_CreatingResources )
+				if( !constructed )
 					base.Dispose( true );
 			}
 		}
 
 		public GPDashStyle( Vcl.IVclContainer container, int handle, GPDashStyle other ) : base( container, handle, other )
 		{
-			bool VCL_CreatingResources = false;
+			bool constructed = false;
 			try
 			{
 				// A container still holding temporary storage implies no native handle yet, so
@@ -183,7 +183,7 @@ namespace Ixvotix.SignalLab
 				if( other == null )
 				{
 					__m_VCL_CustomDash = new GPCustomDash( this, "CustomDash" );
-					VCL_CreatingResources = true;
+					constructed = true;
 					return;
 				}
 				__m_VCL_CustomDash = new GPCustomDash( this, "CustomDash", other.CustomDash );
@@ -195,49 +195,49 @@ namespace Ixvotix.SignalLab
 					Style = other.__VCL_TMP_Storage__.Style.Get();
 				if( other.__VCL_TMP_Storage__.Offset.IsAssigned() )
 					Offset = other.__VCL_TMP_Storage__.Offset.Get();
-					VCL_CreatingResources = true;
+					constructed = true;
 					return;
 				}
 				else if( ( !other.Get_Has_Storage() ) && ( other.Get_Own_Handle() == 0 ) )
 				{
 					
-					VCL_CreatingResources = true;
+					constructed = true;
 					return;
 				}
 				// Otherwise the source has a live handle and its current values are read through
 				// its getters.
 				Style = other.Style;
 				Offset = other.Offset;
-				VCL_CreatingResources = true;
+				constructed = true;
 			}
 			finally
 			{
-				if( !VCL_CreatingResources )
+				if( !constructed )
 					base.Dispose( true );
 			}
 		}
 
 		public GPDashStyle( Vcl.IVclContainer container, int handle ) : base( container, handle )
 		{
-			bool VCL_CreatingResources = false;
+			bool constructed = false;
 			try
 			{
 				if( container.Get_Has_Storage() )
 					__VCL_TMP_Storage__ = new GPDashStyle.__T_VCL_TMP_STORAGE__();
 
 				__m_VCL_CustomDash = new GPCustomDash( this, "CustomDash" );
-				VCL_CreatingResources = true;
+				constructed = true;
 			}
 			finally
 			{
-				if( !VCL_CreatingResources )
+				if( !constructed )
 					base.Dispose( true );
 			}
 		}
 
 		public GPDashStyle( Vcl.IVclContainer container, string property_name, GPDashStyle other ) : base( container, property_name, other )
 		{
-			bool VCL_CreatingResources = false;
+			bool constructed = false;
 			try
 			{
 				if( container.Get_Has_Storage() )
@@ -246,7 +246,7 @@ namespace Ixvotix.SignalLab
 				if( other == null )
 				{
 					__m_VCL_CustomDash = new GPCustomDash( this, "CustomDash" );
-					VCL_CreatingResources = true;
+					constructed = true;
 					return;
 				}
 				__m_VCL_CustomDash = new GPCustomDash( this, "CustomDash", other.CustomDash );
@@ -258,65 +258,65 @@ namespace Ixvotix.SignalLab
 					Style = other.__VCL_TMP_Storage__.Style.Get();
 				if( other.__VCL_TMP_Storage__.Offset.IsAssigned() )
 					Offset = other.__VCL_TMP_Storage__.Offset.Get();
-					VCL_CreatingResources = true;
+					constructed = true;
 					return;
 				}
 				else if( ( !other.Get_Has_Storage() ) && ( other.Get_Own_Handle() == 0 ) )
 				{
 					
-					VCL_CreatingResources = true;
+					constructed = true;
 					return;
 				}
 				Style = other.Style;
 				Offset = other.Offset;
-				VCL_CreatingResources = true;
+				constructed = true;
 			}
 			finally
 			{
-				if( !VCL_CreatingResources )
+				if( !constructed )
 					base.Dispose( true );
 			}
 		}
 
 		public GPDashStyle( Vcl.IVclContainer container, string property_name ) : base( container, property_name )
 		{
-			bool VCL_CreatingResources = false;
+			bool constructed = false;
 			try
 			{
 				if( container.Get_Has_Storage() )
 					__VCL_TMP_Storage__ = new GPDashStyle.__T_VCL_TMP_STORAGE__();
 
 				__m_VCL_CustomDash = new GPCustomDash( this, "CustomDash" );
-				VCL_CreatingResources = true;
+				constructed = true;
 			}
 			finally
 			{
-				if( !VCL_CreatingResources )
+				if( !constructed )
 					base.Dispose( true );
 			}
 		}
 
 		public GPDashStyle( Vcl.IVclContainer container ) : base( container )
 		{
-			bool VCL_CreatingResources = false;
+			bool constructed = false;
 			try
 			{
 				if( container.Get_Has_Storage() )
 					__VCL_TMP_Storage__ = new GPDashStyle.__T_VCL_TMP_STORAGE__();
 
 				__m_VCL_CustomDash = new GPCustomDash( this, "CustomDash" );
-				VCL_CreatingResources = true;
+				constructed = true;
 			}
 			finally
 			{
-				if( !VCL_CreatingResources )
+				if( !constructed )
 					base.Dispose( true );
 			}
 		}
 
 		public GPDashStyle() : base()
 		{
-			bool VCL_CreatingResources = false;
+			bool constructed = false;
 			try
 			{
 				// The parameterless constructor always starts with storage, since no handle is
@@ -324,11 +324,11 @@ namespace Ixvotix.SignalLab
 				__VCL_TMP_Storage__ = new GPDashStyle.__T_VCL_TMP_STORAGE__();
 
 				__m_VCL_CustomDash = new GPCustomDash( this, "CustomDash" );
-				VCL_CreatingResources = true;
+				constructed = true;
 			}
 			finally
 			{
-				if( !VCL_CreatingResources )
+				if( !constructed )
 					base.Dispose( true );
 			}
 		}
