@@ -62,7 +62,6 @@ bool __InitSuccessful = false;
 try
 {
     _VCL_InitializeDefaults( FormInitSection );
-;
     __InitSuccessful = true;
 }
 finally
@@ -82,7 +81,6 @@ bool __InitSuccessful = false;
 try
 {    m_InUpdate ++;
     _VCL_InitializeDefaults( container != null );
-;
     m_InUpdate --;
     __InitSuccessful = true;
 }
@@ -99,7 +97,6 @@ bool __InitSuccessful = false;
 try
 {
     _VCL_InitializeDefaults( root != null );
-;
     __InitSuccessful = true;
 }
 finally
