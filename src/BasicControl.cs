@@ -63,13 +63,13 @@ public partial class BasicControl : TransparentControl
 	{
 		if( __VCL_TMP_Storage__ == null )
 		{
-			var __VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
+			var storage = new __T_VCL_TMP_STORAGE__();
 			if( Get_Own_Handle() != 0 )
 			{
-				__VCL_TMP_Storage__.AntiAlias.Set( AntiAlias );
+				storage.AntiAlias.Set( AntiAlias );
 			}
 			// The cache is published only after it is filled.
-			this.__VCL_TMP_Storage__ = __VCL_TMP_Storage__;
+			__VCL_TMP_Storage__ = storage;
 		}
 		base.VCL_PopulateStorage( InvalidateHandle );
 	}
@@ -83,18 +83,16 @@ public partial class BasicControl : TransparentControl
 		{
 			if( __VCL_TMP_Storage__ != null )
 			{
-				var __VCL_TMP_Storage__ = this.__VCL_TMP_Storage__;
+				var storage = __VCL_TMP_Storage__;
 				// The cache is cleared before the values are applied. This way the AntiAlias
 				// setter writes to the native object instead of back into the cache.
-				this.__VCL_TMP_Storage__ = null;
+				__VCL_TMP_Storage__ = null;
 				// Only values that were actually set are copied; unset ones keep the native
 				// default.
-				if( __VCL_TMP_Storage__.AntiAlias.IsAssigned() )
+				if( storage.AntiAlias.IsAssigned() )
 				{
-					AntiAlias = __VCL_TMP_Storage__.AntiAlias.Get();
+					AntiAlias = storage.AntiAlias.Get();
 				}
-				if( (__VCL_TMP_Storage__ as System.IDisposable) != null )
-					(__VCL_TMP_Storage__ as System.IDisposable).Dispose();
 			}
 			// Rebinds handlers attached while there was no handle, so they receive native events
 			// from now on.
@@ -300,10 +298,6 @@ public partial class BasicControl : TransparentControl
 	{
 		if( __VCL_TMP_Storage__ != null )
 		{
-			
-			if( (__VCL_TMP_Storage__ as System.IDisposable) != null )
-				(__VCL_TMP_Storage__ as System.IDisposable).Dispose();
-
 			__VCL_TMP_Storage__ = null;
 		}
 		base.VCL_DestroyIntStorge();
@@ -331,7 +325,7 @@ public partial class BasicControl : TransparentControl
 	/// m_InUpdate is raised for the duration of initialization and lowered only on success. Any
 	/// exception disposes the partly built control before it propagates.
 	/// </summary>
-	public BasicControl( System.ComponentModel.IComponent root, bool FormInitSection, bool __unnamed002 ) :
+	public BasicControl( System.ComponentModel.IComponent root, bool FormInitSection, bool opened ) :
 		base( root, FormInitSection, false )
 	{
 		bool bSucceeded = false;
@@ -425,7 +419,7 @@ public partial class BasicControl : TransparentControl
 	/// <summary>
 	/// The argument is not used; the base always receives 100.
 	/// </summary>
-	public BasicControl( int __unnamed000 ) :
+	public BasicControl( int unused ) :
 		base( 100 )
 	{
 		bool bSucceeded = false;
@@ -458,18 +452,12 @@ public partial class BasicControl : TransparentControl
 	}
 
 	void
-	UnnamedFunction()
+	DisposeMembers()
 	{
-		// Once disposed, nothing is left to release. Otherwise any disposable cache is released,
-		// then every native event link is cleared.
+		// Once disposed, nothing is left to release. Otherwise every native event link is
+		// cleared.
 		if( m_IsDisposed )
 			return;
-		if( __VCL_TMP_Storage__ != null )
-		{
-			
-			if( (__VCL_TMP_Storage__ as System.IDisposable) != null )
-				(__VCL_TMP_Storage__ as System.IDisposable).Dispose();
-		}
 		__m_VCL_OnKeyDownDispatch.ClearReff( Get_Own_Handle(), "OnKeyDown" );
 		__m_VCL_OnKeyPressDispatch.ClearReff( Get_Own_Handle(), "OnKeyPress" );
 		__m_VCL_OnKeyUpDispatch.ClearReff( Get_Own_Handle(), "OnKeyUp" );
@@ -480,14 +468,14 @@ public partial class BasicControl : TransparentControl
 		__m_VCL_OnMouseUpDispatch.ClearReff( Get_Own_Handle(), "OnMouseUp" );
 	}
 	/// <summary>
-	/// Managed disposal releases the cache and event links first, and base disposal runs even if
+	/// Managed disposal releases the event links first, and base disposal runs even if
 	/// that throws. The finalizer path goes straight to the base.
 	/// </summary>
 	protected override void Dispose( bool _Disposing )
 	{
 		if ( _Disposing ) {
 			try {
-				UnnamedFunction();
+				DisposeMembers();
 			}
 			finally {
 				base.Dispose( true );
