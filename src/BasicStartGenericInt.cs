@@ -64,7 +64,7 @@ public class BasicStartGenericInt : BasicGenericInt
 		base._VCL_InitializeDefaults( FormInitSection, true );
 	}
 
-	public BasicStartGenericInt( System.ComponentModel.IComponent root, bool FormInitSection, bool __unnamed002 ) :
+	public BasicStartGenericInt( System.ComponentModel.IComponent root, bool FormInitSection, bool opened ) :
 		base( root, FormInitSection, false )
 	{
 		bool bSucceeded = false;
@@ -160,7 +160,7 @@ public class BasicStartGenericInt : BasicGenericInt
 	/// <summary>
 	/// The argument is not used; the base always receives 100.
 	/// </summary>
-	public BasicStartGenericInt( int __unnamed000 ) :
+	public BasicStartGenericInt( int unused ) :
 		base( 100 )
 	{
 		bool bSucceeded = false;
@@ -193,7 +193,7 @@ public class BasicStartGenericInt : BasicGenericInt
 	}
 
 	void
-	UnnamedFunction()
+	DisposeMembers()
 	{
 		// Once disposed, there is no native link left to clear.
 		if( m_IsDisposed )
@@ -208,7 +208,7 @@ public class BasicStartGenericInt : BasicGenericInt
 	{
 		if ( _Disposing ) {
 			try {
-				UnnamedFunction();
+				DisposeMembers();
 			}
 			finally {
 				base.Dispose( true );
