@@ -69,7 +69,7 @@ namespace Ixvotix
 				try
 				{
 					++m_InUpdate;
-					_VCL_InitializeDefaults( root != null ? true : false, true );
+					_VCL_InitializeDefaults( root != null, true );
 					--m_InUpdate;
 					FormDestroying = false;
 				}
@@ -87,7 +87,7 @@ namespace Ixvotix
 				try
 				{
 					++m_InUpdate;
-					_VCL_InitializeDefaults( root != null ? true : false, false );
+					_VCL_InitializeDefaults( root != null, false );
 					--m_InUpdate;
 					FormDestroying = false;
 				}
@@ -121,7 +121,7 @@ namespace Ixvotix
 				try
 				{
 					++m_InUpdate;
-					_VCL_InitializeDefaults( container != null ? true : false, false );
+					_VCL_InitializeDefaults( container != null, false );
 					--m_InUpdate;
 					FormDestroying = false;
 				}
@@ -139,7 +139,7 @@ namespace Ixvotix
 				try
 				{
 					++m_InUpdate;
-					_VCL_InitializeDefaults( root != null ? true : false, false );
+					_VCL_InitializeDefaults( root != null, false );
 					--m_InUpdate;
 					FormDestroying = false;
 				}

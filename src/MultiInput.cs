@@ -10,7 +10,7 @@ namespace Ixvotix
 		[System.ComponentModel.Description("Base abstract class for multiple input components.")]
 		public class MultiInput : Vcl.VclComponent
 		{
-			public override bool Get_Has_Storage() { return __VCL_TMP_Storage__ != null ? true : false; }
+			public override bool Get_Has_Storage() { return __VCL_TMP_Storage__ != null; }
 			public override void VCL_PopulateStorage(bool InvalidateHandle)
 			{
 				// The store is created only once. An existing store already holds the pending
@@ -69,8 +69,7 @@ namespace Ixvotix
 					}
 					if(Get_Own_Handle() != 0)
 					{
-						System.Int32 _Result = Vcl.Native.Access.VCL_GetIntegerProperty(Get_VCL_Handle(), "BufferSize");
-						return _Result;
+						return Vcl.Native.Access.VCL_GetIntegerProperty(Get_VCL_Handle(), "BufferSize");
 					}
 					return 1024;
 				}
@@ -122,7 +121,7 @@ namespace Ixvotix
 				try
 				{
 					++m_InUpdate;
-					_VCL_InitializeDefaults( root != null ? true : false, true );
+					_VCL_InitializeDefaults( root != null, true );
 					--m_InUpdate;
 					FormDestroying = false;
 				}
@@ -140,7 +139,7 @@ namespace Ixvotix
 				try
 				{
 					++m_InUpdate;
-					_VCL_InitializeDefaults( root != null ? true : false, false );
+					_VCL_InitializeDefaults( root != null, false );
 					--m_InUpdate;
 					FormDestroying = false;
 				}
@@ -174,7 +173,7 @@ namespace Ixvotix
 				try
 				{
 					++m_InUpdate;
-					_VCL_InitializeDefaults( container != null ? true : false, false );
+					_VCL_InitializeDefaults( container != null, false );
 					--m_InUpdate;
 					FormDestroying = false;
 				}
@@ -192,7 +191,7 @@ namespace Ixvotix
 				try
 				{
 					++m_InUpdate;
-					_VCL_InitializeDefaults( root != null ? true : false, false );
+					_VCL_InitializeDefaults( root != null, false );
 					--m_InUpdate;
 					FormDestroying = false;
 				}

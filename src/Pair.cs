@@ -112,7 +112,7 @@ namespace Ixvotix
 				try
 				{
 					++m_InUpdate;
-					_VCL_InitializeDefaults( root != null ? true : false, true );
+					_VCL_InitializeDefaults( root != null, true );
 					--m_InUpdate;
 					FormDestroying = false;
 				}
@@ -130,7 +130,7 @@ namespace Ixvotix
 				try
 				{
 					++m_InUpdate;
-					_VCL_InitializeDefaults( root != null ? true : false, false );
+					_VCL_InitializeDefaults( root != null, false );
 					--m_InUpdate;
 					FormDestroying = false;
 				}
@@ -164,7 +164,7 @@ namespace Ixvotix
 				try
 				{
 					++m_InUpdate;
-					_VCL_InitializeDefaults( container != null ? true : false, false );
+					_VCL_InitializeDefaults( container != null, false );
 					--m_InUpdate;
 					FormDestroying = false;
 				}
@@ -182,7 +182,7 @@ namespace Ixvotix
 				try
 				{
 					++m_InUpdate;
-					_VCL_InitializeDefaults( root != null ? true : false, false );
+					_VCL_InitializeDefaults( root != null, false );
 					--m_InUpdate;
 					FormDestroying = false;
 				}

@@ -68,7 +68,7 @@ namespace Ixvotix
 				try
 				{
 					++m_InUpdate;
-					_VCL_InitializeDefaults( root != null ? true : false, true );
+					_VCL_InitializeDefaults( root != null, true );
 					--m_InUpdate;
 					FormDestroying = false;
 				}
@@ -86,7 +86,7 @@ namespace Ixvotix
 				try
 				{
 					++m_InUpdate;
-					_VCL_InitializeDefaults( root != null ? true : false, false );
+					_VCL_InitializeDefaults( root != null, false );
 					--m_InUpdate;
 					FormDestroying = false;
 				}
@@ -120,7 +120,7 @@ namespace Ixvotix
 				try
 				{
 					++m_InUpdate;
-					_VCL_InitializeDefaults( container != null ? true : false, false );
+					_VCL_InitializeDefaults( container != null, false );
 					--m_InUpdate;
 					FormDestroying = false;
 				}
@@ -138,7 +138,7 @@ namespace Ixvotix
 				try
 				{
 					++m_InUpdate;
-					_VCL_InitializeDefaults( root != null ? true : false, false );
+					_VCL_InitializeDefaults( root != null, false );
 					--m_InUpdate;
 					FormDestroying = false;
 				}
