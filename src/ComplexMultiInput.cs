@@ -65,17 +65,17 @@ namespace Ixvotix
 			/// </summary>
 			public ComplexMultiInput( System.ComponentModel.IComponent root, bool FormInitSection, bool __unnamed002 ) : base(root, FormInitSection, false)
 			{
-				bool FormDestroying = true;
+				bool failed = true;
 				try
 				{
 					++m_InUpdate;
 					_VCL_InitializeDefaults( root != null, true );
 					--m_InUpdate;
-					FormDestroying = false;
+					failed = false;
 				}
 				finally
 				{
-					if( FormDestroying )
+					if( failed )
 					{
 						base.Dispose( true );
 					}
@@ -83,17 +83,17 @@ namespace Ixvotix
 			}
 			public ComplexMultiInput( System.ComponentModel.IComponent root, bool FormInitSection ) : base(root, FormInitSection, false)
 			{
-				bool FormDestroying = true;
+				bool failed = true;
 				try
 				{
 					++m_InUpdate;
 					_VCL_InitializeDefaults( root != null, false );
 					--m_InUpdate;
-					FormDestroying = false;
+					failed = false;
 				}
 				finally
 				{
-					if( FormDestroying )
+					if( failed )
 					{
 						base.Dispose( true );
 					}
@@ -101,15 +101,15 @@ namespace Ixvotix
 			}
 			public ComplexMultiInput( bool FormInitSection ) : base(FormInitSection)
 			{
-				bool FormDestroying = true;
+				bool failed = true;
 				try
 				{
 					_VCL_InitializeDefaults( FormInitSection, false );
-					FormDestroying = false;
+					failed = false;
 				}
 				finally
 				{
-					if( FormDestroying )
+					if( failed )
 					{
 						base.Dispose( true );
 					}
@@ -117,17 +117,17 @@ namespace Ixvotix
 			}
 			public ComplexMultiInput( System.ComponentModel.IContainer container ) : base(container)
 			{
-				bool FormDestroying = true;
+				bool failed = true;
 				try
 				{
 					++m_InUpdate;
 					_VCL_InitializeDefaults( container != null, false );
 					--m_InUpdate;
-					FormDestroying = false;
+					failed = false;
 				}
 				finally
 				{
-					if( FormDestroying )
+					if( failed )
 					{
 						base.Dispose( true );
 					}
@@ -135,17 +135,17 @@ namespace Ixvotix
 			}
 			public ComplexMultiInput( System.ComponentModel.IComponent root ) : base(root)
 			{
-				bool FormDestroying = true;
+				bool failed = true;
 				try
 				{
 					++m_InUpdate;
 					_VCL_InitializeDefaults( root != null, false );
 					--m_InUpdate;
-					FormDestroying = false;
+					failed = false;
 				}
 				finally
 				{
-					if( FormDestroying )
+					if( failed )
 					{
 						base.Dispose( true );
 					}
@@ -153,15 +153,15 @@ namespace Ixvotix
 			}
 			public ComplexMultiInput( int __unnamed000 ) : base(100)
 			{
-				bool FormDestroying = true;
+				bool failed = true;
 				try
 				{
 					_VCL_InitializeDefaults( false, true );
-					FormDestroying = false;
+					failed = false;
 				}
 				finally
 				{
-					if( FormDestroying )
+					if( failed )
 					{
 						base.Dispose( true );
 					}
@@ -169,15 +169,15 @@ namespace Ixvotix
 			}
 			public ComplexMultiInput() : base(100)
 			{
-				bool FormDestroying = true;
+				bool failed = true;
 				try
 				{
 					_VCL_InitializeDefaults( false, false );
-					FormDestroying = false;
+					failed = false;
 				}
 				finally
 				{
-					if( FormDestroying )
+					if( failed )
 					{
 						base.Dispose( true );
 					}

@@ -117,17 +117,17 @@ namespace Ixvotix
 			/// </summary>
 			public MultiInput( System.ComponentModel.IComponent root, bool FormInitSection, bool __unnamed002 ) : base(root, FormInitSection, false)
 			{
-				bool FormDestroying = true;
+				bool failed = true;
 				try
 				{
 					++m_InUpdate;
 					_VCL_InitializeDefaults( root != null, true );
 					--m_InUpdate;
-					FormDestroying = false;
+					failed = false;
 				}
 				finally
 				{
-					if( FormDestroying )
+					if( failed )
 					{
 						base.Dispose( true );
 					}
@@ -135,17 +135,17 @@ namespace Ixvotix
 			}
 			public MultiInput( System.ComponentModel.IComponent root, bool FormInitSection ) : base(root, FormInitSection, false)
 			{
-				bool FormDestroying = true;
+				bool failed = true;
 				try
 				{
 					++m_InUpdate;
 					_VCL_InitializeDefaults( root != null, false );
 					--m_InUpdate;
-					FormDestroying = false;
+					failed = false;
 				}
 				finally
 				{
-					if( FormDestroying )
+					if( failed )
 					{
 						base.Dispose( true );
 					}
@@ -153,15 +153,15 @@ namespace Ixvotix
 			}
 			public MultiInput( bool FormInitSection ) : base(FormInitSection)
 			{
-				bool FormDestroying = true;
+				bool failed = true;
 				try
 				{
 					_VCL_InitializeDefaults( FormInitSection, false );
-					FormDestroying = false;
+					failed = false;
 				}
 				finally
 				{
-					if( FormDestroying )
+					if( failed )
 					{
 						base.Dispose( true );
 					}
@@ -169,17 +169,17 @@ namespace Ixvotix
 			}
 			public MultiInput( System.ComponentModel.IContainer container ) : base(container)
 			{
-				bool FormDestroying = true;
+				bool failed = true;
 				try
 				{
 					++m_InUpdate;
 					_VCL_InitializeDefaults( container != null, false );
 					--m_InUpdate;
-					FormDestroying = false;
+					failed = false;
 				}
 				finally
 				{
-					if( FormDestroying )
+					if( failed )
 					{
 						base.Dispose( true );
 					}
@@ -187,17 +187,17 @@ namespace Ixvotix
 			}
 			public MultiInput( System.ComponentModel.IComponent root ) : base(root)
 			{
-				bool FormDestroying = true;
+				bool failed = true;
 				try
 				{
 					++m_InUpdate;
 					_VCL_InitializeDefaults( root != null, false );
 					--m_InUpdate;
-					FormDestroying = false;
+					failed = false;
 				}
 				finally
 				{
-					if( FormDestroying )
+					if( failed )
 					{
 						base.Dispose( true );
 					}
@@ -209,15 +209,15 @@ namespace Ixvotix
 			/// </summary>
 			public MultiInput( int __unnamed000 ) : base(100)
 			{
-				bool FormDestroying = true;
+				bool failed = true;
 				try
 				{
 					_VCL_InitializeDefaults( false, true );
-					FormDestroying = false;
+					failed = false;
 				}
 				finally
 				{
-					if( FormDestroying )
+					if( failed )
 					{
 						base.Dispose( true );
 					}
@@ -225,15 +225,15 @@ namespace Ixvotix
 			}
 			public MultiInput() : base(100)
 			{
-				bool FormDestroying = true;
+				bool failed = true;
 				try
 				{
 					_VCL_InitializeDefaults( false, false );
-					FormDestroying = false;
+					failed = false;
 				}
 				finally
 				{
-					if( FormDestroying )
+					if( failed )
 					{
 						base.Dispose( true );
 					}

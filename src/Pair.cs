@@ -108,17 +108,17 @@ namespace Ixvotix
 			/// </summary>
 			public Pair( System.ComponentModel.IComponent root, bool FormInitSection, bool __unnamed002 ) : base(root, FormInitSection, false)
 			{
-				bool FormDestroying = true;
+				bool failed = true;
 				try
 				{
 					++m_InUpdate;
 					_VCL_InitializeDefaults( root != null, true );
 					--m_InUpdate;
-					FormDestroying = false;
+					failed = false;
 				}
 				finally
 				{
-					if( FormDestroying )
+					if( failed )
 					{
 						base.Dispose( true );
 					}
@@ -126,17 +126,17 @@ namespace Ixvotix
 			}
 			public Pair( System.ComponentModel.IComponent root, bool FormInitSection ) : base(root, FormInitSection, false)
 			{
-				bool FormDestroying = true;
+				bool failed = true;
 				try
 				{
 					++m_InUpdate;
 					_VCL_InitializeDefaults( root != null, false );
 					--m_InUpdate;
-					FormDestroying = false;
+					failed = false;
 				}
 				finally
 				{
-					if( FormDestroying )
+					if( failed )
 					{
 						base.Dispose( true );
 					}
@@ -144,15 +144,15 @@ namespace Ixvotix
 			}
 			public Pair( bool FormInitSection ) : base(FormInitSection)
 			{
-				bool FormDestroying = true;
+				bool failed = true;
 				try
 				{
 					_VCL_InitializeDefaults( FormInitSection, false );
-					FormDestroying = false;
+					failed = false;
 				}
 				finally
 				{
-					if( FormDestroying )
+					if( failed )
 					{
 						base.Dispose( true );
 					}
@@ -160,17 +160,17 @@ namespace Ixvotix
 			}
 			public Pair( System.ComponentModel.IContainer container ) : base(container)
 			{
-				bool FormDestroying = true;
+				bool failed = true;
 				try
 				{
 					++m_InUpdate;
 					_VCL_InitializeDefaults( container != null, false );
 					--m_InUpdate;
-					FormDestroying = false;
+					failed = false;
 				}
 				finally
 				{
-					if( FormDestroying )
+					if( failed )
 					{
 						base.Dispose( true );
 					}
@@ -178,17 +178,17 @@ namespace Ixvotix
 			}
 			public Pair( System.ComponentModel.IComponent root ) : base(root)
 			{
-				bool FormDestroying = true;
+				bool failed = true;
 				try
 				{
 					++m_InUpdate;
 					_VCL_InitializeDefaults( root != null, false );
 					--m_InUpdate;
-					FormDestroying = false;
+					failed = false;
 				}
 				finally
 				{
-					if( FormDestroying )
+					if( failed )
 					{
 						base.Dispose( true );
 					}
@@ -199,15 +199,15 @@ namespace Ixvotix
 			/// </summary>
 			public Pair( int __unnamed000 ) : base(100)
 			{
-				bool FormDestroying = true;
+				bool failed = true;
 				try
 				{
 					_VCL_InitializeDefaults( false, true );
-					FormDestroying = false;
+					failed = false;
 				}
 				finally
 				{
-					if( FormDestroying )
+					if( failed )
 					{
 						base.Dispose( true );
 					}
@@ -215,15 +215,15 @@ namespace Ixvotix
 			}
 			public Pair() : base(100)
 			{
-				bool FormDestroying = true;
+				bool failed = true;
 				try
 				{
 					_VCL_InitializeDefaults( false, false );
-					FormDestroying = false;
+					failed = false;
 				}
 				finally
 				{
-					if( FormDestroying )
+					if( failed )
 					{
 						base.Dispose( true );
 					}

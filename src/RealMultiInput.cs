@@ -64,17 +64,17 @@ namespace Ixvotix
 			/// </summary>
 			public RealMultiInput( System.ComponentModel.IComponent root, bool FormInitSection, bool __unnamed002 ) : base(root, FormInitSection, false)
 			{
-				bool FormDestroying = true;
+				bool failed = true;
 				try
 				{
 					++m_InUpdate;
 					_VCL_InitializeDefaults( root != null, true );
 					--m_InUpdate;
-					FormDestroying = false;
+					failed = false;
 				}
 				finally
 				{
-					if( FormDestroying )
+					if( failed )
 					{
 						base.Dispose( true );
 					}
@@ -82,17 +82,17 @@ namespace Ixvotix
 			}
 			public RealMultiInput( System.ComponentModel.IComponent root, bool FormInitSection ) : base(root, FormInitSection, false)
 			{
-				bool FormDestroying = true;
+				bool failed = true;
 				try
 				{
 					++m_InUpdate;
 					_VCL_InitializeDefaults( root != null, false );
 					--m_InUpdate;
-					FormDestroying = false;
+					failed = false;
 				}
 				finally
 				{
-					if( FormDestroying )
+					if( failed )
 					{
 						base.Dispose( true );
 					}
@@ -100,15 +100,15 @@ namespace Ixvotix
 			}
 			public RealMultiInput( bool FormInitSection ) : base(FormInitSection)
 			{
-				bool FormDestroying = true;
+				bool failed = true;
 				try
 				{
 					_VCL_InitializeDefaults( FormInitSection, false );
-					FormDestroying = false;
+					failed = false;
 				}
 				finally
 				{
-					if( FormDestroying )
+					if( failed )
 					{
 						base.Dispose( true );
 					}
@@ -116,17 +116,17 @@ namespace Ixvotix
 			}
 			public RealMultiInput( System.ComponentModel.IContainer container ) : base(container)
 			{
-				bool FormDestroying = true;
+				bool failed = true;
 				try
 				{
 					++m_InUpdate;
 					_VCL_InitializeDefaults( container != null, false );
 					--m_InUpdate;
-					FormDestroying = false;
+					failed = false;
 				}
 				finally
 				{
-					if( FormDestroying )
+					if( failed )
 					{
 						base.Dispose( true );
 					}
@@ -134,17 +134,17 @@ namespace Ixvotix
 			}
 			public RealMultiInput( System.ComponentModel.IComponent root ) : base(root)
 			{
-				bool FormDestroying = true;
+				bool failed = true;
 				try
 				{
 					++m_InUpdate;
 					_VCL_InitializeDefaults( root != null, false );
 					--m_InUpdate;
-					FormDestroying = false;
+					failed = false;
 				}
 				finally
 				{
-					if( FormDestroying )
+					if( failed )
 					{
 						base.Dispose( true );
 					}
@@ -152,15 +152,15 @@ namespace Ixvotix
 			}
 			public RealMultiInput( int __unnamed000 ) : base(100)
 			{
-				bool FormDestroying = true;
+				bool failed = true;
 				try
 				{
 					_VCL_InitializeDefaults( false, true );
-					FormDestroying = false;
+					failed = false;
 				}
 				finally
 				{
-					if( FormDestroying )
+					if( failed )
 					{
 						base.Dispose( true );
 					}
@@ -168,15 +168,15 @@ namespace Ixvotix
 			}
 			public RealMultiInput() : base(100)
 			{
-				bool FormDestroying = true;
+				bool failed = true;
 				try
 				{
 					_VCL_InitializeDefaults( false, false );
-					FormDestroying = false;
+					failed = false;
 				}
 				finally
 				{
-					if( FormDestroying )
+					if( failed )
 					{
 						base.Dispose( true );
 					}
