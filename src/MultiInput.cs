@@ -17,14 +17,14 @@ namespace Ixvotix
 				// value, so it is not overwritten.
 				if( __VCL_TMP_Storage__ == null )
 				{
-					var _Temp = new __T_VCL_TMP_STORAGE__();
+					var storage = new __T_VCL_TMP_STORAGE__();
 					// The current BufferSize is copied into the store only when a native handle is
 					// owned. Without a handle the store stays empty.
 					if( Get_Own_Handle() != 0 )
 					{
-						_Temp.BufferSize.Set( BufferSize );
+						storage.BufferSize.Set( BufferSize );
 					}
-					__VCL_TMP_Storage__ = _Temp;
+					__VCL_TMP_Storage__ = storage;
 				}
 				base.VCL_PopulateStorage( InvalidateHandle );
 			}
@@ -36,14 +36,13 @@ namespace Ixvotix
 				// write into the store being emptied.
 				if((Get_Own_Handle() != 0) && (__VCL_TMP_Storage__ != null))
 				{
-					var _Temp = __VCL_TMP_Storage__;
+					var storage = __VCL_TMP_Storage__;
 					__VCL_TMP_Storage__ = null;
 					// An unassigned value is skipped, so the native default is kept.
-					if( _Temp.BufferSize.IsAssigned() )
+					if( storage.BufferSize.IsAssigned() )
 					{
-						BufferSize = _Temp.BufferSize.Get();
+						BufferSize = storage.BufferSize.Get();
 					}
-					(_Temp as System.IDisposable)?.Dispose();
 				}
 				base.VCL_PopulateFromStorage();
 			}
@@ -96,7 +95,6 @@ namespace Ixvotix
 				// The store is dropped without being applied, so any pending BufferSize is lost.
 				if( __VCL_TMP_Storage__ != null )
 				{
-					(__VCL_TMP_Storage__ as System.IDisposable)?.Dispose();
 					__VCL_TMP_Storage__ = null;
 				}
 				base.VCL_DestroyIntStorge();
@@ -241,14 +239,10 @@ namespace Ixvotix
 			}
 			private void INTERNAL_DisposeMembers()
 			{
-				// A second dispose returns early and does not release the store again.
+				// A second dispose returns early.
 				if(m_IsDisposed)
 				{
 					return;
-				}
-				if( __VCL_TMP_Storage__ != null )
-				{
-					(__VCL_TMP_Storage__ as System.IDisposable)?.Dispose();
 				}
 			}
 			protected override void Dispose( bool DisposingFlag )
