@@ -63,7 +63,7 @@ namespace Ixvotix
 			/// Each constructor disposes the partly built component if initialisation throws.
 			/// m_InUpdate is raised during initialisation.
 			/// </summary>
-			public ComplexMultiInput( System.ComponentModel.IComponent root, bool FormInitSection, bool __unnamed002 ) : base(root, FormInitSection, false)
+			public ComplexMultiInput( System.ComponentModel.IComponent root, bool FormInitSection, bool opened ) : base(root, FormInitSection, false)
 			{
 				bool failed = true;
 				try
@@ -151,7 +151,7 @@ namespace Ixvotix
 					}
 				}
 			}
-			public ComplexMultiInput( int __unnamed000 ) : base(100)
+			public ComplexMultiInput( int unused ) : base(100)
 			{
 				bool failed = true;
 				try

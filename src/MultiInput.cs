@@ -113,7 +113,7 @@ namespace Ixvotix
 			/// block disposes the partly built component. m_InUpdate is raised around the call to
 			/// mark that initialisation is in progress.
 			/// </summary>
-			public MultiInput( System.ComponentModel.IComponent root, bool FormInitSection, bool __unnamed002 ) : base(root, FormInitSection, false)
+			public MultiInput( System.ComponentModel.IComponent root, bool FormInitSection, bool opened ) : base(root, FormInitSection, false)
 			{
 				bool failed = true;
 				try
@@ -205,7 +205,7 @@ namespace Ixvotix
 			/// The int argument is ignored, and Opened is passed as true, so no native object is
 			/// opened here.
 			/// </summary>
-			public MultiInput( int __unnamed000 ) : base(100)
+			public MultiInput( int unused ) : base(100)
 			{
 				bool failed = true;
 				try

@@ -106,7 +106,7 @@ namespace Ixvotix
 			/// The flag argument is ignored. Opened is passed as true, so no native TSLPair is
 			/// opened by this constructor.
 			/// </summary>
-			public Pair( System.ComponentModel.IComponent root, bool FormInitSection, bool __unnamed002 ) : base(root, FormInitSection, false)
+			public Pair( System.ComponentModel.IComponent root, bool FormInitSection, bool opened ) : base(root, FormInitSection, false)
 			{
 				bool failed = true;
 				try
@@ -197,7 +197,7 @@ namespace Ixvotix
 			/// <summary>
 			/// The int argument is ignored, and no native object is opened here.
 			/// </summary>
-			public Pair( int __unnamed000 ) : base(100)
+			public Pair( int unused ) : base(100)
 			{
 				bool failed = true;
 				try
