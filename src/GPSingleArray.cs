@@ -17,8 +17,7 @@ namespace Ixvotix
 			public float this[int Index]
 			{
 				get	{
-					float __result = SignalLab.Native.TLPGPSingleArray.GetItem(Get_Own_Handle(), Index);
-					return __result;
+					return SignalLab.Native.TLPGPSingleArray.GetItem(Get_Own_Handle(), Index);
 				}
 				set	{
 					SignalLab.Native.TLPGPSingleArray.SetItemProp(Get_Own_Handle(), Index, value);
@@ -31,8 +30,7 @@ namespace Ixvotix
 			public int Count
 			{
 				get	{
-					int __result = SignalLab.Native.TLPGPSingleArray.GetCount(Get_Own_Handle());
-					return __result;
+					return SignalLab.Native.TLPGPSingleArray.GetCount(Get_Own_Handle());
 				}
 			}
 		
@@ -45,8 +43,7 @@ namespace Ixvotix
 			public override Vcl.VclBinaryData InternalData
 			{
 				get	{
-					Vcl.VclBinaryData __result = fBinaryData;
-					return __result;
+					return fBinaryData;
 				}
 				set	{
 					fBinaryData = value;
