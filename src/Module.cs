@@ -31,7 +31,6 @@ internal class Module
   /// </summary>
   internal static Keys ToKeys(int AKey)
   {
-    Keys keys = (Keys) AKey;
-    return keys;
+    return (Keys) AKey;
   }
 }
