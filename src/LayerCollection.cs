@@ -43,11 +43,10 @@ public class LayerCollectionItem : Vcl.VclCollectionItem
 	public override void VCL_PopulateStorage(System.Boolean InvalidateHandle)
 	{
 		if(__VCL_TMP_Storage__ == null) {
-			__T_VCL_TMP_STORAGE__ VCL_TMP_ALLOC__ = new __T_VCL_TMP_STORAGE__();
-			Int32 VCL_TMP_HANDLE__ = Get_Own_Handle();
-			if(VCL_TMP_HANDLE__ != 0)
-				VCL_TMP_ALLOC__.LayerIndex.Set( LayerIndex );
-			__VCL_TMP_Storage__ = VCL_TMP_ALLOC__;
+			__T_VCL_TMP_STORAGE__ storage = new __T_VCL_TMP_STORAGE__();
+			if(Get_Own_Handle() != 0)
+				storage.LayerIndex.Set( LayerIndex );
+			__VCL_TMP_Storage__ = storage;
 		}
 		base.VCL_PopulateStorage(InvalidateHandle);
 	}
@@ -62,13 +61,10 @@ public class LayerCollectionItem : Vcl.VclCollectionItem
 			if(__VCL_TMP_Storage__ != null) {
 				// The field is cleared first so an assigned LayerIndex is written to the native
 				// handle, and later reads go there rather than to the discarded storage.
-				__T_VCL_TMP_STORAGE__ VCL_TMP_Storage = __VCL_TMP_Storage__;
+				__T_VCL_TMP_STORAGE__ storage = __VCL_TMP_Storage__;
 				__VCL_TMP_Storage__ = null;
-				if(VCL_TMP_Storage.LayerIndex.IsAssigned())
-					LayerIndex = VCL_TMP_Storage.LayerIndex.Get();
-				System.IDisposable VCL_TMP_DISPOSABLE__ = VCL_TMP_Storage as System.IDisposable;
-				if(VCL_TMP_DISPOSABLE__ != null)
-					VCL_TMP_DISPOSABLE__.Dispose();
+				if(storage.LayerIndex.IsAssigned())
+					LayerIndex = storage.LayerIndex.Get();
 			}
 		}
 		base.VCL_PopulateFromStorage();
@@ -132,9 +128,6 @@ public class LayerCollectionItem : Vcl.VclCollectionItem
 	public override void VCL_DestroyIntStorge()
 	{
 		if(__VCL_TMP_Storage__ != null) {
-			System.IDisposable VCL_TMP_DISPOSABLE__ = __VCL_TMP_Storage__ as System.IDisposable;
-			if(VCL_TMP_DISPOSABLE__ != null)
-				VCL_TMP_DISPOSABLE__.Dispose();
 			__VCL_TMP_Storage__ = null;
 		}
 		base.VCL_DestroyIntStorge();
@@ -277,21 +270,16 @@ public class LayerCollectionItem : Vcl.VclCollectionItem
 	}
 	
 	/// <summary>
-	/// Does nothing once disposed. Storage is disposed here but the field is left set.
+	/// Does nothing once disposed.
 	/// </summary>
-	private void btBeforeDestruction()
+	private void BeforeDestruction()
 	{
 		 if(m_IsDisposed)
 		 	return;
-		if(__VCL_TMP_Storage__ != null) {
-			System.IDisposable VCL_TMP_DISPOSABLE__ = __VCL_TMP_Storage__ as System.IDisposable;
-			if(VCL_TMP_DISPOSABLE__ != null)
-				VCL_TMP_DISPOSABLE__.Dispose();
-		}
 	}
 	
 	/// <summary>
-	/// The base Dispose runs in finally so it still happens if storage disposal throws. On the
+	/// The base Dispose runs in finally so it still happens if BeforeDestruction throws. On the
 	/// finalizer path, managed storage is not touched.
 	/// </summary>
 	protected override void Dispose( bool disposing )
@@ -299,7 +287,7 @@ public class LayerCollectionItem : Vcl.VclCollectionItem
 		if(disposing) {
 			try
 			{
-				btBeforeDestruction();
+				BeforeDestruction();
 			}
 			finally
 			{
@@ -381,7 +369,7 @@ public class LayerCollection : Vcl.VclCollectionProperty<LayerCollectionItem>
 	
 	public int IndexOf( LayerCollectionItem value )
 	{
-		return List.IndexOf( (object)value );
+		return List.IndexOf( value );
 	}
 	
 	#region Base class sharing VCL storage overrides ( Vcl.VclCollectionProperty )

@@ -34,11 +34,10 @@ public class TransparentControl : ControlDrawLayer
 	public override void VCL_PopulateStorage(System.Boolean InvalidateHandle)
 	{
 		if(__VCL_TMP_Storage__ == null) {
-			__T_VCL_TMP_STORAGE__ VCL_TMP_ALLOC__ = new __T_VCL_TMP_STORAGE__();
-			Int32 VCL_TMP_HANDLE__ = Get_Own_Handle();
-			if(VCL_TMP_HANDLE__ != 0)
-				VCL_TMP_ALLOC__.Transparent.Set( Transparent );
-			__VCL_TMP_Storage__ = VCL_TMP_ALLOC__;
+			__T_VCL_TMP_STORAGE__ storage = new __T_VCL_TMP_STORAGE__();
+			if(Get_Own_Handle() != 0)
+				storage.Transparent.Set( Transparent );
+			__VCL_TMP_Storage__ = storage;
 		}
 		base.VCL_PopulateStorage(InvalidateHandle);
 	}
@@ -47,16 +46,13 @@ public class TransparentControl : ControlDrawLayer
 	{
 		if(Get_Own_Handle() != 0) {
 			if(__VCL_TMP_Storage__ != null) {
-				__T_VCL_TMP_STORAGE__ VCL_TMP_Storage = __VCL_TMP_Storage__;
+				__T_VCL_TMP_STORAGE__ storage = __VCL_TMP_Storage__;
 				// The field is cleared first so the Transparent setter below writes to the native
 				// handle instead of back into storage. Only an explicitly assigned value is
 				// pushed.
 				__VCL_TMP_Storage__ = null;
-				if(VCL_TMP_Storage.Transparent.IsAssigned())
-					Transparent = VCL_TMP_Storage.Transparent.Get();
-				System.IDisposable VCL_TMP_DISPOSABLE__ = VCL_TMP_Storage as System.IDisposable;
-				if(VCL_TMP_DISPOSABLE__ != null)
-					VCL_TMP_DISPOSABLE__.Dispose();
+				if(storage.Transparent.IsAssigned())
+					Transparent = storage.Transparent.Get();
 			}
 		}
 		base.VCL_PopulateFromStorage();
@@ -106,9 +102,6 @@ public class TransparentControl : ControlDrawLayer
 	public override void VCL_DestroyIntStorge()
 	{
 		if(__VCL_TMP_Storage__ != null) {
-			System.IDisposable VCL_TMP_DISPOSABLE__ = __VCL_TMP_Storage__ as System.IDisposable;
-			if(VCL_TMP_DISPOSABLE__ != null)
-				VCL_TMP_DISPOSABLE__.Dispose();
 			__VCL_TMP_Storage__ = null;
 		}
 		base.VCL_DestroyIntStorge();
@@ -123,7 +116,7 @@ public class TransparentControl : ControlDrawLayer
 		base._VCL_InitializeDefaults(FormInitSection, true);
 	}
 	
-	public TransparentControl( System.ComponentModel.IComponent root, bool FormInitSection, bool noautosize ) : base( root, FormInitSection, false )
+	public TransparentControl( System.ComponentModel.IComponent root, bool FormInitSection, bool opened ) : base( root, FormInitSection, false )
 	{
 		try
 		{
@@ -229,26 +222,21 @@ public class TransparentControl : ControlDrawLayer
 		}
 	}
 	
-	private void btBeforeDestruction()
+	private void BeforeDestruction()
 	{
 		 if(m_IsDisposed)
 		 	return;
-		if(__VCL_TMP_Storage__ != null) {
-			System.IDisposable VCL_TMP_DISPOSABLE__ = __VCL_TMP_Storage__ as System.IDisposable;
-			if(VCL_TMP_DISPOSABLE__ != null)
-				VCL_TMP_DISPOSABLE__.Dispose();
-		}
 	}
 	
 	/// <summary>
-	/// The base Dispose runs in finally so it still happens if storage disposal throws.
+	/// The base Dispose runs in finally so it still happens if BeforeDestruction throws.
 	/// </summary>
 	protected override void Dispose( bool disposing )
 	{
 		if(disposing) {
 			try
 			{
-				btBeforeDestruction();
+				BeforeDestruction();
 			}
 			finally
 			{
