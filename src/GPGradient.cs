@@ -46,8 +46,7 @@ namespace Ixvotix
 					// of a real value.
 					if( Get_Own_Handle() != 0 )
 						{
-						Color __Color_Value = Color;
-						Storage.Color.Set( __Color_Value );
+						Storage.Color.Set( Color );
 						}
 
 					__VCL_TMP_Storage__ = Storage;
@@ -71,9 +70,6 @@ namespace Ixvotix
 							 @Color = Storage.Color.Get();
 						}
 
-					if( Storage is IDisposable )
-						(( IDisposable )Storage).Dispose();
-
 					}
 
 				base.VCL_PopulateFromStorage();
@@ -92,8 +88,7 @@ namespace Ixvotix
 			{
 				get 
 				{ 
-					GPCenterPoint __VCL_Result = __m_VCL_Point;
-					return __VCL_Result;
+					return __m_VCL_Point;
 				}
 				set 
 				{ 
@@ -122,8 +117,7 @@ namespace Ixvotix
 						}
 					else if( Get_Own_Handle() != 0 )
 						{
-			uint Temp = Access.VCL_GetCardinalProperty( Get_VCL_Handle(), @"Color" ); ;
-			return Access.GetFromAlphaColorVCL( Temp );
+			return Access.GetFromAlphaColorVCL( Access.VCL_GetCardinalProperty( Get_VCL_Handle(), @"Color" ) );
 						}
 					else
 						return System.Drawing.Color.White;
@@ -145,8 +139,7 @@ namespace Ixvotix
 			// Packs the color as one 32-bit ARGB value, alpha in the top byte and blue in the low
 			// byte. For example, A=255, R=16, G=32, B=48 gives 0xFF102030. The getter reads it
 			// back through GetFromAlphaColorVCL.
-			uint Temp = ( uint )value.B + ( ( uint )value.G << 8 ) + ( ( uint )value.R << 16 ) + ( ( uint )value.A << 24 );
-			Access.VCL_SetCardinalProperty(Get_VCL_Handle(), @"Color", Temp);
+			Access.VCL_SetCardinalProperty(Get_VCL_Handle(), @"Color", ( uint )value.B + ( ( uint )value.G << 8 ) + ( ( uint )value.R << 16 ) + ( ( uint )value.A << 24 ));
 					}
 				}
 			}
@@ -155,9 +148,6 @@ namespace Ixvotix
 				{
 				if( __VCL_TMP_Storage__ != null )
 					{
-					if( __VCL_TMP_Storage__ is IDisposable )
-						(( IDisposable )__VCL_TMP_Storage__).Dispose();
-
 					__VCL_TMP_Storage__ = null;
 					}
 
@@ -223,8 +213,7 @@ namespace Ixvotix
 					return;
 					}
 
-		Color __Color_Value = other.Color;
-		Color = __Color_Value;
+		Color = other.Color;
 				__Complete = true;
 				}
 				finally
@@ -284,8 +273,7 @@ namespace Ixvotix
 					return;
 					}
 
-		Color __Color_Value = other.Color;
-		Color = __Color_Value;
+		Color = other.Color;
 				__Complete = true;
 				}
 				finally
@@ -352,16 +340,11 @@ namespace Ixvotix
 			}
 			#endregion //  Constructor & Destructor
 
-			private void __DisposeMemebers()
+			private void __DisposeMembers()
 			{
 			// The early return keeps a second Dispose from disposing the members again.
 			if( m_IsDisposed )
 				return;
-				if( __VCL_TMP_Storage__ != null )
-					{
-					if( __VCL_TMP_Storage__ is IDisposable )
-						(( IDisposable )__VCL_TMP_Storage__).Dispose();
-					}
 				if( __m_VCL_Point != null )
 					__m_VCL_Point.Dispose();
 			}
@@ -374,7 +357,7 @@ namespace Ixvotix
 				{
 				try 
 				{
-					__DisposeMemebers();
+					__DisposeMembers();
 				}
 				finally
 				{
@@ -417,8 +400,7 @@ namespace Ixvotix
 					// GammaCorrection would read as the default false.
 					if( Get_Own_Handle() != 0 )
 						{
-						bool __GammaCorrection_Value = GammaCorrection;
-						Storage.GammaCorrection.Set( __GammaCorrection_Value );
+						Storage.GammaCorrection.Set( GammaCorrection );
 						}
 
 					__VCL_TMP_Storage__ = Storage;
@@ -438,9 +420,6 @@ namespace Ixvotix
 
 						if( Storage.GammaCorrection.IsAssigned() )
 							GammaCorrection = Storage.GammaCorrection.Get();
-
-					if( Storage is IDisposable )
-						(( IDisposable )Storage).Dispose();
 
 					}
 
@@ -462,8 +441,7 @@ namespace Ixvotix
 			{
 				get 
 				{ 
-					GPPoints __VCL_Result = __m_VCL_Path;
-					return __VCL_Result;
+					return __m_VCL_Path;
 				}
 				set 
 				{ 
@@ -481,8 +459,7 @@ namespace Ixvotix
 			{
 				get 
 				{ 
-					GPColors __VCL_Result = __m_VCL_Colors;
-					return __VCL_Result;
+					return __m_VCL_Colors;
 				}
 				set 
 				{ 
@@ -500,8 +477,7 @@ namespace Ixvotix
 			{
 				get 
 				{ 
-					CenterColor __VCL_Result = __m_VCL_CenterColor;
-					return __VCL_Result;
+					return __m_VCL_CenterColor;
 				}
 				set 
 				{ 
@@ -553,9 +529,6 @@ namespace Ixvotix
 				{
 				if( __VCL_TMP_Storage__ != null )
 					{
-					if( __VCL_TMP_Storage__ is IDisposable )
-						(( IDisposable )__VCL_TMP_Storage__).Dispose();
-
 					__VCL_TMP_Storage__ = null;
 					}
 
@@ -623,8 +596,7 @@ namespace Ixvotix
 					return;
 					}
 
-		bool __GammaCorrection_Value = other.GammaCorrection;
-		GammaCorrection = __GammaCorrection_Value;
+		GammaCorrection = other.GammaCorrection;
 				__Complete = true;
 				}
 				finally
@@ -689,8 +661,7 @@ namespace Ixvotix
 					return;
 					}
 
-		bool __GammaCorrection_Value = other.GammaCorrection;
-		GammaCorrection = __GammaCorrection_Value;
+		GammaCorrection = other.GammaCorrection;
 				__Complete = true;
 				}
 				finally
@@ -762,15 +733,10 @@ namespace Ixvotix
 			}
 			#endregion //  Constructor & Destructor
 
-			private void __DisposeMemebers()
+			private void __DisposeMembers()
 			{
 			if( m_IsDisposed )
 				return;
-				if( __VCL_TMP_Storage__ != null )
-					{
-					if( __VCL_TMP_Storage__ is IDisposable )
-						(( IDisposable )__VCL_TMP_Storage__).Dispose();
-					}
 				if( __m_VCL_Path != null )
 					__m_VCL_Path.Dispose();
 				if( __m_VCL_Colors != null )
@@ -785,7 +751,7 @@ namespace Ixvotix
 				{
 				try 
 				{
-					__DisposeMemebers();
+					__DisposeMembers();
 				}
 				finally
 				{
