@@ -161,9 +161,6 @@ namespace Ixvotix.SignalLab
 					if (storage.SynchronizeType.IsAssigned())
 						this.SynchronizeType = storage.SynchronizeType.Get();
 
-					IDisposable disposable = storage as IDisposable;
-					if (disposable != null)
-						disposable.Dispose();
 				}
 
 				// Rebinds Stopped handlers added while the handle was zero so they are registered
@@ -248,10 +245,6 @@ namespace Ixvotix.SignalLab
 		{
 			if (__VCL_TMP_Storage__ != null)
 			{
-				IDisposable disposable = __VCL_TMP_Storage__ as IDisposable;
-				if (disposable != null)
-					disposable.Dispose();
-
 				__VCL_TMP_Storage__ = null;
 			}
 
@@ -355,7 +348,7 @@ namespace Ixvotix.SignalLab
 			}
 		}
 
-		public BasicGenericFilter(int MaxOutputs) : base(100)
+		public BasicGenericFilter(int unused) : base(100)
 		{
 			bool constructed = false;
 			try
@@ -389,13 +382,6 @@ namespace Ixvotix.SignalLab
 		{
 			if (m_IsDisposed)
 				return;
-
-			if (__VCL_TMP_Storage__ != null)
-			{
-				IDisposable disposable = __VCL_TMP_Storage__ as IDisposable;
-				if (disposable != null)
-					disposable.Dispose();
-			}
 
 			// Drops the native OnStop registration so no callback reaches a disposed filter.
 			__m_VCL_OnStopDispatch.ClearReff(Get_Own_Handle(), "OnStop");
@@ -558,7 +544,7 @@ namespace Ixvotix.SignalLab
 			}
 		}
 
-		public BasicStartGenericFilter(int MaxOutputs) : base(100)
+		public BasicStartGenericFilter(int unused) : base(100)
 		{
 			bool constructed = false;
 			try

@@ -144,9 +144,6 @@ namespace Ixvotix.SignalLab
           if(Storage.SynchronizeType.IsAssigned())
             this.SynchronizeType = Storage.SynchronizeType.Get();
 
-          IDisposable Disposable = Storage as IDisposable;
-          if(Disposable != null)
-            Disposable.Dispose();
         }
 
         // Re-registers Stopped on the new handle, but only when handlers are attached.
@@ -224,10 +221,6 @@ namespace Ixvotix.SignalLab
     {
       if(__VCL_TMP_Storage__ != null)
       {
-        IDisposable Disposable = __VCL_TMP_Storage__ as IDisposable;
-        if(Disposable != null)
-          Disposable.Dispose();
-
         __VCL_TMP_Storage__ = null;
       }
 
@@ -367,13 +360,6 @@ namespace Ixvotix.SignalLab
     {
       if(m_IsDisposed)
         return;
-
-      if(__VCL_TMP_Storage__ != null)
-      {
-        IDisposable Disposable = __VCL_TMP_Storage__ as IDisposable;
-        if(Disposable != null)
-          Disposable.Dispose();
-      }
 
       __m_VCL_OnStopDispatch.ClearReff(Get_Own_Handle(), "OnStop");
     }
