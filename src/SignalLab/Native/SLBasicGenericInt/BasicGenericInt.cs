@@ -23,8 +23,7 @@ namespace Ixvotix.SignalLab.Native.SLBasicGenericInt
     /// </summary>
     public override void Delegate(int P1)
     {
-      Object TempEventArgs = new EventArgs();
-      mCallBack((object)mOwner, (EventArgs)TempEventArgs);
+      mCallBack(mOwner, new EventArgs());
     }
     /// <summary>
     /// Replaces the stored callback instead of appending to it, so callers pass the full combined
@@ -51,10 +50,10 @@ namespace Ixvotix.SignalLab.Native.SLBasicGenericInt
     public void CheckReff(int aHandle, string aEventName, System.EventHandler aDelegate)
     {
       // A null or empty chain skips re-registration, so a handle without subscribers gets no hook.
-      if(aDelegate != null && ((MulticastDelegate)aDelegate).GetInvocationList().GetLength(0) != 0)
+      if(aDelegate != null && aDelegate.GetInvocationList().GetLength(0) != 0)
       {
         base.ClearReff(aHandle, aEventName);
-        (this).AddReff(aHandle, aEventName, aDelegate);
+        AddReff(aHandle, aEventName, aDelegate);
       }
     }
   }
@@ -68,8 +67,7 @@ namespace Ixvotix.SignalLab.Native.SLBasicGenericInt
     public _StartNotify_(object aOwner) : base(aOwner) {}
     public override void Delegate(int P1, double P2)
     {
-      Object TempEventArgs = new Ixvotix.SignalLab.StartNotifyArgs(P2);
-      mCallBack((object)mOwner, (Ixvotix.SignalLab.StartNotifyArgs)TempEventArgs);
+      mCallBack(mOwner, new Ixvotix.SignalLab.StartNotifyArgs(P2));
     }
     public void AddReff(int aHandle, string aEventName, Ixvotix.SignalLab.StartNotify aDelegate)
     {
@@ -85,10 +83,10 @@ namespace Ixvotix.SignalLab.Native.SLBasicGenericInt
     }
     public void CheckReff(int aHandle, string aEventName, Ixvotix.SignalLab.StartNotify aDelegate)
     {
-      if(aDelegate != null && ((MulticastDelegate)aDelegate).GetInvocationList().GetLength(0) != 0)
+      if(aDelegate != null && aDelegate.GetInvocationList().GetLength(0) != 0)
       {
         base.ClearReff(aHandle, aEventName);
-        (this).AddReff(aHandle, aEventName, aDelegate);
+        AddReff(aHandle, aEventName, aDelegate);
       }
     }
   }
