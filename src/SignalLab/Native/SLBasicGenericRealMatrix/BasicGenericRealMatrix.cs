@@ -74,9 +74,6 @@ namespace Ixvotix.SignalLab
 		{
 			if( __VCL_TMP_Storage__ != null )
 			{
-				IDisposable disposableStorage = __VCL_TMP_Storage__ as IDisposable;
-				if( disposableStorage != null )
-					disposableStorage.Dispose();
 				__VCL_TMP_Storage__ = null;
 			}
 			base.VCL_DestroyIntStorge();
@@ -165,10 +162,10 @@ namespace Ixvotix.SignalLab
 			// value so that nothing is lost while values are buffered.
 			if( __VCL_TMP_Storage__ == null )
 			{
-				__T_VCL_TMP_STORAGE__ local__VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
+				__T_VCL_TMP_STORAGE__ storage = new __T_VCL_TMP_STORAGE__();
 				if( Get_Own_Handle() != 0 )
-					local__VCL_TMP_Storage__.SynchronizeType.Set( this.SynchronizeType );
-				__VCL_TMP_Storage__ = local__VCL_TMP_Storage__;
+					storage.SynchronizeType.Set( this.SynchronizeType );
+				__VCL_TMP_Storage__ = storage;
 			}
 			base.VCL_PopulateStorage( InvalidateHandle );
 		}
@@ -178,17 +175,14 @@ namespace Ixvotix.SignalLab
 			{
 				if( __VCL_TMP_Storage__ != null )
 				{
-					__T_VCL_TMP_STORAGE__ local__VCL_TMP_Storage__ = __VCL_TMP_Storage__;
+					__T_VCL_TMP_STORAGE__ storage = __VCL_TMP_Storage__;
 					// The field is cleared before the value is applied because the SynchronizeType
 					// setter writes into the storage whenever one exists. Left in place, the
 					// stored value would be written back into the same storage and never reach the
 					// native component.
 					__VCL_TMP_Storage__ = null;
-					if( local__VCL_TMP_Storage__.SynchronizeType.IsAssigned() )
-						this.SynchronizeType = local__VCL_TMP_Storage__.SynchronizeType.Get();
-					IDisposable disposableStorage = local__VCL_TMP_Storage__ as IDisposable;
-					if( disposableStorage != null )
-						disposableStorage.Dispose();
+					if( storage.SynchronizeType.IsAssigned() )
+						this.SynchronizeType = storage.SynchronizeType.Get();
 				}
 				// Handlers attached before the native handle existed are bound to it here, once
 				// the handle is valid.
@@ -212,7 +206,7 @@ namespace Ixvotix.SignalLab
 			__m_VCL_OnStopDispatch = new Ixvotix.SignalLab.Native.SLBasicGenericRealMatrix._EventHandler_( this );
 			base._VCL_InitializeDefaults( FormInitSection, true );
 		}
-		public BasicGenericRealMatrix( IComponent root, [ MarshalAsAttribute( UnmanagedType.U1 ) ] bool FormInitSection, [ MarshalAsAttribute( UnmanagedType.U1 ) ] bool __unnamed002 ):
+		public BasicGenericRealMatrix( IComponent root, [ MarshalAsAttribute( UnmanagedType.U1 ) ] bool FormInitSection, [ MarshalAsAttribute( UnmanagedType.U1 ) ] bool opened ):
 			base( root, FormInitSection, false )
 		{
 			bool tempRaiseException = false;
@@ -300,7 +294,7 @@ namespace Ixvotix.SignalLab
 					base.Dispose( true );
 			}
 		}
-		public BasicGenericRealMatrix( int __unnamed000 ):
+		public BasicGenericRealMatrix( int unused ):
 			base( 100 )
 		{
 			bool tempRaiseException = false;
@@ -338,16 +332,9 @@ namespace Ixvotix.SignalLab
 				// hook throws.
 				try
 				{
-					// m_IsDisposed keeps a second Dispose from clearing hooks or disposing storage
-					// again.
+					// m_IsDisposed keeps a second Dispose from clearing hooks again.
 					if( !m_IsDisposed )
 					{
-						if( __VCL_TMP_Storage__ != null )
-						{
-							IDisposable disposableStorage = __VCL_TMP_Storage__ as IDisposable;
-							if( disposableStorage != null )
-								disposableStorage.Dispose();
-						}
 						// Both native hooks are cleared unconditionally so no callback can reach
 						// this object after disposal.
 						__m_VCL_OnStartDispatch.ClearReff( Get_Own_Handle(), "OnStart" );
@@ -384,14 +371,13 @@ namespace Ixvotix.SignalLab
 		{ 
 			get
 			{
-				OpenWire.Proxy.SourcePin Result = __m_VCL_OutputPin;
-					return Result;
+				return __m_VCL_OutputPin;
 			}
 			set
 			{
 				// Assigning a pin replaces the proxy with a new one built from the given value.
 				// The getter then reads that new proxy for registration.
-				__m_VCL_OutputPin = new OpenWire.Proxy.SourcePin( (Vcl.IVclContainer) this, "OutputPin", value );
+				__m_VCL_OutputPin = new OpenWire.Proxy.SourcePin( this, "OutputPin", value );
 				OpenWire.Proxy.Pin.OWPinRegister( OutputPin );
 			}
 		}
@@ -403,12 +389,11 @@ namespace Ixvotix.SignalLab
 		{ 
 			get
 			{
-				OpenWire.Proxy.SinkPin Result = __m_VCL_InputPin;
-					return Result;
+				return __m_VCL_InputPin;
 			}
 			set
 			{
-				__m_VCL_InputPin = new OpenWire.Proxy.SinkPin( (Vcl.IVclContainer) this, "InputPin", value );
+				__m_VCL_InputPin = new OpenWire.Proxy.SinkPin( this, "InputPin", value );
 				OpenWire.Proxy.Pin.OWPinRegister( InputPin );
 			}
 		}
@@ -437,13 +422,13 @@ namespace Ixvotix.SignalLab
 		protected void _VCL_InitializeDefaults( [ MarshalAsAttribute( UnmanagedType.U1 ) ] bool FormInitSection, [ MarshalAsAttribute( UnmanagedType.U1 ) ] bool Opened )
 		{
 			// Both pins are created and registered before the base initialization runs.
-			__m_VCL_OutputPin = new OpenWire.Proxy.SourcePin( (Vcl.IVclContainer) this, "OutputPin" );
+			__m_VCL_OutputPin = new OpenWire.Proxy.SourcePin( this, "OutputPin" );
 			OpenWire.Proxy.Pin.OWPinRegister( OutputPin );
-			__m_VCL_InputPin = new OpenWire.Proxy.SinkPin( (Vcl.IVclContainer) this, "InputPin" );
+			__m_VCL_InputPin = new OpenWire.Proxy.SinkPin( this, "InputPin" );
 			OpenWire.Proxy.Pin.OWPinRegister( InputPin );
 			base._VCL_InitializeDefaults( FormInitSection, true );
 		}
-		public CommonRealMatrixFilter( IComponent root, [ MarshalAsAttribute( UnmanagedType.U1 ) ] bool FormInitSection, [ MarshalAsAttribute( UnmanagedType.U1 ) ] bool __unnamed002 ):
+		public CommonRealMatrixFilter( IComponent root, [ MarshalAsAttribute( UnmanagedType.U1 ) ] bool FormInitSection, [ MarshalAsAttribute( UnmanagedType.U1 ) ] bool opened ):
 			base( root, FormInitSection, false )
 		{
 			bool tempRaiseException = false;
@@ -526,7 +511,7 @@ namespace Ixvotix.SignalLab
 					base.Dispose( true );
 			}
 		}
-		public CommonRealMatrixFilter( int __unnamed000 ):
+		public CommonRealMatrixFilter( int unused ):
 			base( 100 )
 		{
 			bool tempRaiseException = false;
