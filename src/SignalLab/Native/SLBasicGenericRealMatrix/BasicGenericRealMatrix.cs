@@ -209,7 +209,7 @@ namespace Ixvotix.SignalLab
 		public BasicGenericRealMatrix( IComponent root, [ MarshalAsAttribute( UnmanagedType.U1 ) ] bool FormInitSection, [ MarshalAsAttribute( UnmanagedType.U1 ) ] bool opened ):
 			base( root, FormInitSection, false )
 		{
-			bool tempRaiseException = false;
+			bool constructed = false;
 			// The flag becomes true only after initialization completes. If initialization throws,
 			// the finally block disposes the partially built component before the exception
 			// propagates.
@@ -220,107 +220,107 @@ namespace Ixvotix.SignalLab
 				m_InUpdate ++;
 				_VCL_InitializeDefaults( ( root != null ), true );
 				m_InUpdate --;
-				tempRaiseException = true;
+				constructed = true;
 			}
 			finally
 			{
-				if( !tempRaiseException )
+				if( !constructed )
 					base.Dispose( true );
 			}
 		}
 		public BasicGenericRealMatrix( IComponent root, [ MarshalAsAttribute( UnmanagedType.U1 ) ] bool FormInitSection ):
 			base( root, FormInitSection, false )
 		{
-			bool tempRaiseException = false;
+			bool constructed = false;
 			try
 			{
 				m_InUpdate ++;
 				_VCL_InitializeDefaults( ( root != null ), false );
 				m_InUpdate --;
-				tempRaiseException = true;
+				constructed = true;
 			}
 			finally
 			{
-				if( !tempRaiseException )
+				if( !constructed )
 					base.Dispose( true );
 			}
 		}
 		public BasicGenericRealMatrix( [ MarshalAsAttribute( UnmanagedType.U1 ) ] bool FormInitSection ):
 			base( FormInitSection )
 		{
-			bool tempRaiseException = false;
+			bool constructed = false;
 			try
 			{
 				_VCL_InitializeDefaults( FormInitSection, false );
-				tempRaiseException = true;
+				constructed = true;
 			}
 			finally
 			{
-				if( !tempRaiseException )
+				if( !constructed )
 					base.Dispose( true );
 			}
 		}
 		public BasicGenericRealMatrix( IContainer container ):
 			base( container )
 		{
-			bool tempRaiseException = false;
+			bool constructed = false;
 			try
 			{
 				m_InUpdate ++;
 				_VCL_InitializeDefaults( ( container != null ), false );
 				m_InUpdate --;
-				tempRaiseException = true;
+				constructed = true;
 			}
 			finally
 			{
-				if( !tempRaiseException )
+				if( !constructed )
 					base.Dispose( true );
 			}
 		}
 		public BasicGenericRealMatrix( IComponent root ):
 			base( root )
 		{
-			bool tempRaiseException = false;
+			bool constructed = false;
 			try
 			{
 				m_InUpdate ++;
 				_VCL_InitializeDefaults( ( root != null ), false );
 				m_InUpdate --;
-				tempRaiseException = true;
+				constructed = true;
 			}
 			finally
 			{
-				if( !tempRaiseException )
+				if( !constructed )
 					base.Dispose( true );
 			}
 		}
 		public BasicGenericRealMatrix( int unused ):
 			base( 100 )
 		{
-			bool tempRaiseException = false;
+			bool constructed = false;
 			try
 			{
 				_VCL_InitializeDefaults( false, true );
-				tempRaiseException = true;
+				constructed = true;
 			}
 			finally
 			{
-				if( !tempRaiseException )
+				if( !constructed )
 					base.Dispose( true );
 			}
 		}
 		public BasicGenericRealMatrix():
 			base( 100 )
 		{
-			bool tempRaiseException = false;
+			bool constructed = false;
 			try
 			{
 				_VCL_InitializeDefaults( false, false );
-				tempRaiseException = true;
+				constructed = true;
 			}
 			finally
 			{
-				if( !tempRaiseException )
+				if( !constructed )
 					base.Dispose( true );
 			}
 		}
@@ -431,113 +431,113 @@ namespace Ixvotix.SignalLab
 		public CommonRealMatrixFilter( IComponent root, [ MarshalAsAttribute( UnmanagedType.U1 ) ] bool FormInitSection, [ MarshalAsAttribute( UnmanagedType.U1 ) ] bool opened ):
 			base( root, FormInitSection, false )
 		{
-			bool tempRaiseException = false;
+			bool constructed = false;
 			try
 			{
 				m_InUpdate ++;
 				_VCL_InitializeDefaults( ( root != null ), true );
 				m_InUpdate --;
-				tempRaiseException = true;
+				constructed = true;
 			}
 			finally
 			{
-				if( !tempRaiseException )
+				if( !constructed )
 					base.Dispose( true );
 			}
 		}
 		public CommonRealMatrixFilter( IComponent root, [ MarshalAsAttribute( UnmanagedType.U1 ) ] bool FormInitSection ):
 			base( root, FormInitSection, false )
 		{
-			bool tempRaiseException = false;
+			bool constructed = false;
 			try
 			{
 				m_InUpdate ++;
 				_VCL_InitializeDefaults( ( root != null ), false );
 				m_InUpdate --;
-				tempRaiseException = true;
+				constructed = true;
 			}
 			finally
 			{
-				if( !tempRaiseException )
+				if( !constructed )
 					base.Dispose( true );
 			}
 		}
 		public CommonRealMatrixFilter( [ MarshalAsAttribute( UnmanagedType.U1 ) ] bool FormInitSection ):
 			base( FormInitSection )
 		{
-			bool tempRaiseException = false;
+			bool constructed = false;
 			try
 			{
 				_VCL_InitializeDefaults( FormInitSection, false );
-				tempRaiseException = true;
+				constructed = true;
 			}
 			finally
 			{
-				if( !tempRaiseException )
+				if( !constructed )
 					base.Dispose( true );
 			}
 		}
 		public CommonRealMatrixFilter( IContainer container ):
 			base( container )
 		{
-			bool tempRaiseException = false;
+			bool constructed = false;
 			try
 			{
 				m_InUpdate ++;
 				_VCL_InitializeDefaults( ( container != null ), false );
 				m_InUpdate --;
-				tempRaiseException = true;
+				constructed = true;
 			}
 			finally
 			{
-				if( !tempRaiseException )
+				if( !constructed )
 					base.Dispose( true );
 			}
 		}
 		public CommonRealMatrixFilter( IComponent root ):
 			base( root )
 		{
-			bool tempRaiseException = false;
+			bool constructed = false;
 			try
 			{
 				m_InUpdate ++;
 				_VCL_InitializeDefaults( ( root != null ), false );
 				m_InUpdate --;
-				tempRaiseException = true;
+				constructed = true;
 			}
 			finally
 			{
-				if( !tempRaiseException )
+				if( !constructed )
 					base.Dispose( true );
 			}
 		}
 		public CommonRealMatrixFilter( int unused ):
 			base( 100 )
 		{
-			bool tempRaiseException = false;
+			bool constructed = false;
 			try
 			{
 				_VCL_InitializeDefaults( false, true );
-				tempRaiseException = true;
+				constructed = true;
 			}
 			finally
 			{
-				if( !tempRaiseException )
+				if( !constructed )
 					base.Dispose( true );
 			}
 		}
 		public CommonRealMatrixFilter():
 			base( 100 )
 		{
-			bool tempRaiseException = false;
+			bool constructed = false;
 			try
 			{
 				_VCL_InitializeDefaults( false, false );
-				tempRaiseException = true;
+				constructed = true;
 			}
 			finally
 			{
-				if( !tempRaiseException )
+				if( !constructed )
 					base.Dispose( true );
 			}
 		}
@@ -606,61 +606,61 @@ namespace Ixvotix.SignalLab
 		public GenericRealMatrix( [ MarshalAsAttribute( UnmanagedType.U1 ) ] bool FormInitSection ):
 			base( FormInitSection )
 		{
-			bool tempRaiseException = false;
+			bool constructed = false;
 			try
 			{
 				_VCL_InitializeDefaults( FormInitSection );
-				tempRaiseException = true;
+				constructed = true;
 			}
 			finally
 			{
-				if( !tempRaiseException )
+				if( !constructed )
 					base.Dispose( true );
 			}
 		}
 		public GenericRealMatrix( IContainer container ):
 			base( container )
 		{
-			bool tempRaiseException = false;
+			bool constructed = false;
 			try
 			{
 				m_InUpdate ++;
 				_VCL_InitializeDefaults( ( container != null ) );
 				m_InUpdate --;
-				tempRaiseException = true;
+				constructed = true;
 			}
 			finally
 			{
-				if( !tempRaiseException )
+				if( !constructed )
 					base.Dispose( true );
 			}
 		}
 		public GenericRealMatrix( IComponent root ):
 			base( root )
 		{
-			bool tempRaiseException = false;
+			bool constructed = false;
 			try
 			{
 				_VCL_InitializeDefaults( ( root != null ) );
-				tempRaiseException = true;
+				constructed = true;
 			}
 			finally
 			{
-				if( !tempRaiseException )
+				if( !constructed )
 					base.Dispose( true );
 			}
 		}
 		public GenericRealMatrix()
 		{
-			bool tempRaiseException = false;
+			bool constructed = false;
 			try
 			{
 				_VCL_InitializeDefaults( false );
-				tempRaiseException = true;
+				constructed = true;
 			}
 			finally
 			{
-				if( !tempRaiseException )
+				if( !constructed )
 					base.Dispose( true );
 			}
 		}
@@ -739,61 +739,61 @@ namespace Ixvotix.SignalLab
 		public GenericRealGen( [ MarshalAsAttribute( UnmanagedType.U1 ) ] bool FormInitSection ):
 			base( FormInitSection )
 		{
-			bool tempRaiseException = false;
+			bool constructed = false;
 			try
 			{
 				_VCL_InitializeDefaults( FormInitSection );
-				tempRaiseException = true;
+				constructed = true;
 			}
 			finally
 			{
-				if( !tempRaiseException )
+				if( !constructed )
 					base.Dispose( true );
 			}
 		}
 		public GenericRealGen( IContainer container ):
 			base( container )
 		{
-			bool tempRaiseException = false;
+			bool constructed = false;
 			try
 			{
 				m_InUpdate ++;
 				_VCL_InitializeDefaults( ( container != null ) );
 				m_InUpdate --;
-				tempRaiseException = true;
+				constructed = true;
 			}
 			finally
 			{
-				if( !tempRaiseException )
+				if( !constructed )
 					base.Dispose( true );
 			}
 		}
 		public GenericRealGen( IComponent root ):
 			base( root )
 		{
-			bool tempRaiseException = false;
+			bool constructed = false;
 			try
 			{
 				_VCL_InitializeDefaults( ( root != null ) );
-				tempRaiseException = true;
+				constructed = true;
 			}
 			finally
 			{
-				if( !tempRaiseException )
+				if( !constructed )
 					base.Dispose( true );
 			}
 		}
 		public GenericRealGen()
 		{
-			bool tempRaiseException = false;
+			bool constructed = false;
 			try
 			{
 				_VCL_InitializeDefaults( false );
-				tempRaiseException = true;
+				constructed = true;
 			}
 			finally
 			{
-				if( !tempRaiseException )
+				if( !constructed )
 					base.Dispose( true );
 			}
 		}
