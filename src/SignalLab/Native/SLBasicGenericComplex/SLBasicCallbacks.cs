@@ -64,9 +64,7 @@ public class _StartNotify_ : _StartNotifyBase_
 
 	public override void Delegate(int P1, double P2)
 	{
-		StartNotifyArgs lArgs = new StartNotifyArgs(P2);
-  
-		mCallBack(mOwner, lArgs); 
+		mCallBack(mOwner, new StartNotifyArgs(P2)); 
 	}
 
 	public void AddReff(int aHandle, String aEventName, Ixvotix.SignalLab.StartNotify aDelegate)

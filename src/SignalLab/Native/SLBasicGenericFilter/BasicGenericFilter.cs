@@ -76,8 +76,7 @@ namespace Ixvotix.SignalLab.Native.SLBasicGenericFilter
 		/// </summary>
 		public override void Delegate(int P1, double P2)
 		{
-			Ixvotix.SignalLab.StartNotifyArgs args = new Ixvotix.SignalLab.StartNotifyArgs(P2);
-			mCallBack.Invoke(mOwner, args);
+			mCallBack.Invoke(mOwner, new Ixvotix.SignalLab.StartNotifyArgs(P2));
 		}
 
 		public void AddReff(int aHandle, string aEventName, Ixvotix.SignalLab.StartNotify aDelegate)

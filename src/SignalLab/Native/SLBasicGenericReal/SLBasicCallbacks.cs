@@ -79,8 +79,7 @@ public class _StartNotify_ : _StartNotifyBase_
       /// </summary>
       public override void Delegate( int P1, double P2 )
       {
-         Ixvotix.SignalLab.StartNotifyArgs P2V = new Ixvotix.SignalLab.StartNotifyArgs( P2 );
-         mCallBack( mOwner, P2V );
+         mCallBack( mOwner, new Ixvotix.SignalLab.StartNotifyArgs( P2 ) );
       }
 
         public void AddReff( int aHandle, string aEventName, Ixvotix.SignalLab.StartNotify aDelegate )

@@ -57,8 +57,7 @@ namespace Ixvotix.SignalLab.Native.SLCommonGen
     public override void Delegate(int P1, double P2)
     {
       // Only P2 reaches subscribers, wrapped in StartNotifyArgs. P1 is not passed on.
-      Ixvotix.SignalLab.StartNotifyArgs args = new Ixvotix.SignalLab.StartNotifyArgs(P2);
-      mCallBack(mOwner, args);
+      mCallBack(mOwner, new Ixvotix.SignalLab.StartNotifyArgs(P2));
     }
 
     public void AddReff(int aHandle, string aEventName, Ixvotix.SignalLab.StartNotify aDelegate)
