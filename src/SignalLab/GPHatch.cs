@@ -77,11 +77,6 @@ public class GPHatch : VclProperty
 			{
 				this.Style = __Local__.Style.Get();
 			}
-			IDisposable __Local__2 = ( __Local__ as IDisposable );
-			if( __Local__2 != null )
-			{
-				__Local__2.Dispose();
-			}
 		}
 	}
 	base.VCL_PopulateFromStorage();
@@ -229,13 +224,8 @@ public class GPHatch : VclProperty
     {
 	if( __VCL_TMP_Storage__ != null )
 	{
-		IDisposable __Local__3 = ( __VCL_TMP_Storage__ as IDisposable );
-		if( __Local__3 != null )
-		{
-			__Local__3.Dispose();
-		}
-		// The field is cleared after disposal so Get_Has_Storage reports false and no later access
-		// reaches the disposed storage.
+		// The field is cleared so Get_Has_Storage reports false and no later access reaches the
+		// dropped storage.
 		__VCL_TMP_Storage__ = null;
 	}
 	base.VCL_DestroyIntStorge();
@@ -465,19 +455,11 @@ public class GPHatch : VclProperty
 
     private void NDR_VCL_METHODDESTALLOC_PracticalSignalsSplineModifierGDToolsHatch()
     {
-	// Returns early if the object is already disposed, so the storage is not disposed twice when
-	// Dispose runs again.
+	// Returns early if the object is already disposed. The storage holds nothing that needs
+	// disposing.
 	if( m_IsDisposed != false )
 	{
 		return ;
-	}
-	if( __VCL_TMP_Storage__ != null )
-	{
-		IDisposable __Local__16 = ( __VCL_TMP_Storage__ as IDisposable );
-		if( __Local__16 != null )
-		{
-			__Local__16.Dispose();
-		}
 	}
     }
 
@@ -555,11 +537,6 @@ public class GPCenterPoint : GPPoint
 			{
 				this.AutoCenter = __Local__.AutoCenter.Get();
 			}
-			IDisposable __Local__2 = ( __Local__ as IDisposable );
-			if( __Local__2 != null )
-			{
-				__Local__2.Dispose();
-			}
 		}
 	}
 	base.VCL_PopulateFromStorage();
@@ -621,11 +598,6 @@ public class GPCenterPoint : GPPoint
     {
 	if( __VCL_TMP_Storage__ != null )
 	{
-		IDisposable __Local__3 = ( __VCL_TMP_Storage__ as IDisposable );
-		if( __Local__3 != null )
-		{
-			__Local__3.Dispose();
-		}
 		__VCL_TMP_Storage__ = null;
 	}
 	base.VCL_DestroyIntStorge();
@@ -819,14 +791,6 @@ public class GPCenterPoint : GPPoint
 	if( m_IsDisposed != false )
 	{
 		return ;
-	}
-	if( __VCL_TMP_Storage__ != null )
-	{
-		IDisposable __Local__2 = ( __VCL_TMP_Storage__ as IDisposable );
-		if( __Local__2 != null )
-		{
-			__Local__2.Dispose();
-		}
 	}
     }
 
