@@ -27,9 +27,7 @@ public class GPHatch : VclProperty
     [return:MarshalAsAttribute(UnmanagedType.U1)]
     public override  bool Get_Has_Storage()
     {
-	bool VCL_RETURN_RESULT_0;
-	VCL_RETURN_RESULT_0 = (__VCL_TMP_Storage__ != null?true:false);
-	return VCL_RETURN_RESULT_0;
+	return __VCL_TMP_Storage__ != null;
     }
 
     public override  void VCL_PopulateStorage([MarshalAsAttribute(UnmanagedType.U1)] bool InvalidateHandle)
@@ -56,26 +54,24 @@ public class GPHatch : VclProperty
 	{
 		if( __VCL_TMP_Storage__ != null )
 		{
-			__T_VCL_TMP_STORAGE__ __Local__ = __VCL_TMP_Storage__;
+			__T_VCL_TMP_STORAGE__ storage = __VCL_TMP_Storage__;
 			// Storage is cleared before the properties are assigned. That way each setter sees a
 			// null storage with a live handle and writes to the native object, instead of writing
 			// the value straight back into the storage being drained.
 			__VCL_TMP_Storage__ = null;
 			// Only slots that were set are copied, so values the user never assigned keep whatever
 			// the native object already holds.
-			if( __Local__.ForegroundColor.IsAssigned() != false )
+			if( storage.ForegroundColor.IsAssigned() != false )
 			{
-				Color loc1 = __Local__.ForegroundColor.Get();
-				this.ForegroundColor = loc1;
+				this.ForegroundColor = storage.ForegroundColor.Get();
 			}
-			if( __Local__.BackgroundColor.IsAssigned() != false )
+			if( storage.BackgroundColor.IsAssigned() != false )
 			{
-				Color loc2 = __Local__.BackgroundColor.Get();
-				this.BackgroundColor = loc2;
+				this.BackgroundColor = storage.BackgroundColor.Get();
 			}
-			if( __Local__.Style.IsAssigned() != false )
+			if( storage.Style.IsAssigned() != false )
 			{
-				this.Style = __Local__.Style.Get();
+				this.Style = storage.Style.Get();
 			}
 		}
 	}
@@ -97,9 +93,7 @@ public class GPHatch : VclProperty
 		else
 			if( Get_Own_Handle() != 0 )
 			{
-				uint __Local__0 = Vcl.Native.Access.VCL_GetCardinalProperty( Get_VCL_Handle(), "ForegroundColor" );
-				Color loc3 = Vcl.Native.Access.GetFromAlphaColorVCL( __Local__0 );
-				return loc3;
+				return Vcl.Native.Access.GetFromAlphaColorVCL( Vcl.Native.Access.VCL_GetCardinalProperty( Get_VCL_Handle(), "ForegroundColor" ) );
 			}
 			else
 			{
@@ -127,8 +121,8 @@ public class GPHatch : VclProperty
 			// Packs the color as 0xAARRGGBB: B in bits 0-7, G in 8-15, R in 16-23, A in 24-31. For
 			// example, opaque red (A=255, R=255, G=0, B=0) becomes 0xFFFF0000. Each channel is a
 			// byte, so the sum cannot carry between fields.
-			uint __Local__0 = ( uint )( value.B ) + ( ( uint )( value.G ) << 8 ) + ( ( uint )( value.R ) << 16 ) + ( ( uint )( value.A ) << 24 );
-			Vcl.Native.Access.VCL_SetCardinalProperty( Get_VCL_Handle(), "ForegroundColor", __Local__0 );
+			uint colorValue = ( uint )( value.B ) + ( ( uint )( value.G ) << 8 ) + ( ( uint )( value.R ) << 16 ) + ( ( uint )( value.A ) << 24 );
+			Vcl.Native.Access.VCL_SetCardinalProperty( Get_VCL_Handle(), "ForegroundColor", colorValue );
 		}
 		
 	}
@@ -147,9 +141,7 @@ public class GPHatch : VclProperty
 		else
 			if( Get_Own_Handle() != 0 )
 			{
-				uint __Local__1 = Vcl.Native.Access.VCL_GetCardinalProperty( Get_VCL_Handle(), "BackgroundColor" );
-				Color loc4 = Vcl.Native.Access.GetFromAlphaColorVCL( __Local__1 );
-				return loc4;
+				return Vcl.Native.Access.GetFromAlphaColorVCL( Vcl.Native.Access.VCL_GetCardinalProperty( Get_VCL_Handle(), "BackgroundColor" ) );
 			}
 			else
 			{
@@ -169,8 +161,8 @@ public class GPHatch : VclProperty
 		}
 		else
 		{
-			uint __Local__1 = ( uint )( value.B ) + ( ( uint )( value.G ) << 8 ) + ( ( uint )( value.R ) << 16 ) + ( ( uint )( value.A ) << 24 );
-			Vcl.Native.Access.VCL_SetCardinalProperty( Get_VCL_Handle(), "BackgroundColor", __Local__1 );
+			uint colorValue = ( uint )( value.B ) + ( ( uint )( value.G ) << 8 ) + ( ( uint )( value.R ) << 16 ) + ( ( uint )( value.A ) << 24 );
+			Vcl.Native.Access.VCL_SetCardinalProperty( Get_VCL_Handle(), "BackgroundColor", colorValue );
 		}
 		
 	}
@@ -189,10 +181,10 @@ public class GPHatch : VclProperty
 		else
 			if( Get_Own_Handle() != 0 )
 			{
-				int __Local__2 = Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "Style" );
+				int styleValue = Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "Style" );
 				// The native integer is cast directly to HatchStyle. No range check is made, so an
 				// unknown value comes through as an undefined enum member.
-				return (System.Drawing.Drawing2D.HatchStyle)( __Local__2 );
+				return (System.Drawing.Drawing2D.HatchStyle)( styleValue );
 			}
 			else
 			{
@@ -244,7 +236,7 @@ public class GPHatch : VclProperty
     public  GPHatch(IVclContainer container, int handle, GPHatch other) : 
 	base(container, handle, other)
     {
-	bool loc5 = false;
+	bool constructed = false;
 	try
 	{
 	// Storage is created before the copy when the container is still storage-backed. The setters
@@ -257,45 +249,41 @@ public class GPHatch : VclProperty
 	{
 		// The flag marks successful construction. If an exception leaves it false, the finally
 		// block disposes the partly built base.
-		loc5 = true;
+		constructed = true;
 	}
 	else
 	if( other.__VCL_TMP_Storage__ != null )
 	{
 		if( other.__VCL_TMP_Storage__.ForegroundColor.IsAssigned() != false )
 		{
-			Color loc6 = other.__VCL_TMP_Storage__.ForegroundColor.Get();
-			this.ForegroundColor = loc6;
+			this.ForegroundColor = other.__VCL_TMP_Storage__.ForegroundColor.Get();
 		}
 		if( other.__VCL_TMP_Storage__.BackgroundColor.IsAssigned() != false )
 		{
-			Color loc7 = other.__VCL_TMP_Storage__.BackgroundColor.Get();
-			this.BackgroundColor = loc7;
+			this.BackgroundColor = other.__VCL_TMP_Storage__.BackgroundColor.Get();
 		}
 		if( other.__VCL_TMP_Storage__.Style.IsAssigned() != false )
 		{
 			this.Style = other.__VCL_TMP_Storage__.Style.Get();
 		}
-		loc5 = true;
+		constructed = true;
 	}
 	else
 	if( other.Get_Has_Storage() == false && other.Get_Own_Handle() == 0 )
 	{
-		loc5 = true;
+		constructed = true;
 	}
 	else
 	{
-		Color loc8 = other.ForegroundColor;
-		this.ForegroundColor = loc8;
-		Color loc9 = other.BackgroundColor;
-		this.BackgroundColor = loc9;
+		this.ForegroundColor = other.ForegroundColor;
+		this.BackgroundColor = other.BackgroundColor;
 		this.Style = other.Style;
-		loc5 = true;
+		constructed = true;
 	}
 	}
 	finally
 	{
-	if( loc5 == false )
+	if( !constructed )
 	{
 		base.Dispose(true);
 	}
@@ -305,22 +293,22 @@ public class GPHatch : VclProperty
     public  GPHatch(IVclContainer container, int handle) : 
 	base(container, handle)
     {
-	bool loc10 = false;
+	bool constructed = false;
 	try
 	{
 	if( container.Get_Has_Storage() == false )
 	{
-		loc10 = true;
+		constructed = true;
 	}
 	else
 	{
 		__VCL_TMP_Storage__ = ( new __T_VCL_TMP_STORAGE__() );
-		loc10 = true;
+		constructed = true;
 	}
 	}
 	finally
 	{
-	if( loc10 == false )
+	if( !constructed )
 	{
 		base.Dispose(true);
 	}
@@ -330,7 +318,7 @@ public class GPHatch : VclProperty
     public  GPHatch(IVclContainer container, string property_name, GPHatch other) : 
 	base(container, property_name, other)
     {
-	bool loc11 = false;
+	bool constructed = false;
 	try
 	{
 	if( container.Get_Has_Storage() != false )
@@ -339,45 +327,41 @@ public class GPHatch : VclProperty
 	}
 	if( other == null )
 	{
-		loc11 = true;
+		constructed = true;
 	}
 	else
 	if( other.__VCL_TMP_Storage__ != null )
 	{
 		if( other.__VCL_TMP_Storage__.ForegroundColor.IsAssigned() != false )
 		{
-			Color loc12 = other.__VCL_TMP_Storage__.ForegroundColor.Get();
-			this.ForegroundColor = loc12;
+			this.ForegroundColor = other.__VCL_TMP_Storage__.ForegroundColor.Get();
 		}
 		if( other.__VCL_TMP_Storage__.BackgroundColor.IsAssigned() != false )
 		{
-			Color loc13 = other.__VCL_TMP_Storage__.BackgroundColor.Get();
-			this.BackgroundColor = loc13;
+			this.BackgroundColor = other.__VCL_TMP_Storage__.BackgroundColor.Get();
 		}
 		if( other.__VCL_TMP_Storage__.Style.IsAssigned() != false )
 		{
 			this.Style = other.__VCL_TMP_Storage__.Style.Get();
 		}
-		loc11 = true;
+		constructed = true;
 	}
 	else
 	if( other.Get_Has_Storage() == false && other.Get_Own_Handle() == 0 )
 	{
-		loc11 = true;
+		constructed = true;
 	}
 	else
 	{
-		Color loc14 = other.ForegroundColor;
-		this.ForegroundColor = loc14;
-		Color loc15 = other.BackgroundColor;
-		this.BackgroundColor = loc15;
+		this.ForegroundColor = other.ForegroundColor;
+		this.BackgroundColor = other.BackgroundColor;
 		this.Style = other.Style;
-		loc11 = true;
+		constructed = true;
 	}
 	}
 	finally
 	{
-	if( loc11 == false )
+	if( !constructed )
 	{
 		base.Dispose(true);
 	}
@@ -387,22 +371,22 @@ public class GPHatch : VclProperty
     public  GPHatch(IVclContainer container, string property_name) : 
 	base(container, property_name)
     {
-	bool loc16 = false;
+	bool constructed = false;
 	try
 	{
 	if( container.Get_Has_Storage() == false )
 	{
-		loc16 = true;
+		constructed = true;
 	}
 	else
 	{
 		__VCL_TMP_Storage__ = ( new __T_VCL_TMP_STORAGE__() );
-		loc16 = true;
+		constructed = true;
 	}
 	}
 	finally
 	{
-	if( loc16 == false )
+	if( !constructed )
 	{
 		base.Dispose(true);
 	}
@@ -412,22 +396,22 @@ public class GPHatch : VclProperty
     public  GPHatch(IVclContainer container) : 
 	base(container)
     {
-	bool loc17 = false;
+	bool constructed = false;
 	try
 	{
 	if( container.Get_Has_Storage() == false )
 	{
-		loc17 = true;
+		constructed = true;
 	}
 	else
 	{
 		__VCL_TMP_Storage__ = ( new __T_VCL_TMP_STORAGE__() );
-		loc17 = true;
+		constructed = true;
 	}
 	}
 	finally
 	{
-	if( loc17 == false )
+	if( !constructed )
 	{
 		base.Dispose(true);
 	}
@@ -436,24 +420,24 @@ public class GPHatch : VclProperty
 
     public  GPHatch()
     {
-	bool loc18 = false;
+	bool constructed = false;
 	try
 	{
 		// The parameterless constructor always starts with storage, because no container or handle
 		// is available to read from or write to.
 		__VCL_TMP_Storage__ = ( new __T_VCL_TMP_STORAGE__() );
-		loc18 = true;
+		constructed = true;
 	}
 	finally
 	{
-	if( loc18 == false )
+	if( !constructed )
 	{
 		base.Dispose(true);
 	}
 	}
     }
 
-    private void NDR_VCL_METHODDESTALLOC_PracticalSignalsSplineModifierGDToolsHatch()
+    private void DisposeStorage()
     {
 	// Returns early if the object is already disposed. The storage holds nothing that needs
 	// disposing.
@@ -471,7 +455,7 @@ public class GPHatch : VclProperty
 	{
 		try
 		{
-			NDR_VCL_METHODDESTALLOC_PracticalSignalsSplineModifierGDToolsHatch();
+			DisposeStorage();
 		}
 		finally
 		{
@@ -503,9 +487,7 @@ public class GPCenterPoint : GPPoint
     [return:MarshalAsAttribute(UnmanagedType.U1)]
     public override  bool Get_Has_Storage()
     {
-	bool VCL_RETURN_RESULT_0;
-	VCL_RETURN_RESULT_0 = (__VCL_TMP_Storage__ != null?true:false);
-	return VCL_RETURN_RESULT_0;
+	return __VCL_TMP_Storage__ != null;
     }
 
     public override  void VCL_PopulateStorage([MarshalAsAttribute(UnmanagedType.U1)] bool InvalidateHandle)
@@ -529,13 +511,13 @@ public class GPCenterPoint : GPPoint
 	{
 		if( __VCL_TMP_Storage__ != null )
 		{
-			__T_VCL_TMP_STORAGE__ __Local__ = __VCL_TMP_Storage__;
+			__T_VCL_TMP_STORAGE__ storage = __VCL_TMP_Storage__;
 			// This is the same ordering as GPHatch: storage is cleared first, so setting
 			// AutoCenter writes through to the native handle.
 			__VCL_TMP_Storage__ = null;
-			if( __Local__.AutoCenter.IsAssigned() != false )
+			if( storage.AutoCenter.IsAssigned() != false )
 			{
-				this.AutoCenter = __Local__.AutoCenter.Get();
+				this.AutoCenter = storage.AutoCenter.Get();
 			}
 		}
 	}
@@ -556,18 +538,8 @@ public class GPCenterPoint : GPPoint
 		else
 			if( Get_Own_Handle() != 0 )
 			{
-				int __Local__0 = Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "AutoCenter" );
-				bool loc1;
 				// Any non-zero native value counts as true. The setter always writes 1 or 0.
-				if( __Local__0 != 0 )
-				{
-					loc1 = true;
-				}
-				else
-				{
-					loc1 = false;
-				}
-				return loc1;
+				return Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "AutoCenter" ) != 0;
 			}
 			else
 			{
@@ -611,7 +583,7 @@ public class GPCenterPoint : GPPoint
     public  GPCenterPoint(IVclContainer container, int handle, GPCenterPoint other) : 
 	base(container, handle, other)
     {
-	bool loc4 = false;
+	bool constructed = false;
 	try
 	{
 	if( container.Get_Has_Storage() != false )
@@ -620,7 +592,7 @@ public class GPCenterPoint : GPPoint
 	}
 	if( other == null )
 	{
-		loc4 = true;
+		constructed = true;
 	}
 	else
 	if( other.__VCL_TMP_Storage__ != null )
@@ -629,22 +601,22 @@ public class GPCenterPoint : GPPoint
 		{
 			this.AutoCenter = other.__VCL_TMP_Storage__.AutoCenter.Get();
 		}
-		loc4 = true;
+		constructed = true;
 	}
 	else
 	if( other.Get_Has_Storage() == false && other.Get_Own_Handle() == 0 )
 	{
-		loc4 = true;
+		constructed = true;
 	}
 	else
 	{
 		this.AutoCenter = other.AutoCenter;
-		loc4 = true;
+		constructed = true;
 	}
 	}
 	finally
 	{
-	if( loc4 == false )
+	if( !constructed )
 	{
 		base.Dispose(true);
 	}
@@ -654,22 +626,22 @@ public class GPCenterPoint : GPPoint
     public  GPCenterPoint(IVclContainer container, int handle) : 
 	base(container, handle)
     {
-	bool loc5 = false;
+	bool constructed = false;
 	try
 	{
 	if( container.Get_Has_Storage() == false )
 	{
-		loc5 = true;
+		constructed = true;
 	}
 	else
 	{
 		__VCL_TMP_Storage__ = ( new __T_VCL_TMP_STORAGE__() );
-		loc5 = true;
+		constructed = true;
 	}
 	}
 	finally
 	{
-	if( loc5 == false )
+	if( !constructed )
 	{
 		base.Dispose(true);
 	}
@@ -679,7 +651,7 @@ public class GPCenterPoint : GPPoint
     public  GPCenterPoint(IVclContainer container, string property_name, GPCenterPoint other) : 
 	base(container, property_name, other)
     {
-	bool loc6 = false;
+	bool constructed = false;
 	try
 	{
 	if( container.Get_Has_Storage() != false )
@@ -688,7 +660,7 @@ public class GPCenterPoint : GPPoint
 	}
 	if( other == null )
 	{
-		loc6 = true;
+		constructed = true;
 	}
 	else
 	if( other.__VCL_TMP_Storage__ != null )
@@ -697,22 +669,22 @@ public class GPCenterPoint : GPPoint
 		{
 			this.AutoCenter = other.__VCL_TMP_Storage__.AutoCenter.Get();
 		}
-		loc6 = true;
+		constructed = true;
 	}
 	else
 	if( other.Get_Has_Storage() == false && other.Get_Own_Handle() == 0 )
 	{
-		loc6 = true;
+		constructed = true;
 	}
 	else
 	{
 		this.AutoCenter = other.AutoCenter;
-		loc6 = true;
+		constructed = true;
 	}
 	}
 	finally
 	{
-	if( loc6 == false )
+	if( !constructed )
 	{
 		base.Dispose(true);
 	}
@@ -722,22 +694,22 @@ public class GPCenterPoint : GPPoint
     public  GPCenterPoint(IVclContainer container, string property_name) : 
 	base(container, property_name)
     {
-	bool loc7 = false;
+	bool constructed = false;
 	try
 	{
 	if( container.Get_Has_Storage() == false )
 	{
-		loc7 = true;
+		constructed = true;
 	}
 	else
 	{
 		__VCL_TMP_Storage__ = ( new __T_VCL_TMP_STORAGE__() );
-		loc7 = true;
+		constructed = true;
 	}
 	}
 	finally
 	{
-	if( loc7 == false )
+	if( !constructed )
 	{
 		base.Dispose(true);
 	}
@@ -747,22 +719,22 @@ public class GPCenterPoint : GPPoint
     public  GPCenterPoint(IVclContainer container) : 
 	base(container)
     {
-	bool loc8 = false;
+	bool constructed = false;
 	try
 	{
 	if( container.Get_Has_Storage() == false )
 	{
-		loc8 = true;
+		constructed = true;
 	}
 	else
 	{
 		__VCL_TMP_Storage__ = ( new __T_VCL_TMP_STORAGE__() );
-		loc8 = true;
+		constructed = true;
 	}
 	}
 	finally
 	{
-	if( loc8 == false )
+	if( !constructed )
 	{
 		base.Dispose(true);
 	}
@@ -771,22 +743,22 @@ public class GPCenterPoint : GPPoint
 
     public  GPCenterPoint()
     {
-	bool loc9 = false;
+	bool constructed = false;
 	try
 	{
 		__VCL_TMP_Storage__ = ( new __T_VCL_TMP_STORAGE__() );
-		loc9 = true;
+		constructed = true;
 	}
 	finally
 	{
-	if( loc9 == false )
+	if( !constructed )
 	{
 		base.Dispose(true);
 	}
 	}
     }
 
-    private void NDR_VCL_METHODDESTALLOC_PracticalSignalsSplineModifierGDToolsCenterPoint()
+    private void DisposeStorage()
     {
 	if( m_IsDisposed != false )
 	{
@@ -800,7 +772,7 @@ public class GPCenterPoint : GPPoint
 	{
 		try
 		{
-			NDR_VCL_METHODDESTALLOC_PracticalSignalsSplineModifierGDToolsCenterPoint();
+			DisposeStorage();
 		}
 		finally
 		{
