@@ -61,15 +61,15 @@ public class GPHatch : VclProperty
 			__VCL_TMP_Storage__ = null;
 			// Only slots that were set are copied, so values the user never assigned keep whatever
 			// the native object already holds.
-			if( storage.ForegroundColor.IsAssigned() != false )
+			if( storage.ForegroundColor.IsAssigned() )
 			{
 				this.ForegroundColor = storage.ForegroundColor.Get();
 			}
-			if( storage.BackgroundColor.IsAssigned() != false )
+			if( storage.BackgroundColor.IsAssigned() )
 			{
 				this.BackgroundColor = storage.BackgroundColor.Get();
 			}
-			if( storage.Style.IsAssigned() != false )
+			if( storage.Style.IsAssigned() )
 			{
 				this.Style = storage.Style.Get();
 			}
@@ -241,7 +241,7 @@ public class GPHatch : VclProperty
 	{
 	// Storage is created before the copy when the container is still storage-backed. The setters
 	// below then write into it rather than to the handle.
-	if( container.Get_Has_Storage() != false )
+	if( container.Get_Has_Storage() )
 	{
 		__VCL_TMP_Storage__ = ( new __T_VCL_TMP_STORAGE__() );
 	}
@@ -254,22 +254,22 @@ public class GPHatch : VclProperty
 	else
 	if( other.__VCL_TMP_Storage__ != null )
 	{
-		if( other.__VCL_TMP_Storage__.ForegroundColor.IsAssigned() != false )
+		if( other.__VCL_TMP_Storage__.ForegroundColor.IsAssigned() )
 		{
 			this.ForegroundColor = other.__VCL_TMP_Storage__.ForegroundColor.Get();
 		}
-		if( other.__VCL_TMP_Storage__.BackgroundColor.IsAssigned() != false )
+		if( other.__VCL_TMP_Storage__.BackgroundColor.IsAssigned() )
 		{
 			this.BackgroundColor = other.__VCL_TMP_Storage__.BackgroundColor.Get();
 		}
-		if( other.__VCL_TMP_Storage__.Style.IsAssigned() != false )
+		if( other.__VCL_TMP_Storage__.Style.IsAssigned() )
 		{
 			this.Style = other.__VCL_TMP_Storage__.Style.Get();
 		}
 		constructed = true;
 	}
 	else
-	if( other.Get_Has_Storage() == false && other.Get_Own_Handle() == 0 )
+	if( !other.Get_Has_Storage() && other.Get_Own_Handle() == 0 )
 	{
 		constructed = true;
 	}
@@ -296,7 +296,7 @@ public class GPHatch : VclProperty
 	bool constructed = false;
 	try
 	{
-	if( container.Get_Has_Storage() == false )
+	if( !container.Get_Has_Storage() )
 	{
 		constructed = true;
 	}
@@ -321,7 +321,7 @@ public class GPHatch : VclProperty
 	bool constructed = false;
 	try
 	{
-	if( container.Get_Has_Storage() != false )
+	if( container.Get_Has_Storage() )
 	{
 		__VCL_TMP_Storage__ = ( new __T_VCL_TMP_STORAGE__() );
 	}
@@ -332,22 +332,22 @@ public class GPHatch : VclProperty
 	else
 	if( other.__VCL_TMP_Storage__ != null )
 	{
-		if( other.__VCL_TMP_Storage__.ForegroundColor.IsAssigned() != false )
+		if( other.__VCL_TMP_Storage__.ForegroundColor.IsAssigned() )
 		{
 			this.ForegroundColor = other.__VCL_TMP_Storage__.ForegroundColor.Get();
 		}
-		if( other.__VCL_TMP_Storage__.BackgroundColor.IsAssigned() != false )
+		if( other.__VCL_TMP_Storage__.BackgroundColor.IsAssigned() )
 		{
 			this.BackgroundColor = other.__VCL_TMP_Storage__.BackgroundColor.Get();
 		}
-		if( other.__VCL_TMP_Storage__.Style.IsAssigned() != false )
+		if( other.__VCL_TMP_Storage__.Style.IsAssigned() )
 		{
 			this.Style = other.__VCL_TMP_Storage__.Style.Get();
 		}
 		constructed = true;
 	}
 	else
-	if( other.Get_Has_Storage() == false && other.Get_Own_Handle() == 0 )
+	if( !other.Get_Has_Storage() && other.Get_Own_Handle() == 0 )
 	{
 		constructed = true;
 	}
@@ -374,7 +374,7 @@ public class GPHatch : VclProperty
 	bool constructed = false;
 	try
 	{
-	if( container.Get_Has_Storage() == false )
+	if( !container.Get_Has_Storage() )
 	{
 		constructed = true;
 	}
@@ -399,7 +399,7 @@ public class GPHatch : VclProperty
 	bool constructed = false;
 	try
 	{
-	if( container.Get_Has_Storage() == false )
+	if( !container.Get_Has_Storage() )
 	{
 		constructed = true;
 	}
@@ -441,7 +441,7 @@ public class GPHatch : VclProperty
     {
 	// Returns early if the object is already disposed. The storage holds nothing that needs
 	// disposing.
-	if( m_IsDisposed != false )
+	if( m_IsDisposed )
 	{
 		return ;
 	}
@@ -515,7 +515,7 @@ public class GPCenterPoint : GPPoint
 			// This is the same ordering as GPHatch: storage is cleared first, so setting
 			// AutoCenter writes through to the native handle.
 			__VCL_TMP_Storage__ = null;
-			if( storage.AutoCenter.IsAssigned() != false )
+			if( storage.AutoCenter.IsAssigned() )
 			{
 				this.AutoCenter = storage.AutoCenter.Get();
 			}
@@ -586,7 +586,7 @@ public class GPCenterPoint : GPPoint
 	bool constructed = false;
 	try
 	{
-	if( container.Get_Has_Storage() != false )
+	if( container.Get_Has_Storage() )
 	{
 		__VCL_TMP_Storage__ = ( new __T_VCL_TMP_STORAGE__() );
 	}
@@ -597,14 +597,14 @@ public class GPCenterPoint : GPPoint
 	else
 	if( other.__VCL_TMP_Storage__ != null )
 	{
-		if( other.__VCL_TMP_Storage__.AutoCenter.IsAssigned() != false )
+		if( other.__VCL_TMP_Storage__.AutoCenter.IsAssigned() )
 		{
 			this.AutoCenter = other.__VCL_TMP_Storage__.AutoCenter.Get();
 		}
 		constructed = true;
 	}
 	else
-	if( other.Get_Has_Storage() == false && other.Get_Own_Handle() == 0 )
+	if( !other.Get_Has_Storage() && other.Get_Own_Handle() == 0 )
 	{
 		constructed = true;
 	}
@@ -629,7 +629,7 @@ public class GPCenterPoint : GPPoint
 	bool constructed = false;
 	try
 	{
-	if( container.Get_Has_Storage() == false )
+	if( !container.Get_Has_Storage() )
 	{
 		constructed = true;
 	}
@@ -654,7 +654,7 @@ public class GPCenterPoint : GPPoint
 	bool constructed = false;
 	try
 	{
-	if( container.Get_Has_Storage() != false )
+	if( container.Get_Has_Storage() )
 	{
 		__VCL_TMP_Storage__ = ( new __T_VCL_TMP_STORAGE__() );
 	}
@@ -665,14 +665,14 @@ public class GPCenterPoint : GPPoint
 	else
 	if( other.__VCL_TMP_Storage__ != null )
 	{
-		if( other.__VCL_TMP_Storage__.AutoCenter.IsAssigned() != false )
+		if( other.__VCL_TMP_Storage__.AutoCenter.IsAssigned() )
 		{
 			this.AutoCenter = other.__VCL_TMP_Storage__.AutoCenter.Get();
 		}
 		constructed = true;
 	}
 	else
-	if( other.Get_Has_Storage() == false && other.Get_Own_Handle() == 0 )
+	if( !other.Get_Has_Storage() && other.Get_Own_Handle() == 0 )
 	{
 		constructed = true;
 	}
@@ -697,7 +697,7 @@ public class GPCenterPoint : GPPoint
 	bool constructed = false;
 	try
 	{
-	if( container.Get_Has_Storage() == false )
+	if( !container.Get_Has_Storage() )
 	{
 		constructed = true;
 	}
@@ -722,7 +722,7 @@ public class GPCenterPoint : GPPoint
 	bool constructed = false;
 	try
 	{
-	if( container.Get_Has_Storage() == false )
+	if( !container.Get_Has_Storage() )
 	{
 		constructed = true;
 	}
@@ -760,7 +760,7 @@ public class GPCenterPoint : GPPoint
 
     private void DisposeStorage()
     {
-	if( m_IsDisposed != false )
+	if( m_IsDisposed )
 	{
 		return ;
 	}
