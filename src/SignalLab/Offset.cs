@@ -118,10 +118,6 @@ namespace Ixvotix.SignalLab
 		{
 			if( __VCL_TMP_Storage__ != null )
 			{
-				IDisposable xDisposable = __VCL_TMP_Storage__ as IDisposable;
-				if( xDisposable != null )
-					xDisposable.Dispose();
-				
 				__VCL_TMP_Storage__ = null;
 			}
 			
@@ -166,10 +162,6 @@ namespace Ixvotix.SignalLab
 				
 				if( xStorage.CY.IsAssigned() )
 					CY = xStorage.CY.Get();
-				
-				IDisposable xDisposable = xStorage as IDisposable;
-				if( xDisposable != null )
-					xDisposable.Dispose();
 			}
 			
 			base.VCL_PopulateFromStorage();
@@ -389,16 +381,9 @@ namespace Ixvotix.SignalLab
 
 	void DisposeStorage()
 	{
-		// Skipped once disposed so the storage is not disposed twice.
+		// Skipped once disposed. The storage holds nothing that needs disposing.
 		if( m_IsDisposed )
 			return;
-		if( __VCL_TMP_Storage__ != null )
-		{
-			IDisposable xDisposable = __VCL_TMP_Storage__ as IDisposable;
-			if( xDisposable != null )
-				xDisposable.Dispose();
-			
-		}
 	}
 
 

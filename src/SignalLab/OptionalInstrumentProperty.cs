@@ -84,11 +84,6 @@ namespace Ixvotix.SignalLab
 		{
 			if( __VCL_TMP_Storage__ != null )
 			{
-				System.IDisposable	disposable = __VCL_TMP_Storage__ as System.IDisposable;
-				if( disposable != null )
-				{
-					disposable.Dispose();
-				}
 				__VCL_TMP_Storage__ = null;
 			}
 			base.VCL_DestroyIntStorge();
@@ -124,11 +119,6 @@ namespace Ixvotix.SignalLab
 				if( __VCL_Temp_TMP_Storage.Visible.IsAssigned() )
 				{
 					Visible = __VCL_Temp_TMP_Storage.Visible.Get();
-				}
-				System.IDisposable	disposable = __VCL_Temp_TMP_Storage as System.IDisposable;
-				if( disposable != null )
-				{
-					disposable.Dispose();
 				}
 			}
 			base.VCL_PopulateFromStorage();
@@ -318,14 +308,6 @@ namespace Ixvotix.SignalLab
 			if( m_IsDisposed )
 			{
 				return;
-			}
-			if( __VCL_TMP_Storage__ != null )
-			{
-				System.IDisposable	disposable = __VCL_TMP_Storage__ as System.IDisposable;
-				if( disposable != null )
-				{
-					disposable.Dispose();
-				}
 			}
 		}
 	}

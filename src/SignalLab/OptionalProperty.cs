@@ -75,11 +75,6 @@ namespace Ixvotix.SignalLab
         {
           this.Visible = storage.Visible.Get();
         }
-        System.IDisposable disposable = storage as System.IDisposable;
-        if (disposable != null)
-        {
-          disposable.Dispose();
-        }
       }
       base.VCL_PopulateFromStorage();
     }
@@ -149,11 +144,6 @@ namespace Ixvotix.SignalLab
     {
       if (__VCL_TMP_Storage__ != null)
       {
-        System.IDisposable disposable = __VCL_TMP_Storage__ as System.IDisposable;
-        if (disposable != null)
-        {
-          disposable.Dispose();
-        }
         __VCL_TMP_Storage__ = null;
       }
       base.VCL_DestroyIntStorge();
@@ -336,14 +326,6 @@ namespace Ixvotix.SignalLab
     {
       if (this.m_IsDisposed)
       {
-      }
-      else if (__VCL_TMP_Storage__ != null)
-      {
-        System.IDisposable disposable = __VCL_TMP_Storage__ as System.IDisposable;
-        if (disposable != null)
-        {
-          disposable.Dispose();
-        }
       }
     }
 

@@ -70,11 +70,6 @@ public class ProportionalControlBorder : ControlBorder
 				this.Proportional	=  Temp_Storage.Proportional.Get();
 				}
 
-			if( Temp_Storage is IDisposable )
-				{
-				 ( (IDisposable)Temp_Storage ).Dispose();
-				}
-
 			}
 
 		base.VCL_PopulateFromStorage();
@@ -135,9 +130,6 @@ public class ProportionalControlBorder : ControlBorder
 	{
 		if( __VCL_TMP_Storage__ != null )
 			{
-			if( __VCL_TMP_Storage__ is IDisposable )
-				( (IDisposable)__VCL_TMP_Storage__ ).Dispose();
-
 			__VCL_TMP_Storage__ = null;
 			}
 
@@ -337,15 +329,9 @@ public class ProportionalControlBorder : ControlBorder
 	// -------------------------------------------------------------------
 	void	Destroy()
 	{
-		// Guards against releasing storage twice on repeated disposal.
+		// Does nothing on repeated disposal. The storage holds nothing that needs disposing.
 		if( m_IsDisposed )
 			return;
-
-		if( __VCL_TMP_Storage__ != null )
-			{
-			if( __VCL_TMP_Storage__ is IDisposable )
-				( (IDisposable)__VCL_TMP_Storage__ ).Dispose();
-			}
 	}
 	// -------------------------------------------------------------------
 	protected override void Dispose( [MarshalAs(UnmanagedType.U1)] bool Disposing)

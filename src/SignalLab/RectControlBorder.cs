@@ -70,11 +70,6 @@ public class RectControlBorder : ControlBorder
 					this.Shape	=  Temp_Storage.Shape.Get();
 				}
 
-			if( Temp_Storage is IDisposable )
-				{
-				 ( (IDisposable)Temp_Storage ).Dispose();
-				}
-
 			}
 
 		base.VCL_PopulateFromStorage();
@@ -128,9 +123,6 @@ public class RectControlBorder : ControlBorder
 	{
 		if( __VCL_TMP_Storage__ != null )
 			{
-			if( __VCL_TMP_Storage__ is IDisposable )
-				( (IDisposable)__VCL_TMP_Storage__ ).Dispose();
-
 			__VCL_TMP_Storage__ = null;
 			}
 
@@ -328,15 +320,9 @@ public class RectControlBorder : ControlBorder
 	// -------------------------------------------------------------------
 	void	Destroy()
 	{
-		// Repeated disposal does nothing, so storage is released only once.
+		// Repeated disposal does nothing. The storage holds nothing that needs disposing.
 		if( m_IsDisposed )
 			return;
-
-		if( __VCL_TMP_Storage__ != null )
-			{
-			if( __VCL_TMP_Storage__ is IDisposable )
-				( (IDisposable)__VCL_TMP_Storage__ ).Dispose();
-			}
 	}
 	// -------------------------------------------------------------------
 	protected override void Dispose( [MarshalAs(UnmanagedType.U1)] bool Disposing)

@@ -60,9 +60,6 @@ namespace Ixvotix.SignalLab
 
 				if( Temp.Width.IsAssigned() )
 					Width = Temp.Width.Get();
-
-				if( Temp is IDisposable )
-					((IDisposable)Temp).Dispose();
 			}
 
 			base.VCL_PopulateFromStorage();
@@ -137,9 +134,6 @@ namespace Ixvotix.SignalLab
 		{
 			if( __VCL_TMP_Storage__ != null )
 			{
-				if( __VCL_TMP_Storage__ is IDisposable )
-					(( IDisposable )__VCL_TMP_Storage__).Dispose();
-
 				__VCL_TMP_Storage__ = null;
 			}
 
@@ -302,12 +296,6 @@ namespace Ixvotix.SignalLab
 		{
 			if( m_IsDisposed )
 				return;
-
-			if( __VCL_TMP_Storage__ != null )
-			{
-				if( __VCL_TMP_Storage__ is IDisposable )
-					(( IDisposable )__VCL_TMP_Storage__).Dispose();
-			}
 		}
 
 		 /// <summary>

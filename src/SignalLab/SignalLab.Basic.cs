@@ -99,7 +99,7 @@ namespace Ixvotix.SignalLab
         /// and write through to the native object instead of back into the storage being drained;
         /// only fields marked assigned are copied.
         /// </summary>
-        public override void VCL_PopulateFromStorage() { unchecked { if(Get_Own_Handle() != 0 && __VCL_TMP_Storage__ != null) { __T_VCL_TMP_STORAGE__	VAR_1 = __VCL_TMP_Storage__; __VCL_TMP_Storage__ = null; if(VAR_1.Value.IsAssigned()) Value = VAR_1.Value.Get(); if(VAR_1.Proportional.IsAssigned()) Proportional = VAR_1.Proportional.Get(); if(VAR_1 is IDisposable) (VAR_1 as IDisposable).Dispose(); }; base.VCL_PopulateFromStorage(); }; }
+        public override void VCL_PopulateFromStorage() { unchecked { if(Get_Own_Handle() != 0 && __VCL_TMP_Storage__ != null) { __T_VCL_TMP_STORAGE__	VAR_1 = __VCL_TMP_Storage__; __VCL_TMP_Storage__ = null; if(VAR_1.Value.IsAssigned()) Value = VAR_1.Value.Get(); if(VAR_1.Proportional.IsAssigned()) Proportional = VAR_1.Proportional.Get(); }; base.VCL_PopulateFromStorage(); }; }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         [Description("Specifies the value to be used to calculate the size.")]
@@ -136,9 +136,9 @@ namespace Ixvotix.SignalLab
         public float Get(float AValue) { return unchecked((float)Ixvotix.SignalLab.Native.TULElementSize.Get(Get_Own_Handle(), (float)AValue)); }
 
         /// <summary>
-        /// Disposes and drops storage before the base does its own cleanup.
+        /// Drops storage before the base does its own cleanup.
         /// </summary>
-        public override void VCL_DestroyIntStorge() { unchecked { if(__VCL_TMP_Storage__ != null) { if(__VCL_TMP_Storage__ is IDisposable) (__VCL_TMP_Storage__ as IDisposable).Dispose(); __VCL_TMP_Storage__ = null; }; base.VCL_DestroyIntStorge(); }; }
+        public override void VCL_DestroyIntStorge() { unchecked { if(__VCL_TMP_Storage__ != null) { __VCL_TMP_Storage__ = null; }; base.VCL_DestroyIntStorge(); }; }
 
         public ElementSize(int handle) : base(handle) { }
 
@@ -170,9 +170,8 @@ namespace Ixvotix.SignalLab
         public ElementSize() : base() { { try { __VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__(); } catch(Exception ) { base.Dispose(true); throw; } }; }
 
         private void DisposeStorage() {
-            // Guard keeps a second Dispose from disposing storage again.
+            // Guard for a second Dispose. The storage holds nothing that needs disposing.
             if(m_IsDisposed) return;
-            { if(__VCL_TMP_Storage__ != null) { if(__VCL_TMP_Storage__ is IDisposable) (__VCL_TMP_Storage__ as IDisposable).Dispose(); }; }
         }
 
         /// <summary>

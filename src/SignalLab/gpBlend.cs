@@ -60,11 +60,6 @@ namespace Ixvotix.SignalLab
                 {
                     this.Enabled = storage.Enabled.Get();
                 }
-                var disposable = storage as IDisposable;
-                if (disposable != null)
-                {
-                    disposable.Dispose();
-                }
             }
             base.VCL_PopulateFromStorage();
         }
@@ -160,11 +155,6 @@ namespace Ixvotix.SignalLab
         {
             if (__VCL_TMP_Storage__ != null)
             {
-                var disposable = __VCL_TMP_Storage__ as IDisposable;
-                if (disposable != null)
-                {
-                    disposable.Dispose();
-                }
                 __VCL_TMP_Storage__ = null;
             }
             this.__m_VCL_Blends.VCL_DestroyIntStorge();
@@ -384,18 +374,9 @@ namespace Ixvotix.SignalLab
 
         private void DisposeMembers()
         {
-            // Releases the cache and then both children, and only once, guarded by the disposed
-            // flag.
+            // Releases both children, and only once, guarded by the disposed flag.
             if (!m_IsDisposed)
             {
-                if (__VCL_TMP_Storage__ != null)
-                {
-                    var disposable = __VCL_TMP_Storage__ as IDisposable;
-                    if (disposable != null)
-                    {
-                        disposable.Dispose();
-                    }
-                }
                 var blends = this.__m_VCL_Blends as IDisposable;
                 if (blends != null)
                 {

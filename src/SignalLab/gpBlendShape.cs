@@ -83,11 +83,6 @@ namespace Ixvotix.SignalLab
                 {
                     this.Scale = storage.Scale.Get();
                 }
-                var disposable = storage as IDisposable;
-                if (disposable != null)
-                {
-                    disposable.Dispose();
-                }
             }
             base.VCL_PopulateFromStorage();
         }
@@ -219,11 +214,6 @@ namespace Ixvotix.SignalLab
         {
             if (__VCL_TMP_Storage__ != null)
             {
-                var disposable = __VCL_TMP_Storage__ as IDisposable;
-                if (disposable != null)
-                {
-                    disposable.Dispose();
-                }
                 __VCL_TMP_Storage__ = null;
             }
             base.VCL_DestroyIntStorge();
@@ -428,15 +418,7 @@ namespace Ixvotix.SignalLab
 
         private void DisposeStorage()
         {
-            // The disposed flag stops the cache from being released a second time.
-            if (!m_IsDisposed && (__VCL_TMP_Storage__ != null))
-            {
-                var disposable = __VCL_TMP_Storage__ as IDisposable;
-                if (disposable != null)
-                {
-                    disposable.Dispose();
-                }
-            }
+            // The cache holds nothing that needs disposing.
         }
 
         protected override void Dispose(bool disposing)
