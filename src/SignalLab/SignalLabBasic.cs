@@ -77,7 +77,7 @@ namespace Ixvotix.SignalLab
 			base._VCL_InitializeDefaults(FormInitSection, true);
 		}
 
-		public CommonRealFilter(System.ComponentModel.IComponent root, bool FormInitSection, bool __unnamed002)
+		public CommonRealFilter(System.ComponentModel.IComponent root, bool FormInitSection, bool Opened)
 			: base(root, FormInitSection, false)
 		{
 			// The update counter stays raised while the defaults are set and is lowered only when
@@ -365,7 +365,7 @@ namespace Ixvotix.SignalLab
 			base._VCL_InitializeDefaults(FormInitSection, true);
 		}
 
-		public CommonTapsFilter(System.ComponentModel.IComponent root, bool FormInitSection, bool __unnamed002)
+		public CommonTapsFilter(System.ComponentModel.IComponent root, bool FormInitSection, bool Opened)
 			: base(root, FormInitSection, false)
 		{
 			bool constructed = false;
@@ -588,7 +588,7 @@ namespace Ixvotix.SignalLab
 			base._VCL_InitializeDefaults(FormInitSection, true);
 		}
 
-		public CommonComplexFilter(System.ComponentModel.IComponent root, bool FormInitSection, bool __unnamed002)
+		public CommonComplexFilter(System.ComponentModel.IComponent root, bool FormInitSection, bool Opened)
 			: base(root, FormInitSection, false)
 		{
 			bool constructed = false;
@@ -813,7 +813,7 @@ namespace Ixvotix.SignalLab
 			base._VCL_InitializeDefaults(FormInitSection, true);
 		}
 
-		public CommonIntegerFilter(System.ComponentModel.IComponent root, bool FormInitSection, bool __unnamed002)
+		public CommonIntegerFilter(System.ComponentModel.IComponent root, bool FormInitSection, bool Opened)
 			: base(root, FormInitSection, false)
 		{
 			bool constructed = false;
