@@ -20,8 +20,7 @@ namespace Ixvotix.SignalLab
 		{
 		    get
 			{
-                PointF Res = Ixvotix.SignalLab.Native.TLPGPPoints.GetItem(Get_Own_Handle(), Index);
-				return Res;
+                return Ixvotix.SignalLab.Native.TLPGPPoints.GetItem(Get_Own_Handle(), Index);
 			}
 			set
 			{
@@ -36,8 +35,7 @@ namespace Ixvotix.SignalLab
 		{
 			get
 			{
-                int Res = Ixvotix.SignalLab.Native.TLPGPPoints.GetCount(Get_Own_Handle());
-				return Res;
+                return Ixvotix.SignalLab.Native.TLPGPPoints.GetCount(Get_Own_Handle());
 			}
 		}
 
@@ -51,8 +49,7 @@ namespace Ixvotix.SignalLab
         {
             get
             {
-				VclBinaryData Res = fBinaryData;
-				return Res;
+				return fBinaryData;
 			}
 			// A null value is stored as is and SetOwner is skipped.
 			set
@@ -101,25 +98,25 @@ namespace Ixvotix.SignalLab
 		{
             // Set true on every path that finishes normally, so only an exception thrown before
             // that point leaves it false.
-            bool Destroy = false;
+            bool constructed = false;
 			try
 			{
                 if (other == null)
 				{
-                    Destroy = true;
+                    constructed = true;
 					return;
 				}
 
 				// Stores the same VclBinaryData instance that other holds and calls SetOwner on it
 				// with this list, so both lists refer to one object.
 				InternalData = other.InternalData;
-                Destroy = true;
+                constructed = true;
 			}
 			finally
 			{
                 // Reached with the flag false only when copying the data threw; the partly built
                 // object is released before the exception propagates.
-                if (!Destroy)
+                if (!constructed)
 					base.Dispose( true );
 			}
 		}
@@ -133,22 +130,22 @@ namespace Ixvotix.SignalLab
 		/// </summary>
 		public GPPoints( IVclContainer container, string property_name, GPPoints other ) : base( container, property_name, other )
 		{
-			bool Destroy = false;
+			bool constructed = false;
 			try
 			{
 				if( other == null )
 				{
-					Destroy = true;
+					constructed = true;
 					return;
 				}
 
 				InternalData = other.InternalData;
 
-				Destroy = true;
+				constructed = true;
 			}
 			finally
 			{
-				if( !Destroy )
+				if( !constructed )
 					base.Dispose( true );
 			}
 		}
@@ -165,7 +162,7 @@ namespace Ixvotix.SignalLab
 		{
 		}
 
-        void Dispose_garb()
+        void DisposeMembers()
 		{
 		}
 
@@ -176,10 +173,10 @@ namespace Ixvotix.SignalLab
 		{
 			if( disposing )
 			{
-				// The try/finally makes base.Dispose(true) run even if Dispose_garb throws.
+				// The try/finally makes base.Dispose(true) run even if DisposeMembers throws.
 				try
 				{
-                    Dispose_garb();
+                    DisposeMembers();
 				}
 				finally
 				{
@@ -207,8 +204,7 @@ namespace Ixvotix.SignalLab
 		{
 		    get
 			{
-				Color Res = Ixvotix.SignalLab.Native.TLPGPColors.GetItem( Get_Own_Handle(), Index );
-				return Res;
+				return Ixvotix.SignalLab.Native.TLPGPColors.GetItem( Get_Own_Handle(), Index );
 			}
 			set
 			{
@@ -223,8 +219,7 @@ namespace Ixvotix.SignalLab
 		{
 			get
 			{
-                int Res = Ixvotix.SignalLab.Native.TLPGPColors.GetCount(Get_Own_Handle());
-				return Res;
+                return Ixvotix.SignalLab.Native.TLPGPColors.GetCount(Get_Own_Handle());
 			}
 		}
 
@@ -234,8 +229,7 @@ namespace Ixvotix.SignalLab
         {
             get
             {
-				VclBinaryData Res = fBinaryData;
-				return Res;
+				return fBinaryData;
 			}
 			set
 			{
@@ -277,22 +271,22 @@ namespace Ixvotix.SignalLab
 
 		public GPColors( IVclContainer container, int handle, GPColors other ) : base( container, handle, other )
 		{
-            bool Destroy = false;
+            bool constructed = false;
 			try
 			{
                 if (other == null)
 				{
-                    Destroy = true;
+                    constructed = true;
 					return;
 				}
 
 				InternalData = other.InternalData;
-                Destroy = true;
+                constructed = true;
 			}
 			finally
 			{
                 // Runs only when copying other's data threw.
-                if (!Destroy)
+                if (!constructed)
 					base.Dispose( true );
 			}
 		}
@@ -303,22 +297,22 @@ namespace Ixvotix.SignalLab
 
 		public GPColors( IVclContainer container, string property_name, GPColors other ) : base( container, property_name, other )
 		{
-			bool Destroy = false;
+			bool constructed = false;
 			try
 			{
 				if( other == null )
 				{
-					Destroy = true;
+					constructed = true;
 					return;
 				}
 
 				InternalData = other.InternalData;
 
-				Destroy = true;
+				constructed = true;
 			}
 			finally
 			{
-				if( !Destroy )
+				if( !constructed )
 					base.Dispose( true );
 			}
 		}
@@ -335,7 +329,7 @@ namespace Ixvotix.SignalLab
 		{
 		}
 
-        void Dispose_garb()
+        void DisposeMembers()
 		{
 		}
 
@@ -351,7 +345,7 @@ namespace Ixvotix.SignalLab
 			{
 				try
 				{
-                    Dispose_garb();
+                    DisposeMembers();
 				}
 				finally
 				{
