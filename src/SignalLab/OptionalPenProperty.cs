@@ -22,8 +22,7 @@ namespace Ixvotix.SignalLab
     {
       get
       {
-        Vcl.VclPen pen = __m_VCL_Pen;
-        return pen;
+        return __m_VCL_Pen;
       }
       // The old pen is removed from the child list first. A new VclPen is then built from value
       // under the same name, so Pen never returns the object that was assigned.
@@ -185,7 +184,7 @@ namespace Ixvotix.SignalLab
     /// Disposes the pen unless this object is already disposed; base disposal follows in Dispose's
     /// finally.
     /// </summary>
-    private void _Internal_Construct()
+    private void DisposeChildren()
     {
       if (this.m_IsDisposed)
       {
@@ -209,7 +208,7 @@ namespace Ixvotix.SignalLab
       {
         try
         {
-          _Internal_Construct();
+          DisposeChildren();
         }
         finally
         {

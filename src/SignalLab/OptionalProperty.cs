@@ -30,17 +30,7 @@ namespace Ixvotix.SignalLab
     [return: MarshalAs(UnmanagedType.U1)]
     public override bool Get_Has_Storage()
     {
-      int flag;
-      if (__VCL_TMP_Storage__ != null)
-      {
-        flag = 1;
-      }
-      else
-      {
-        flag = 0;
-      }
-      bool result = flag != 0;
-      return result;
+      return __VCL_TMP_Storage__ != null;
     }
 
     /// <summary>
@@ -98,17 +88,7 @@ namespace Ixvotix.SignalLab
         }
         else if (Get_Own_Handle() != 0)
         {
-          int nativeValue = Vcl.Native.Access.VCL_GetIntegerProperty(Get_VCL_Handle(), "Visible");
-          int flag;
-          if (nativeValue != 0)
-          {
-            flag = 1;
-          }
-          else
-          {
-            flag = 0;
-          }
-          result = flag != 0;
+          result = Vcl.Native.Access.VCL_GetIntegerProperty(Get_VCL_Handle(), "Visible") != 0;
         }
         else
         {
@@ -322,7 +302,7 @@ namespace Ixvotix.SignalLab
       }
     }
 
-    private void _Internal_Construct()
+    private void DisposeStorage()
     {
       if (this.m_IsDisposed)
       {
@@ -338,7 +318,7 @@ namespace Ixvotix.SignalLab
       {
         try
         {
-          _Internal_Construct();
+          DisposeStorage();
         }
         finally
         {
