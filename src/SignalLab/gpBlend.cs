@@ -18,17 +18,7 @@ namespace Ixvotix.SignalLab
 
         public override bool Get_Has_Storage()
         {
-            int num;
-            if (__VCL_TMP_Storage__ != null)
-            {
-                num = 1;
-            }
-            else
-            {
-                num = 0;
-            }
-            bool result = num != 0;
-            return result;
+            return __VCL_TMP_Storage__ != null;
         }
 
         /// <summary>
@@ -69,8 +59,7 @@ namespace Ixvotix.SignalLab
         {
             get
             {
-                GPBlends blends = this.__m_VCL_Blends;
-                return blends;
+                return this.__m_VCL_Blends;
             }
             set
             {
@@ -87,8 +76,7 @@ namespace Ixvotix.SignalLab
         {
             get
             {
-                GPBlendShape shape = this.__m_VCL_Shape;
-                return shape;
+                return this.__m_VCL_Shape;
             }
             set
             {
@@ -110,17 +98,7 @@ namespace Ixvotix.SignalLab
                 else if (Get_Own_Handle() != 0)
                 {
                     // Any non-zero native value reads as true.
-                    int num = Access.VCL_GetIntegerProperty(Get_VCL_Handle(), "Enabled");
-                    int num2;
-                    if (num != 0)
-                    {
-                        num2 = 1;
-                    }
-                    else
-                    {
-                        num2 = 0;
-                    }
-                    flag = num2 != 0;
+                    flag = Access.VCL_GetIntegerProperty(Get_VCL_Handle(), "Enabled") != 0;
                 }
                 else
                 {

@@ -22,17 +22,7 @@ namespace Ixvotix.SignalLab
 
         public override bool Get_Has_Storage()
         {
-            int num;
-            if (__VCL_TMP_Storage__ != null)
-            {
-                num = 1;
-            }
-            else
-            {
-                num = 0;
-            }
-            bool result = num != 0;
-            return result;
+            return __VCL_TMP_Storage__ != null;
         }
 
         /// <summary>
@@ -140,8 +130,7 @@ namespace Ixvotix.SignalLab
                 }
                 else if (Get_Own_Handle() != 0)
                 {
-                    float num = Access.VCL_GetFloatProperty(Get_VCL_Handle(), "Focus");
-                    valor = num;
+                    valor = Access.VCL_GetFloatProperty(Get_VCL_Handle(), "Focus");
                 }
                 else
                 {
@@ -180,8 +169,7 @@ namespace Ixvotix.SignalLab
                 }
                 else if (Get_Own_Handle() != 0)
                 {
-                    float num = Access.VCL_GetFloatProperty(Get_VCL_Handle(), "Scale");
-                    valor = num;
+                    valor = Access.VCL_GetFloatProperty(Get_VCL_Handle(), "Scale");
                 }
                 else
                 {
