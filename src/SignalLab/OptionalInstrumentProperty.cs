@@ -25,12 +25,10 @@ namespace Ixvotix.SignalLab
 		[return: MarshalAs(UnmanagedType.U1)]
 		public override bool Get_Has_Storage()
 		{
-			bool	hasStorage;
 			// Storage exists either before the native object is created or after
 			// VCL_PopulateStorage snapshots it; the property accessors read it ahead of the
 			// handle.
-			hasStorage = __VCL_TMP_Storage__ != null ? true : false;
-			return hasStorage;
+			return __VCL_TMP_Storage__ != null;
 		}
 
 		[ System.ComponentModel.Browsable( true ), System.ComponentModel.DesignerSerializationVisibility( System.ComponentModel.DesignerSerializationVisibility.Visible ), System.ComponentModel.Editor( typeof(Ixvotix.Design.SignalLabBasic.LocalPropertyEditor), typeof(System.Drawing.Design.UITypeEditor) ), System.ComponentModel.Description( "Specifies if the component object will be visible." ) ]
@@ -49,7 +47,7 @@ namespace Ixvotix.SignalLab
 				else
 				if( Get_Own_Handle() != 0 )
 				{
-					visible = Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "Visible" ) != 0 ? true : false;
+					visible = Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "Visible" ) != 0;
 				}
 				else
 				{
@@ -95,12 +93,12 @@ namespace Ixvotix.SignalLab
 			{
 				// The snapshot is filled before it is assigned to the field; assigning first would
 				// make the Visible getter read the empty slot instead of the native value.
-				var __T_VCL_TMP_STORAGE___VCL_Temp = new __T_VCL_TMP_STORAGE__();
+				var storage = new __T_VCL_TMP_STORAGE__();
 				if( Get_Own_Handle() != 0 )
 				{
-					__T_VCL_TMP_STORAGE___VCL_Temp.Visible.Set( Visible );
+					storage.Visible.Set( Visible );
 				}
-				__VCL_TMP_Storage__ = __T_VCL_TMP_STORAGE___VCL_Temp;
+				__VCL_TMP_Storage__ = storage;
 			}
 			base.VCL_PopulateStorage( InvalidateHandle );
 		}
@@ -111,14 +109,14 @@ namespace Ixvotix.SignalLab
 			// later call.
 			if( this.Get_Own_Handle() != 0 && __VCL_TMP_Storage__ != null )
 			{
-				var __VCL_Temp_TMP_Storage = __VCL_TMP_Storage__;
+				var storage = __VCL_TMP_Storage__;
 				// The field is cleared before replaying, so the Visible setter writes to the
 				// native object instead of back into storage.
 				__VCL_TMP_Storage__ = null;
 				// Unassigned slots are skipped, so native defaults survive for values never set.
-				if( __VCL_Temp_TMP_Storage.Visible.IsAssigned() )
+				if( storage.Visible.IsAssigned() )
 				{
-					Visible = __VCL_Temp_TMP_Storage.Visible.Get();
+					Visible = storage.Visible.Get();
 				}
 			}
 			base.VCL_PopulateFromStorage();
