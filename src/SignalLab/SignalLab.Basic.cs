@@ -85,21 +85,21 @@ namespace Ixvotix.SignalLab
             public	Vcl.VclTmpStorage<bool>	Proportional;
         }
 
-        private	__T_VCL_TMP_STORAGE__	__VCL_TMP_Storage__ = null as __T_VCL_TMP_STORAGE__;
-        public override Boolean Get_Has_Storage() { Boolean Result = __VCL_TMP_Storage__ != null; return Result; }
+        private	__T_VCL_TMP_STORAGE__	__VCL_TMP_Storage__ = null;
+        public override Boolean Get_Has_Storage() { return __VCL_TMP_Storage__ != null; }
 
         /// <summary>
         /// Storage is created only once; when a handle exists the current native values are
         /// captured first so they survive the handle being invalidated.
         /// </summary>
-        public override void VCL_PopulateStorage(Boolean InvalidateHandle) { unchecked { if(__VCL_TMP_Storage__ == null) { __T_VCL_TMP_STORAGE__	VAR_1 = new __T_VCL_TMP_STORAGE__(); if(Get_Own_Handle() != 0) { VAR_1.Value.Set(Value); VAR_1.Proportional.Set(Proportional); }; __VCL_TMP_Storage__ = VAR_1; }; base.VCL_PopulateStorage(InvalidateHandle); }; }
+        public override void VCL_PopulateStorage(Boolean InvalidateHandle) { unchecked { if(__VCL_TMP_Storage__ == null) { __T_VCL_TMP_STORAGE__	storage = new __T_VCL_TMP_STORAGE__(); if(Get_Own_Handle() != 0) { storage.Value.Set(Value); storage.Proportional.Set(Proportional); }; __VCL_TMP_Storage__ = storage; }; base.VCL_PopulateStorage(InvalidateHandle); }; }
 
         /// <summary>
         /// Storage is detached before the properties are assigned, so the setters see null storage
         /// and write through to the native object instead of back into the storage being drained;
         /// only fields marked assigned are copied.
         /// </summary>
-        public override void VCL_PopulateFromStorage() { unchecked { if(Get_Own_Handle() != 0 && __VCL_TMP_Storage__ != null) { __T_VCL_TMP_STORAGE__	VAR_1 = __VCL_TMP_Storage__; __VCL_TMP_Storage__ = null; if(VAR_1.Value.IsAssigned()) Value = VAR_1.Value.Get(); if(VAR_1.Proportional.IsAssigned()) Proportional = VAR_1.Proportional.Get(); }; base.VCL_PopulateFromStorage(); }; }
+        public override void VCL_PopulateFromStorage() { unchecked { if(Get_Own_Handle() != 0 && __VCL_TMP_Storage__ != null) { __T_VCL_TMP_STORAGE__	storage = __VCL_TMP_Storage__; __VCL_TMP_Storage__ = null; if(storage.Value.IsAssigned()) Value = storage.Value.Get(); if(storage.Proportional.IsAssigned()) Proportional = storage.Proportional.Get(); }; base.VCL_PopulateFromStorage(); }; }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         [Description("Specifies the value to be used to calculate the size.")]
@@ -108,11 +108,11 @@ namespace Ixvotix.SignalLab
         public float Value {
             // Storage is read before the handle, so values parked in storage shadow the native
             // property until VCL_PopulateFromStorage runs; with neither, 0 is returned.
-            get { if(__VCL_TMP_Storage__ != null) return __VCL_TMP_Storage__.Value.Get(); else if(Get_Own_Handle() != 0) unchecked { float _temp_Result = Vcl.Native.Access.VCL_GetFloatProperty(Get_VCL_Handle(), "Value"); return (float)_temp_Result; }; return default(float); }
+            get { if(__VCL_TMP_Storage__ != null) return __VCL_TMP_Storage__.Value.Get(); else if(Get_Own_Handle() != 0) unchecked { return Vcl.Native.Access.VCL_GetFloatProperty(Get_VCL_Handle(), "Value"); }; return default(float); }
             // With no native handle and no storage yet, the setter creates storage so a value set
             // before the engine object exists is kept and handed over later; once storage exists
             // it always wins over the handle, even if a handle is present.
-            set { if(Get_Own_Handle() == 0 && __VCL_TMP_Storage__ == null) __VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__(); if(__VCL_TMP_Storage__ != null) { __VCL_TMP_Storage__.Value.Set(value); return; }; Vcl.Native.Access.VCL_SetFloatProperty(Get_VCL_Handle(), "Value", (float)value); }
+            set { if(Get_Own_Handle() == 0 && __VCL_TMP_Storage__ == null) __VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__(); if(__VCL_TMP_Storage__ != null) { __VCL_TMP_Storage__.Value.Set(value); return; }; Vcl.Native.Access.VCL_SetFloatProperty(Get_VCL_Handle(), "Value", value); }
         }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
@@ -123,17 +123,17 @@ namespace Ixvotix.SignalLab
         public bool Proportional {
             // Falls back to true with neither storage nor handle, matching the DefaultValue
             // attribute so the designer does not serialize an untouched flag.
-            get { if(__VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.Proportional.IsAssigned()) return __VCL_TMP_Storage__.Proportional.Get(); else if(Get_Own_Handle() != 0) unchecked { int	_temp_Result = Vcl.Native.Access.VCL_GetIntegerProperty(Get_VCL_Handle(), "Proportional"); return (bool)(_temp_Result != 0); }; return true; }
+            get { if(__VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.Proportional.IsAssigned()) return __VCL_TMP_Storage__.Proportional.Get(); else if(Get_Own_Handle() != 0) unchecked { return Vcl.Native.Access.VCL_GetIntegerProperty(Get_VCL_Handle(), "Proportional") != 0; }; return true; }
             // Same ordering as Value: storage first, native call only when a handle exists and
             // storage is null; the flag crosses as 1 or 0.
-            set { if(Get_Own_Handle() == 0 && __VCL_TMP_Storage__ == null) __VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__(); if(__VCL_TMP_Storage__ != null) { __VCL_TMP_Storage__.Proportional.Set(value); return; }; Vcl.Native.Access.VCL_SetIntegerProperty(Get_VCL_Handle(), "Proportional", (int)(value ? 1 : 0)); }
+            set { if(Get_Own_Handle() == 0 && __VCL_TMP_Storage__ == null) __VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__(); if(__VCL_TMP_Storage__ != null) { __VCL_TMP_Storage__.Proportional.Set(value); return; }; Vcl.Native.Access.VCL_SetIntegerProperty(Get_VCL_Handle(), "Proportional", value ? 1 : 0); }
         }
 
         /// <summary>
         /// Evaluates the size for AValue through the native object using the own handle, not
         /// storage, so values still parked in storage are not used.
         /// </summary>
-        public float Get(float AValue) { return unchecked((float)Ixvotix.SignalLab.Native.TULElementSize.Get(Get_Own_Handle(), (float)AValue)); }
+        public float Get(float AValue) { return unchecked(Ixvotix.SignalLab.Native.TULElementSize.Get(Get_Own_Handle(), AValue)); }
 
         /// <summary>
         /// Drops storage before the base does its own cleanup.
