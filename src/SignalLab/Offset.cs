@@ -68,7 +68,7 @@ namespace Ixvotix.SignalLab
 				if( __VCL_TMP_Storage__ != null )
 					__VCL_TMP_Storage__.CX.Set( value );
 				else
-					Access.VCL_SetIntegerProperty( Get_VCL_Handle(), "CX", (int)value );
+					Access.VCL_SetIntegerProperty( Get_VCL_Handle(), "CX", value );
 			}
 		}
 		#endregion CX
@@ -100,7 +100,7 @@ namespace Ixvotix.SignalLab
 				if( __VCL_TMP_Storage__ != null )
 					__VCL_TMP_Storage__.CY.Set( value );
 				else
-					Access.VCL_SetIntegerProperty( Get_VCL_Handle(), "CY", (int)value );
+					Access.VCL_SetIntegerProperty( Get_VCL_Handle(), "CY", value );
 			}
 		}
 		#endregion CY
