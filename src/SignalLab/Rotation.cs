@@ -302,9 +302,9 @@ namespace Ixvotix.SignalLab
 		 /// Members are released only on explicit disposal; finally makes sure the base is still
 		 /// disposed.
 		 /// </summary>
-		 protected override void Dispose( bool __VCL_fromDispose )
+		 protected override void Dispose( bool disposing )
 		{
-			if( __VCL_fromDispose )
+			if( disposing )
 			{
 				try
 				{
