@@ -90,23 +90,23 @@ namespace Ixvotix.SignalLab
         {
             get
             {
-                bool flag;
+                bool result;
                 if (__VCL_TMP_Storage__ != null)
                 {
-                    flag = __VCL_TMP_Storage__.Enabled.Get();
+                    result = __VCL_TMP_Storage__.Enabled.Get();
                 }
                 else if (Get_Own_Handle() != 0)
                 {
                     // Any non-zero native value reads as true.
-                    flag = Access.VCL_GetIntegerProperty(Get_VCL_Handle(), "Enabled") != 0;
+                    result = Access.VCL_GetIntegerProperty(Get_VCL_Handle(), "Enabled") != 0;
                 }
                 else
                 {
                     // With neither a cache nor a handle, false is returned, matching the
                     // DefaultValue.
-                    flag = false;
+                    result = false;
                 }
-                return flag;
+                return result;
             }
             set
             {
@@ -144,16 +144,16 @@ namespace Ixvotix.SignalLab
         {
             // No cache is created here, but both children still are. The Shape child checks
             // whether this container caches, which is false on this path.
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 this.__m_VCL_Blends = new GPBlends(this, "Blends");
                 this.__m_VCL_Shape = new GPBlendShape(this, "Shape");
-                flag = true;
+                constructed = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }
@@ -162,7 +162,7 @@ namespace Ixvotix.SignalLab
 
         public GPBlend(IVclContainer container, int handle) : base(container, handle)
         {
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 if (container.Get_Has_Storage())
@@ -174,11 +174,11 @@ namespace Ixvotix.SignalLab
                 // child skip caching.
                 this.__m_VCL_Blends = new GPBlends(this, "Blends");
                 this.__m_VCL_Shape = new GPBlendShape(this, "Shape");
-                flag = true;
+                constructed = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }
@@ -187,7 +187,7 @@ namespace Ixvotix.SignalLab
 
         public GPBlend(IVclContainer container, string property_name) : base(container, property_name)
         {
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 if (container.Get_Has_Storage())
@@ -196,11 +196,11 @@ namespace Ixvotix.SignalLab
                 }
                 this.__m_VCL_Blends = new GPBlends(this, "Blends");
                 this.__m_VCL_Shape = new GPBlendShape(this, "Shape");
-                flag = true;
+                constructed = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }
@@ -209,7 +209,7 @@ namespace Ixvotix.SignalLab
 
         public GPBlend(IVclContainer container, int handle, GPBlend other) : base(container, handle, other)
         {
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 if (container.Get_Has_Storage())
@@ -220,7 +220,7 @@ namespace Ixvotix.SignalLab
                 {
                     this.__m_VCL_Blends = new GPBlends(this, "Blends");
                     this.__m_VCL_Shape = new GPBlendShape(this, "Shape");
-                    flag = true;
+                    constructed = true;
                 }
                 else
                 {
@@ -236,22 +236,22 @@ namespace Ixvotix.SignalLab
                         {
                             this.Enabled = other.__VCL_TMP_Storage__.Enabled.Get();
                         }
-                        flag = true;
+                        constructed = true;
                     }
                     else if (!other.Get_Has_Storage() && (other.Get_Own_Handle() == 0))
                     {
-                        flag = true;
+                        constructed = true;
                     }
                     else
                     {
                         this.Enabled = other.Enabled;
-                        flag = true;
+                        constructed = true;
                     }
                 }
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }
@@ -260,7 +260,7 @@ namespace Ixvotix.SignalLab
 
         public GPBlend(IVclContainer container, string property_name, GPBlend other) : base(container, property_name, other)
         {
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 if (container.Get_Has_Storage())
@@ -271,7 +271,7 @@ namespace Ixvotix.SignalLab
                 {
                     this.__m_VCL_Blends = new GPBlends(this, "Blends");
                     this.__m_VCL_Shape = new GPBlendShape(this, "Shape");
-                    flag = true;
+                    constructed = true;
                 }
                 else
                 {
@@ -283,22 +283,22 @@ namespace Ixvotix.SignalLab
                         {
                             this.Enabled = other.__VCL_TMP_Storage__.Enabled.Get();
                         }
-                        flag = true;
+                        constructed = true;
                     }
                     else if (!other.Get_Has_Storage() && (other.Get_Own_Handle() == 0))
                     {
-                        flag = true;
+                        constructed = true;
                     }
                     else
                     {
                         this.Enabled = other.Enabled;
-                        flag = true;
+                        constructed = true;
                     }
                 }
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }
@@ -307,7 +307,7 @@ namespace Ixvotix.SignalLab
 
         public GPBlend(IVclContainer container) : base(container)
         {
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 if (container.Get_Has_Storage())
@@ -316,11 +316,11 @@ namespace Ixvotix.SignalLab
                 }
                 this.__m_VCL_Blends = new GPBlends(this, "Blends");
                 this.__m_VCL_Shape = new GPBlendShape(this, "Shape");
-                flag = true;
+                constructed = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }
@@ -333,17 +333,17 @@ namespace Ixvotix.SignalLab
         /// </summary>
         public GPBlend()
         {
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 __VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
                 this.__m_VCL_Blends = new GPBlends(this, "Blends");
                 this.__m_VCL_Shape = new GPBlendShape(this, "Shape");
-                flag = true;
+                constructed = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }

@@ -82,20 +82,20 @@ namespace Ixvotix.SignalLab
         {
             get
             {
-                GPBlendShapeType valor;
+                GPBlendShapeType result;
                 if (__VCL_TMP_Storage__ != null)
                 {
-                    valor = __VCL_TMP_Storage__.ShapeType.Get();
+                    result = __VCL_TMP_Storage__.ShapeType.Get();
                 }
                 else if (Get_Own_Handle() != 0)
                 {
-                    valor = (GPBlendShapeType) Access.VCL_GetIntegerProperty(Get_VCL_Handle(), "ShapeType");
+                    result = (GPBlendShapeType) Access.VCL_GetIntegerProperty(Get_VCL_Handle(), "ShapeType");
                 }
                 else
                 {
-                    valor = GPBlendShapeType.btLinear;
+                    result = GPBlendShapeType.btLinear;
                 }
-                return valor;
+                return result;
             }
             set
             {
@@ -122,23 +122,23 @@ namespace Ixvotix.SignalLab
         {
             get
             {
-                float valor;
+                float result;
                 // The cache takes priority over the handle, matching the setter's order.
                 if (__VCL_TMP_Storage__ != null)
                 {
-                    valor = __VCL_TMP_Storage__.Focus.Get();
+                    result = __VCL_TMP_Storage__.Focus.Get();
                 }
                 else if (Get_Own_Handle() != 0)
                 {
-                    valor = Access.VCL_GetFloatProperty(Get_VCL_Handle(), "Focus");
+                    result = Access.VCL_GetFloatProperty(Get_VCL_Handle(), "Focus");
                 }
                 else
                 {
                     // With neither a cache nor a handle there is nothing to read, so 0 is
                     // returned.
-                    valor = 0f;
+                    result = 0f;
                 }
-                return valor;
+                return result;
             }
             set
             {
@@ -162,20 +162,20 @@ namespace Ixvotix.SignalLab
         {
             get
             {
-                float valor;
+                float result;
                 if (__VCL_TMP_Storage__ != null)
                 {
-                    valor = __VCL_TMP_Storage__.Scale.Get();
+                    result = __VCL_TMP_Storage__.Scale.Get();
                 }
                 else if (Get_Own_Handle() != 0)
                 {
-                    valor = Access.VCL_GetFloatProperty(Get_VCL_Handle(), "Scale");
+                    result = Access.VCL_GetFloatProperty(Get_VCL_Handle(), "Scale");
                 }
                 else
                 {
-                    valor = 0f;
+                    result = 0f;
                 }
-                return valor;
+                return result;
             }
             set
             {
@@ -216,7 +216,7 @@ namespace Ixvotix.SignalLab
 
         public GPBlendShape(IVclContainer container, int handle) : base(container, handle)
         {
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 // A child caches whenever its container does, so both switch to native values
@@ -225,13 +225,13 @@ namespace Ixvotix.SignalLab
                 {
                     __VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
                 }
-                flag = true;
+                constructed = true;
             }
             finally
             {
                 // If anything above throws, the base is disposed before the exception leaves the
                 // constructor.
-                if (!flag)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }
@@ -240,18 +240,18 @@ namespace Ixvotix.SignalLab
 
         public GPBlendShape(IVclContainer container, string property_name) : base(container, property_name)
         {
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 if (container.Get_Has_Storage())
                 {
                     __VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
                 }
-                flag = true;
+                constructed = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }
@@ -263,7 +263,7 @@ namespace Ixvotix.SignalLab
         /// </summary>
         public GPBlendShape(IVclContainer container, int handle, GPBlendShape other) : base(container, handle, other)
         {
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 if (container.Get_Has_Storage())
@@ -272,7 +272,7 @@ namespace Ixvotix.SignalLab
                 }
                 if (other == null)
                 {
-                    flag = true;
+                    constructed = true;
                 }
                 else if (other.__VCL_TMP_Storage__ != null)
                 {
@@ -290,13 +290,13 @@ namespace Ixvotix.SignalLab
                     {
                         this.Scale = other.__VCL_TMP_Storage__.Scale.Get();
                     }
-                    flag = true;
+                    constructed = true;
                 }
                 else if (!other.Get_Has_Storage() && (other.Get_Own_Handle() == 0))
                 {
                     // The other has neither a cache nor a handle, so there is nothing to read and
                     // the defaults stay.
-                    flag = true;
+                    constructed = true;
                 }
                 else
                 {
@@ -304,12 +304,12 @@ namespace Ixvotix.SignalLab
                     this.ShapeType = other.ShapeType;
                     this.Focus = other.Focus;
                     this.Scale = other.Scale;
-                    flag = true;
+                    constructed = true;
                 }
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }
@@ -318,7 +318,7 @@ namespace Ixvotix.SignalLab
 
         public GPBlendShape(IVclContainer container, string property_name, GPBlendShape other) : base(container, property_name, other)
         {
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 if (container.Get_Has_Storage())
@@ -327,7 +327,7 @@ namespace Ixvotix.SignalLab
                 }
                 if (other == null)
                 {
-                    flag = true;
+                    constructed = true;
                 }
                 else if (other.__VCL_TMP_Storage__ != null)
                 {
@@ -343,23 +343,23 @@ namespace Ixvotix.SignalLab
                     {
                         this.Scale = other.__VCL_TMP_Storage__.Scale.Get();
                     }
-                    flag = true;
+                    constructed = true;
                 }
                 else if (!other.Get_Has_Storage() && (other.Get_Own_Handle() == 0))
                 {
-                    flag = true;
+                    constructed = true;
                 }
                 else
                 {
                     this.ShapeType = other.ShapeType;
                     this.Focus = other.Focus;
                     this.Scale = other.Scale;
-                    flag = true;
+                    constructed = true;
                 }
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }
@@ -368,18 +368,18 @@ namespace Ixvotix.SignalLab
 
         public GPBlendShape(IVclContainer container) : base(container)
         {
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 if (container.Get_Has_Storage())
                 {
                     __VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
                 }
-                flag = true;
+                constructed = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }
@@ -388,16 +388,16 @@ namespace Ixvotix.SignalLab
 
         public GPBlendShape()
         {
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 // There is never a handle on this path, so values are always cached.
                 __VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
-                flag = true;
+                constructed = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }
