@@ -140,7 +140,7 @@ public class ProportionalControlBorder : ControlBorder
 	{
 	}
 	// -------------------------------------------------------------------
-	public ProportionalControlBorder( IVclContainer container, Int32 handle, ProportionalControlBorder other ) : base( container, handle, (ControlBorder)other )
+	public ProportionalControlBorder( IVclContainer container, Int32 handle, ProportionalControlBorder other ) : base( container, handle, other )
 	{
 		bool	exception		=	true;
 
@@ -216,7 +216,7 @@ public class ProportionalControlBorder : ControlBorder
 			}
 	}
 	// -------------------------------------------------------------------
-	public ProportionalControlBorder( IVclContainer container, string property_name, ProportionalControlBorder other ) : base( container, property_name, (ControlBorder)other )
+	public ProportionalControlBorder( IVclContainer container, string property_name, ProportionalControlBorder other ) : base( container, property_name, other )
 	{
 		bool	exception		=	true;
 

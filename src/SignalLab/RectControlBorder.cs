@@ -133,7 +133,7 @@ public class RectControlBorder : ControlBorder
 	{
 	}
 	// -------------------------------------------------------------------
-	public RectControlBorder( IVclContainer container, Int32 handle, RectControlBorder other ) : base( container, handle, (ControlBorder)other )
+	public RectControlBorder( IVclContainer container, Int32 handle, RectControlBorder other ) : base( container, handle, other )
 	{
 		bool	exception		=	true;
 
@@ -207,7 +207,7 @@ public class RectControlBorder : ControlBorder
 			}
 	}
 	// -------------------------------------------------------------------
-	public RectControlBorder( IVclContainer container, string property_name, RectControlBorder other ) : base( container, property_name, (ControlBorder)other )
+	public RectControlBorder( IVclContainer container, string property_name, RectControlBorder other ) : base( container, property_name, other )
 	{
 		bool	exception		=	true;
 

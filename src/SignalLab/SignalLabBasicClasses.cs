@@ -31,13 +31,13 @@ public class BasicControlProperty : ControlProperty
     /// Passes other as its base type to the base copy constructor; a null other is passed on
     /// unchanged.
     /// </summary>
-    public BasicControlProperty( IVclContainer container, int handle, BasicControlProperty other ) : base( container, handle, (ControlProperty) other)
+    public BasicControlProperty( IVclContainer container, int handle, BasicControlProperty other ) : base( container, handle, other)
     {
     }
     public BasicControlProperty( IVclContainer container, int handle ) : base( container, handle)
     {
     }
-    public BasicControlProperty( IVclContainer container, String property_name, BasicControlProperty other ) : base( container, property_name, (ControlProperty) other)
+    public BasicControlProperty( IVclContainer container, String property_name, BasicControlProperty other ) : base( container, property_name, other)
     {
     }
     public BasicControlProperty( IVclContainer container, String property_name ) : base( container, property_name)
@@ -74,13 +74,13 @@ public class ElementOffsetSize : ElementSize
     /// <summary>
     /// Passes other as ElementSize to the base copy constructor; a null other stays null.
     /// </summary>
-    public ElementOffsetSize( IVclContainer container, int handle, ElementOffsetSize other ) : base( container, handle, (ElementSize) other)
+    public ElementOffsetSize( IVclContainer container, int handle, ElementOffsetSize other ) : base( container, handle, other)
     {
     }
     public ElementOffsetSize( IVclContainer container, int handle ) : base( container, handle)
     {
     }
-    public ElementOffsetSize( IVclContainer container, String property_name, ElementOffsetSize other ) : base( container, property_name, (ElementSize) other)
+    public ElementOffsetSize( IVclContainer container, String property_name, ElementOffsetSize other ) : base( container, property_name, other)
     {
     }
     public ElementOffsetSize( IVclContainer container, String property_name ) : base( container, property_name)
