@@ -87,20 +87,20 @@ public class ProportionalControlBorder : ControlBorder
 		[return: MarshalAs(UnmanagedType.U1)]
 		get
 		{
-		bool	return_value;
+		bool	result;
 
 			// While buffering, the stored value is returned once it is assigned.
 			if( __VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.Proportional.IsAssigned() )
-				return_value	=	__VCL_TMP_Storage__.Proportional.Get();
+				result	=	__VCL_TMP_Storage__.Proportional.Get();
 
 			else if( 0 != this.Get_Own_Handle() )
 				{
-				return_value = ( 0 != Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "Proportional" ) );
+				result = ( 0 != Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "Proportional" ) );
 				}
 			else
-				return_value	=	true;
+				result	=	true;
 
-		return return_value;
+		return result;
 		}
 		[param: MarshalAs(UnmanagedType.U1)]
 		set
