@@ -137,7 +137,7 @@ namespace Ixvotix.SignalLab
 	/// </summary>
 	public CoordinateOffset( IVclContainer container, int handle, CoordinateOffset other ) : base( container, handle, other )
 	{
-		bool IsHandled = false;
+		bool constructed = false;
 		
 		try
 		{
@@ -146,7 +146,7 @@ namespace Ixvotix.SignalLab
 
 			if( other == null )
 			{
-				IsHandled = true;
+				constructed = true;
 				return;
 			}
 			
@@ -155,54 +155,54 @@ namespace Ixvotix.SignalLab
 				if( other.__VCL_TMP_Storage__.CoordinateMode.IsAssigned() )
 					this.CoordinateMode = other.__VCL_TMP_Storage__.CoordinateMode.Get();
 
-				IsHandled = true;
+				constructed = true;
 				return;
 			}
 			
 			if( ( ! other.Get_Has_Storage() ) && ( other.Get_Own_Handle() == 0 ) )
 			{
-				IsHandled = true;
+				constructed = true;
 				return;
 			}
 			
 			this.CoordinateMode = other.CoordinateMode;
 			
-			IsHandled = true;
+			constructed = true;
 		}
 		finally
 		{
 			// Releases base resources when construction fails before completing.
-			if( ! IsHandled )
+			if( ! constructed )
 				base.Dispose( true );
 		}
 	}
 
 	public CoordinateOffset( IVclContainer container, int handle ) : base( container, handle )
 	{
-		bool IsHandled = false;
+		bool constructed = false;
 		
 		try
 		{
 			if( ! container.Get_Has_Storage() )
 			{
-				IsHandled = true;
+				constructed = true;
 				return;
 			}
 			
 			__VCL_TMP_Storage__ = new CoordinateOffset.__T_VCL_TMP_STORAGE__();
 			
-			IsHandled = true;
+			constructed = true;
 		}
 		finally
 		{
-			if( ! IsHandled )
+			if( ! constructed )
 				base.Dispose( true );
 		}
 	}
 
 	public CoordinateOffset( IVclContainer container, string property_name, CoordinateOffset other ) : base( container, property_name, other )
 	{
-		bool IsHandled = false;
+		bool constructed = false;
 		
 		try
 		{
@@ -211,7 +211,7 @@ namespace Ixvotix.SignalLab
 
 			if( other == null )
 			{
-				IsHandled = true;
+				constructed = true;
 				return;
 			}
 			
@@ -220,69 +220,69 @@ namespace Ixvotix.SignalLab
 				if( other.__VCL_TMP_Storage__.CoordinateMode.IsAssigned() )
 					this.CoordinateMode = other.__VCL_TMP_Storage__.CoordinateMode.Get();
 
-				IsHandled = true;
+				constructed = true;
 				return;
 			}
 			
 			if( ( ! other.Get_Has_Storage() ) && ( other.Get_Own_Handle() == 0 ) )
 			{
-				IsHandled = true;
+				constructed = true;
 				return;
 			}
 			
 			this.CoordinateMode = other.CoordinateMode;
 			
-			IsHandled = true;
+			constructed = true;
 		}
 		finally
 		{
-			if( ! IsHandled )
+			if( ! constructed )
 				base.Dispose( true );
 		}
 	}
 
 	public CoordinateOffset( IVclContainer container, string property_name ) : base( container, property_name )
 	{
-		bool IsHandled = false;
+		bool constructed = false;
 		
 		try
 		{
 			if( ! container.Get_Has_Storage() )
 			{
-				IsHandled = true;
+				constructed = true;
 				return;
 			}
 			
 			__VCL_TMP_Storage__ = new CoordinateOffset.__T_VCL_TMP_STORAGE__();
 			
-			IsHandled = true;
+			constructed = true;
 		}
 		finally
 		{
-			if( ! IsHandled )
+			if( ! constructed )
 				base.Dispose( true );
 		}
 	}
 
 	public CoordinateOffset( IVclContainer container ) : base( container )
 	{
-		bool IsHandled = false;
+		bool constructed = false;
 		
 		try
 		{
 			if( ! container.Get_Has_Storage() )
 			{
-				IsHandled = true;
+				constructed = true;
 				return;
 			}
 			
 			__VCL_TMP_Storage__ = new CoordinateOffset.__T_VCL_TMP_STORAGE__();
 			
-			IsHandled = true;
+			constructed = true;
 		}
 		finally
 		{
-			if( ! IsHandled )
+			if( ! constructed )
 				base.Dispose( true );
 		}
 	}
@@ -293,17 +293,17 @@ namespace Ixvotix.SignalLab
 	/// </summary>
 	public CoordinateOffset()
 	{
-		bool IsHandled = false;
+		bool constructed = false;
 		
 		try
 		{
 			__VCL_TMP_Storage__ = new CoordinateOffset.__T_VCL_TMP_STORAGE__();
 			
-			IsHandled = true;
+			constructed = true;
 		}
 		finally
 		{
-			if( ! IsHandled )
+			if( ! constructed )
 				base.Dispose( true );
 		}
 	}

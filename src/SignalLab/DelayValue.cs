@@ -185,7 +185,7 @@ namespace Ixvotix.SignalLab
 	/// </summary>
 	public DelayValue( IVclContainer container, int handle, DelayValue other ) : base( container, handle, other )
 	{
-		bool IsHandled = false;
+		bool constructed = false;
 		
 		try
 		{
@@ -194,7 +194,7 @@ namespace Ixvotix.SignalLab
 
 			if( other == null )
 			{
-				IsHandled = true;
+				constructed = true;
 				return;
 			}
 			
@@ -206,55 +206,55 @@ namespace Ixvotix.SignalLab
 				if( other.__VCL_TMP_Storage__.Mode.IsAssigned() )
 					Mode = other.__VCL_TMP_Storage__.Mode.Get();
 
-				IsHandled = true;
+				constructed = true;
 				return;
 			}
 			
 			if( ( ! other.Get_Has_Storage() ) && ( other.Get_Own_Handle() == 0 ) )
 			{
-				IsHandled = true;
+				constructed = true;
 				return;
 			}
 			
 			Value = other.Value;
 			Mode = other.Mode;
 			
-			IsHandled = true;
+			constructed = true;
 		}
 		finally
 		{
 			// Releases base resources when construction throws before completing.
-			if( ! IsHandled )
+			if( ! constructed )
 				base.Dispose( true );
 		}
 	}
 
 	public DelayValue( IVclContainer container, int handle ) : base( container, handle )
 	{
-		bool IsHandled = false;
+		bool constructed = false;
 		
 		try
 		{
 			if( ! container.Get_Has_Storage() )
 			{
-				IsHandled = true;
+				constructed = true;
 				return;
 			}
 			
 			__VCL_TMP_Storage__ = new DelayValue.__T_VCL_TMP_STORAGE__();
 			
-			IsHandled = true;
+			constructed = true;
 		}
 		finally
 		{
-			if( ! IsHandled )
+			if( ! constructed )
 				base.Dispose( true );
 		}
 	}
 
 	public DelayValue( IVclContainer container, string property_name, DelayValue other ) : base( container, property_name, other )
 	{
-		bool IsHandled = false;
+		bool constructed = false;
 		
 		try
 		{
@@ -263,7 +263,7 @@ namespace Ixvotix.SignalLab
 
 			if( other == null )
 			{
-				IsHandled = true;
+				constructed = true;
 				return;
 			}
 			
@@ -275,70 +275,70 @@ namespace Ixvotix.SignalLab
 				if( other.__VCL_TMP_Storage__.Mode.IsAssigned() )
 					Mode = other.__VCL_TMP_Storage__.Mode.Get();
 
-				IsHandled = true;
+				constructed = true;
 				return;
 			}
 			
 			if( ( ! other.Get_Has_Storage() ) && ( other.Get_Own_Handle() == 0 ) )
 			{
-				IsHandled = true;
+				constructed = true;
 				return;
 			}
 			
 			Value = other.Value;
 			Mode = other.Mode;
 			
-			IsHandled = true;
+			constructed = true;
 		}
 		finally
 		{
-			if( ! IsHandled )
+			if( ! constructed )
 				base.Dispose( true );
 		}
 	}
 
 	public DelayValue( IVclContainer container, string property_name ) : base( container, property_name )
 	{
-		bool IsHandled = false;
+		bool constructed = false;
 		
 		try
 		{
 			if( ! container.Get_Has_Storage() )
 			{
-				IsHandled = true;
+				constructed = true;
 				return;
 			}
 			
 			__VCL_TMP_Storage__ = new DelayValue.__T_VCL_TMP_STORAGE__();
 			
-			IsHandled = true;
+			constructed = true;
 		}
 		finally
 		{
-			if( ! IsHandled )
+			if( ! constructed )
 				base.Dispose( true );
 		}
 	}
 
 	public DelayValue( IVclContainer container ) : base( container )
 	{
-		bool IsHandled = false;
+		bool constructed = false;
 		
 		try
 		{
 			if( ! container.Get_Has_Storage() )
 			{
-				IsHandled = true;
+				constructed = true;
 				return;
 			}
 			
 			__VCL_TMP_Storage__ = new DelayValue.__T_VCL_TMP_STORAGE__();
 			
-			IsHandled = true;
+			constructed = true;
 		}
 		finally
 		{
-			if( ! IsHandled )
+			if( ! constructed )
 				base.Dispose( true );
 		}
 	}
@@ -348,17 +348,17 @@ namespace Ixvotix.SignalLab
 	/// </summary>
 	public DelayValue()
 	{
-		bool IsHandled = false;
+		bool constructed = false;
 		
 		try
 		{
 			__VCL_TMP_Storage__ = new DelayValue.__T_VCL_TMP_STORAGE__();
 			
-			IsHandled = true;
+			constructed = true;
 		}
 		finally
 		{
-			if( ! IsHandled )
+			if( ! constructed )
 				base.Dispose( true );
 		}
 	}

@@ -182,7 +182,7 @@ namespace Ixvotix.SignalLab
 	/// </summary>
 	public Offset( IVclContainer container, int handle, Offset other ) : base( container, handle, other )
 	{
-		bool IsHandled = false;
+		bool constructed = false;
 		
 		try
 		{
@@ -192,7 +192,7 @@ namespace Ixvotix.SignalLab
 
 			if( other == null )
 			{
-				IsHandled = true;
+				constructed = true;
 				return;
 			}
 			
@@ -204,56 +204,56 @@ namespace Ixvotix.SignalLab
 				if( other.__VCL_TMP_Storage__.CY.IsAssigned() )
 					CY = other.__VCL_TMP_Storage__.CY.Get();
 
-				IsHandled = true;
+				constructed = true;
 				return;
 			}
 			
 			if( ( ! other.Get_Has_Storage() ) && ( other.Get_Own_Handle() == 0 ) )
 			{
-				IsHandled = true;
+				constructed = true;
 				return;
 			}
 			
 			CX = other.CX;
 			CY = other.CY;
 			
-			IsHandled = true;
+			constructed = true;
 		}
 		finally
 		{
-			// Any exception leaves IsHandled false, so the partly built object releases its base
+			// Any exception leaves constructed false, so the partly built object releases its base
 			// resources before the exception propagates.
-			if( ! IsHandled )
+			if( ! constructed )
 				base.Dispose( true );
 		}
 	}
 
 	public Offset( IVclContainer container, int handle ) : base( container, handle )
 	{
-		bool IsHandled = false;
+		bool constructed = false;
 		
 		try
 		{
 			if( ! container.Get_Has_Storage() )
 			{
-				IsHandled = true;
+				constructed = true;
 				return;
 			}
 			
 			__VCL_TMP_Storage__ = new Offset.__T_VCL_TMP_STORAGE__();
 			
-			IsHandled = true;
+			constructed = true;
 		}
 		finally
 		{
-			if( ! IsHandled )
+			if( ! constructed )
 				base.Dispose( true );
 		}
 	}
 
 	public Offset( IVclContainer container, string property_name, Offset other ) : base( container, property_name, other )
 	{
-		bool IsHandled = false;
+		bool constructed = false;
 		
 		try
 		{
@@ -262,7 +262,7 @@ namespace Ixvotix.SignalLab
 
 			if( other == null )
 			{
-				IsHandled = true;
+				constructed = true;
 				return;
 			}
 			
@@ -274,70 +274,70 @@ namespace Ixvotix.SignalLab
 				if( other.__VCL_TMP_Storage__.CY.IsAssigned() )
 					CY = other.__VCL_TMP_Storage__.CY.Get();
 
-				IsHandled = true;
+				constructed = true;
 				return;
 			}
 			
 			if( ( ! other.Get_Has_Storage() ) && ( other.Get_Own_Handle() == 0 ) )
 			{
-				IsHandled = true;
+				constructed = true;
 				return;
 			}
 			
 			CX = other.CX;
 			CY = other.CY;
 			
-			IsHandled = true;
+			constructed = true;
 		}
 		finally
 		{
-			if( ! IsHandled )
+			if( ! constructed )
 				base.Dispose( true );
 		}
 	}
 
 	public Offset( IVclContainer container, string property_name ) : base( container, property_name )
 	{
-		bool IsHandled = false;
+		bool constructed = false;
 		
 		try
 		{
 			if( ! container.Get_Has_Storage() )
 			{
-				IsHandled = true;
+				constructed = true;
 				return;
 			}
 			
 			__VCL_TMP_Storage__ = new Offset.__T_VCL_TMP_STORAGE__();
 			
-			IsHandled = true;
+			constructed = true;
 		}
 		finally
 		{
-			if( ! IsHandled )
+			if( ! constructed )
 				base.Dispose( true );
 		}
 	}
 
 	public Offset( IVclContainer container ) : base( container )
 	{
-		bool IsHandled = false;
+		bool constructed = false;
 		
 		try
 		{
 			if( ! container.Get_Has_Storage() )
 			{
-				IsHandled = true;
+				constructed = true;
 				return;
 			}
 			
 			__VCL_TMP_Storage__ = new Offset.__T_VCL_TMP_STORAGE__();
 			
-			IsHandled = true;
+			constructed = true;
 		}
 		finally
 		{
-			if( ! IsHandled )
+			if( ! constructed )
 				base.Dispose( true );
 		}
 	}
@@ -347,17 +347,17 @@ namespace Ixvotix.SignalLab
 	/// </summary>
 	public Offset()
 	{
-		bool IsHandled = false;
+		bool constructed = false;
 		
 		try
 		{
 			__VCL_TMP_Storage__ = new Offset.__T_VCL_TMP_STORAGE__();
 			
-			IsHandled = true;
+			constructed = true;
 		}
 		finally
 		{
-			if( ! IsHandled )
+			if( ! constructed )
 				base.Dispose( true );
 		}
 	}
