@@ -325,7 +325,7 @@ public partial class BasicControl : TransparentControl
 	/// m_InUpdate is raised for the duration of initialization and lowered only on success. Any
 	/// exception disposes the partly built control before it propagates.
 	/// </summary>
-	public BasicControl( System.ComponentModel.IComponent root, bool FormInitSection, bool opened ) :
+	public BasicControl( System.ComponentModel.IComponent root, bool FormInitSection, bool Opened ) :
 		base( root, FormInitSection, false )
 	{
 		bool bSucceeded = false;

@@ -64,7 +64,7 @@ public class BasicStartGenericInt : BasicGenericInt
 		base._VCL_InitializeDefaults( FormInitSection, true );
 	}
 
-	public BasicStartGenericInt( System.ComponentModel.IComponent root, bool FormInitSection, bool opened ) :
+	public BasicStartGenericInt( System.ComponentModel.IComponent root, bool FormInitSection, bool Opened ) :
 		base( root, FormInitSection, false )
 	{
 		bool bSucceeded = false;

@@ -63,7 +63,7 @@ namespace Ixvotix
 			/// Each constructor disposes the partly built component if initialisation throws.
 			/// m_InUpdate is raised during initialisation.
 			/// </summary>
-			public ComplexMultiInput( System.ComponentModel.IComponent root, bool FormInitSection, bool opened ) : base(root, FormInitSection, false)
+			public ComplexMultiInput( System.ComponentModel.IComponent root, bool FormInitSection, bool Opened ) : base(root, FormInitSection, false)
 			{
 				bool failed = true;
 				try

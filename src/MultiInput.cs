@@ -113,7 +113,7 @@ namespace Ixvotix
 			/// block disposes the partly built component. m_InUpdate is raised around the call to
 			/// mark that initialisation is in progress.
 			/// </summary>
-			public MultiInput( System.ComponentModel.IComponent root, bool FormInitSection, bool opened ) : base(root, FormInitSection, false)
+			public MultiInput( System.ComponentModel.IComponent root, bool FormInitSection, bool Opened ) : base(root, FormInitSection, false)
 			{
 				bool failed = true;
 				try

@@ -106,7 +106,7 @@ namespace Ixvotix
 			/// The flag argument is ignored. Opened is passed as true, so no native TSLPair is
 			/// opened by this constructor.
 			/// </summary>
-			public Pair( System.ComponentModel.IComponent root, bool FormInitSection, bool opened ) : base(root, FormInitSection, false)
+			public Pair( System.ComponentModel.IComponent root, bool FormInitSection, bool Opened ) : base(root, FormInitSection, false)
 			{
 				bool failed = true;
 				try

@@ -62,7 +62,7 @@ namespace Ixvotix
 			/// Each constructor disposes the partly built component if initialisation throws.
 			/// m_InUpdate is raised for the duration of the call.
 			/// </summary>
-			public RealMultiInput( System.ComponentModel.IComponent root, bool FormInitSection, bool opened ) : base(root, FormInitSection, false)
+			public RealMultiInput( System.ComponentModel.IComponent root, bool FormInitSection, bool Opened ) : base(root, FormInitSection, false)
 			{
 				bool failed = true;
 				try

@@ -116,7 +116,7 @@ public class TransparentControl : ControlDrawLayer
 		base._VCL_InitializeDefaults(FormInitSection, true);
 	}
 	
-	public TransparentControl( System.ComponentModel.IComponent root, bool FormInitSection, bool opened ) : base( root, FormInitSection, false )
+	public TransparentControl( System.ComponentModel.IComponent root, bool FormInitSection, bool Opened ) : base( root, FormInitSection, false )
 	{
 		try
 		{

@@ -109,7 +109,7 @@ public class BasicColorControl : BasicControl
     base._VCL_InitializeDefaults( FormInitSection, true ); 
   }
 
-  public BasicColorControl( System.ComponentModel.IComponent root, [MarshalAs(UnmanagedType.U1)] bool FormInitSection, [MarshalAs(UnmanagedType.U1)] bool opened ) : base( root, FormInitSection, false )
+  public BasicColorControl( System.ComponentModel.IComponent root, [MarshalAs(UnmanagedType.U1)] bool FormInitSection, [MarshalAs(UnmanagedType.U1)] bool Opened ) : base( root, FormInitSection, false )
   {
     bool Aborted = true;
     try

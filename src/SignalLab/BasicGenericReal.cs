@@ -189,7 +189,7 @@ public class BasicGenericReal : CommonRealFilter
   /// If defaults fail, base.Dispose(true) runs and the exception propagates. m_InUpdate is then
   /// left raised.
   /// </summary>
-  public BasicGenericReal( System.ComponentModel.IComponent root, [MarshalAs( UnmanagedType.U1 )]bool FormInitSection, [MarshalAs( UnmanagedType.U1 )]bool opened ) : base(root, FormInitSection, false )
+  public BasicGenericReal( System.ComponentModel.IComponent root, [MarshalAs( UnmanagedType.U1 )]bool FormInitSection, [MarshalAs( UnmanagedType.U1 )]bool Opened ) : base(root, FormInitSection, false )
   {
 bool __InitSuccessful = false;
 try

@@ -73,7 +73,7 @@ public class BasicStartGenericReal : BasicGenericReal
     base._VCL_InitializeDefaults( FormInitSection, true );
   }
 
-  public BasicStartGenericReal( System.ComponentModel.IComponent root, [MarshalAs( UnmanagedType.U1 )]bool FormInitSection, [MarshalAs( UnmanagedType.U1 )]bool opened ) : base(root, FormInitSection, false )
+  public BasicStartGenericReal( System.ComponentModel.IComponent root, [MarshalAs( UnmanagedType.U1 )]bool FormInitSection, [MarshalAs( UnmanagedType.U1 )]bool Opened ) : base(root, FormInitSection, false )
   {
 bool __InitSuccessful = false;
 try

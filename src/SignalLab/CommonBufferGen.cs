@@ -178,7 +178,7 @@ namespace Ixvotix.SignalLab
 			base._VCL_InitializeDefaults(FormInitSection, true);
 		}
 
-		public CommonBufferGen(global::System.ComponentModel.IComponent root, [global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.U1)]bool FormInitSection, [global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.U1)]bool opened) : base(root, FormInitSection, false)
+		public CommonBufferGen(global::System.ComponentModel.IComponent root, [global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.U1)]bool FormInitSection, [global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.U1)]bool Opened) : base(root, FormInitSection, false)
 		{
 			bool __InitializationCompleted__ = false;
 			try {

@@ -86,7 +86,7 @@ public class CommonRealGen : CommonBaseRealGen
     /// base.Dispose(true) releases what the base constructor set up and the exception still
     /// propagates.
     /// </summary>
-    public CommonRealGen( System.ComponentModel.IComponent root, [MarshalAs( UnmanagedType.U1 )]bool FormInitSection, [MarshalAs( UnmanagedType.U1 )]bool opened ) : base(root, FormInitSection, false )
+    public CommonRealGen( System.ComponentModel.IComponent root, [MarshalAs( UnmanagedType.U1 )]bool FormInitSection, [MarshalAs( UnmanagedType.U1 )]bool Opened ) : base(root, FormInitSection, false )
     {
 bool __InitSuccessful = false;
 try

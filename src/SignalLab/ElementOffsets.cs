@@ -245,7 +245,7 @@ namespace Ixvotix.SignalLab
 			base._VCL_InitializeDefaults( FormInitSection, true );
 		}
 		
-		public BasicMatrixElement( System.ComponentModel.IComponent root, bool FormInitSection, bool __unnamed002 ) : base( root, FormInitSection, false )
+		public BasicMatrixElement( System.ComponentModel.IComponent root, bool FormInitSection, bool Opened ) : base( root, FormInitSection, false )
 		{
 			try
 			{

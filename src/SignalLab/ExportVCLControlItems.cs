@@ -105,7 +105,7 @@ namespace Ixvotix.SignalLab
       return __VCL_TMP_Storage__ != null;
     }
     
-    public ComponentItem( System.ComponentModel.IComponent root, bool FormInitSection, bool opened ) : base( root, FormInitSection, false )
+    public ComponentItem( System.ComponentModel.IComponent root, bool FormInitSection, bool Opened ) : base( root, FormInitSection, false )
     {
       bool constructed = false;
       try
@@ -345,7 +345,7 @@ namespace Ixvotix.SignalLab
       return __VCL_TMP_Storage__ != null;
     }
     
-    public ComponentElement( System.ComponentModel.IComponent root, bool FormInitSection, bool opened ) : base( root, FormInitSection, false )
+    public ComponentElement( System.ComponentModel.IComponent root, bool FormInitSection, bool Opened ) : base( root, FormInitSection, false )
     {
       bool constructed = false;
       try

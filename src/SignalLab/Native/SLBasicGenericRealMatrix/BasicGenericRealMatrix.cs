@@ -206,7 +206,7 @@ namespace Ixvotix.SignalLab
 			__m_VCL_OnStopDispatch = new Ixvotix.SignalLab.Native.SLBasicGenericRealMatrix._EventHandler_( this );
 			base._VCL_InitializeDefaults( FormInitSection, true );
 		}
-		public BasicGenericRealMatrix( IComponent root, [ MarshalAsAttribute( UnmanagedType.U1 ) ] bool FormInitSection, [ MarshalAsAttribute( UnmanagedType.U1 ) ] bool opened ):
+		public BasicGenericRealMatrix( IComponent root, [ MarshalAsAttribute( UnmanagedType.U1 ) ] bool FormInitSection, [ MarshalAsAttribute( UnmanagedType.U1 ) ] bool Opened ):
 			base( root, FormInitSection, false )
 		{
 			bool constructed = false;
@@ -428,7 +428,7 @@ namespace Ixvotix.SignalLab
 			OpenWire.Proxy.Pin.OWPinRegister( InputPin );
 			base._VCL_InitializeDefaults( FormInitSection, true );
 		}
-		public CommonRealMatrixFilter( IComponent root, [ MarshalAsAttribute( UnmanagedType.U1 ) ] bool FormInitSection, [ MarshalAsAttribute( UnmanagedType.U1 ) ] bool opened ):
+		public CommonRealMatrixFilter( IComponent root, [ MarshalAsAttribute( UnmanagedType.U1 ) ] bool FormInitSection, [ MarshalAsAttribute( UnmanagedType.U1 ) ] bool Opened ):
 			base( root, FormInitSection, false )
 		{
 			bool constructed = false;
