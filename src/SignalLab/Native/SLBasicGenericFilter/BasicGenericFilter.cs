@@ -377,7 +377,7 @@ namespace Ixvotix.SignalLab
 			}
 		}
 
-		private void __T_Cleanup__()
+		private void ReleaseNativeReferences()
 		{
 			if (m_IsDisposed)
 				return;
@@ -396,7 +396,7 @@ namespace Ixvotix.SignalLab
 			{
 				try
 				{
-					__T_Cleanup__();
+					ReleaseNativeReferences();
 				}
 				finally
 				{
@@ -573,7 +573,7 @@ namespace Ixvotix.SignalLab
 			}
 		}
 
-		private void __T_Cleanup__()
+		private void ReleaseNativeReferences()
 		{
 			if (m_IsDisposed)
 				return;
@@ -588,7 +588,7 @@ namespace Ixvotix.SignalLab
 			{
 				try
 				{
-					__T_Cleanup__();
+					ReleaseNativeReferences();
 				}
 				finally
 				{
