@@ -304,9 +304,6 @@ namespace Ixvotix.SignalLab
 
     private void DisposeStorage()
     {
-      if (this.m_IsDisposed)
-      {
-      }
     }
 
     /// <summary>
