@@ -69,6 +69,9 @@ namespace SignalLab.Tests
 
 			Assert.Equal(new[] { "first", "second" }, new[] { copied[0].Text, copied[1].Text });
 			Assert.Equal(new[] { 3, 7 }, new[] { layers[0].LayerIndex, layers[1].LayerIndex });
+			var removed = layers[1];
+			layers.Remove(removed);
+			Assert.Equal(7, removed.LayerIndex);
 		}
 
 		/// <summary>
