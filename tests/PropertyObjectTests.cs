@@ -163,6 +163,7 @@ namespace SignalLab.Tests
 			text.Font = font;
 			new LayerCollection(pair, "Layers").Add().LayerIndex = 9;
 			Assert.Equal(2, text.Font.Style.AsInt());
+			Assert.Equal(2, new GPFont(pair, 0, font).Style.AsInt());
 
 			pair.MakeVCLInstance(true);
 
