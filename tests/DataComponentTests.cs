@@ -206,7 +206,20 @@ namespace SignalLab.Tests
 			dispatcher.RemoveReff(handle, "OnStop", null);
 			generator.Stop();
 
-			Assert.Equal(new[] { "second" }, calls);
+			var complex = new Ixvotix.SignalLab.Native.SLBasicGenericComplex._EventHandler_(generator);
+			complex.AddReff(handle, "OnStop", first + second);
+			complex.RemoveReff(handle, "OnStop", second);
+			generator.Stop();
+			complex.RemoveReff(handle, "OnStop", null);
+			var complexStart = new Ixvotix.SignalLab.Native.SLBasicGenericComplex._StartNotify_(generator);
+			StartNotify firstStart = (sender, args) => calls.Add("first start");
+			StartNotify secondStart = (sender, args) => calls.Add("second start");
+			complexStart.AddReff(handle, "OnStart", firstStart + secondStart);
+			complexStart.RemoveReff(handle, "OnStart", secondStart);
+			generator.Start();
+			generator.Stop();
+
+			Assert.Equal(new[] { "second", "second", "second start" }, calls);
 		}
 
 		[Fact]
