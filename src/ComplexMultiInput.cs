@@ -183,7 +183,7 @@ namespace Ixvotix
 					}
 				}
 			}
-			private void INTERNAL_DisposeMembers()
+			private void ReleasePins()
 			{
 				// The early return stops a second pin deletion on a repeated dispose.
 				if(m_IsDisposed)
@@ -194,13 +194,13 @@ namespace Ixvotix
 				OpenWire.Proxy.Pin.OWPinDeleted( OutputPin );
 				(__m_VCL_OutputPin as System.IDisposable)?.Dispose();
 			}
-			protected override void Dispose( bool DisposingFlag )
+			protected override void Dispose( bool disposing )
 			{
-				if( DisposingFlag )
+				if( disposing )
 				{
 					try
 					{
-						INTERNAL_DisposeMembers();
+						ReleasePins();
 					}
 					finally
 					{

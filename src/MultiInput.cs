@@ -237,7 +237,7 @@ namespace Ixvotix
 					}
 				}
 			}
-			private void INTERNAL_DisposeMembers()
+			private void DisposeMembers()
 			{
 				// A second dispose returns early.
 				if(m_IsDisposed)
@@ -245,13 +245,13 @@ namespace Ixvotix
 					return;
 				}
 			}
-			protected override void Dispose( bool DisposingFlag )
+			protected override void Dispose( bool disposing )
 			{
-				if( DisposingFlag )
+				if( disposing )
 				{
 					try
 					{
-						INTERNAL_DisposeMembers();
+						DisposeMembers();
 					}
 					finally
 					{

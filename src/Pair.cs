@@ -229,7 +229,7 @@ namespace Ixvotix
 					}
 				}
 			}
-			private void INTERNAL_DisposeMembers()
+			private void ReleasePins()
 			{
 				if(m_IsDisposed)
 				{
@@ -241,13 +241,13 @@ namespace Ixvotix
 				(__m_VCL_InputPins as System.IDisposable)?.Dispose();
 				(__m_VCL_OutputPin as System.IDisposable)?.Dispose();
 			}
-			protected override void Dispose( bool DisposingFlag )
+			protected override void Dispose( bool disposing )
 			{
-				if( DisposingFlag )
+				if( disposing )
 				{
 					try
 					{
-						INTERNAL_DisposeMembers();
+						ReleasePins();
 					}
 					finally
 					{

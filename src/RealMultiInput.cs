@@ -182,7 +182,7 @@ namespace Ixvotix
 					}
 				}
 			}
-			private void INTERNAL_DisposeMembers()
+			private void ReleasePins()
 			{
 				// On a repeated dispose the pin is not deleted a second time.
 				if(m_IsDisposed)
@@ -194,13 +194,13 @@ namespace Ixvotix
 				OpenWire.Proxy.Pin.OWPinDeleted( OutputPin );
 				(__m_VCL_OutputPin as System.IDisposable)?.Dispose();
 			}
-			protected override void Dispose( bool DisposingFlag )
+			protected override void Dispose( bool disposing )
 			{
-				if( DisposingFlag )
+				if( disposing )
 				{
 					try
 					{
-						INTERNAL_DisposeMembers();
+						ReleasePins();
 					}
 					finally
 					{
