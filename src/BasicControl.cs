@@ -452,7 +452,7 @@ public partial class BasicControl : TransparentControl
 	}
 
 	void
-	DisposeMembers()
+	ReleaseNativeReferences()
 	{
 		// Once disposed, nothing is left to release. Otherwise every native event link is
 		// cleared.
@@ -471,11 +471,11 @@ public partial class BasicControl : TransparentControl
 	/// Managed disposal releases the event links first, and base disposal runs even if
 	/// that throws. The finalizer path goes straight to the base.
 	/// </summary>
-	protected override void Dispose( bool _Disposing )
+	protected override void Dispose( bool disposing )
 	{
-		if ( _Disposing ) {
+		if ( disposing ) {
 			try {
-				DisposeMembers();
+				ReleaseNativeReferences();
 			}
 			finally {
 				base.Dispose( true );

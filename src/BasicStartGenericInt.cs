@@ -193,7 +193,7 @@ public class BasicStartGenericInt : BasicGenericInt
 	}
 
 	void
-	DisposeMembers()
+	ReleaseNativeReferences()
 	{
 		// Once disposed, there is no native link left to clear.
 		if( m_IsDisposed )
@@ -204,11 +204,11 @@ public class BasicStartGenericInt : BasicGenericInt
 	/// Managed disposal unbinds the native event first, and base disposal runs even if that throws.
 	/// The finalizer path skips the unbinding.
 	/// </summary>
-	protected override void Dispose( bool _Disposing )
+	protected override void Dispose( bool disposing )
 	{
-		if ( _Disposing ) {
+		if ( disposing ) {
 			try {
-				DisposeMembers();
+				ReleaseNativeReferences();
 			}
 			finally {
 				base.Dispose( true );
