@@ -40,16 +40,16 @@ namespace Ixvotix
 				{
 				if( __VCL_TMP_Storage__ == null )
 					{
-					var Storage = new __T_VCL_TMP_STORAGE__();
+					var storage = new __T_VCL_TMP_STORAGE__();
 					// Storage is filled with the current value only when a native handle exists.
 					// Without a handle the Color getter would return the built-in default instead
 					// of a real value.
 					if( Get_Own_Handle() != 0 )
 						{
-						Storage.Color.Set( Color );
+						storage.Color.Set( Color );
 						}
 
-					__VCL_TMP_Storage__ = Storage;
+					__VCL_TMP_Storage__ = storage;
 					}
 
 				base.VCL_PopulateStorage( InvalidateHandle );
@@ -59,15 +59,15 @@ namespace Ixvotix
 				{
 				if( ( Get_Own_Handle() != 0 ) && ( __VCL_TMP_Storage__ != null ) )
 					{
-					var Storage = __VCL_TMP_Storage__;
+					var storage = __VCL_TMP_Storage__;
 				// Storage is cleared before the values are written back. Otherwise the Color
 				// setter would see storage still present and write into it again instead of into
 				// the native component.
 				__VCL_TMP_Storage__ = null;
 
-						if( Storage.Color.IsAssigned() )
+						if( storage.Color.IsAssigned() )
 						{
-							 @Color = Storage.Color.Get();
+							 Color = storage.Color.Get();
 						}
 
 					}
@@ -340,7 +340,7 @@ namespace Ixvotix
 			}
 			#endregion //  Constructor & Destructor
 
-			private void __DisposeMembers()
+			private void DisposeMembers()
 			{
 			// The early return keeps a second Dispose from disposing the members again.
 			if( m_IsDisposed )
@@ -349,22 +349,22 @@ namespace Ixvotix
 					__m_VCL_Point.Dispose();
 			}
 
-			protected override void Dispose(bool Disposing)
+			protected override void Dispose(bool disposing)
 			{
 				// Members are disposed only on an explicit Dispose. The finally block still
 				// reaches the base even if a member throws.
-				if( Disposing )
+				if( disposing )
 				{
 				try 
 				{
-					__DisposeMembers();
+					DisposeMembers();
 				}
 				finally
 				{
 				base.Dispose( true );
 				}
 				}
-				else // Disposing
+				else
 				base.Dispose( false );
 			}
 		}
@@ -395,15 +395,15 @@ namespace Ixvotix
 				{
 				if( __VCL_TMP_Storage__ == null )
 					{
-					var Storage = new __T_VCL_TMP_STORAGE__();
+					var storage = new __T_VCL_TMP_STORAGE__();
 					// The current value is captured only when a native handle exists. Otherwise
 					// GammaCorrection would read as the default false.
 					if( Get_Own_Handle() != 0 )
 						{
-						Storage.GammaCorrection.Set( GammaCorrection );
+						storage.GammaCorrection.Set( GammaCorrection );
 						}
 
-					__VCL_TMP_Storage__ = Storage;
+					__VCL_TMP_Storage__ = storage;
 					}
 
 				base.VCL_PopulateStorage( InvalidateHandle );
@@ -413,13 +413,13 @@ namespace Ixvotix
 				{
 				if( ( Get_Own_Handle() != 0 ) && ( __VCL_TMP_Storage__ != null ) )
 					{
-					var Storage = __VCL_TMP_Storage__;
+					var storage = __VCL_TMP_Storage__;
 				// Storage is cleared before the write-back so that the GammaCorrection setter
 				// reaches the native property and not the storage being drained.
 				__VCL_TMP_Storage__ = null;
 
-						if( Storage.GammaCorrection.IsAssigned() )
-							GammaCorrection = Storage.GammaCorrection.Get();
+						if( storage.GammaCorrection.IsAssigned() )
+							GammaCorrection = storage.GammaCorrection.Get();
 
 					}
 
@@ -733,7 +733,7 @@ namespace Ixvotix
 			}
 			#endregion //  Constructor & Destructor
 
-			private void __DisposeMembers()
+			private void DisposeMembers()
 			{
 			if( m_IsDisposed )
 				return;
@@ -745,20 +745,20 @@ namespace Ixvotix
 					__m_VCL_CenterColor.Dispose();
 			}
 
-			protected override void Dispose(bool Disposing)
+			protected override void Dispose(bool disposing)
 			{
-				if( Disposing )
+				if( disposing )
 				{
 				try 
 				{
-					__DisposeMembers();
+					DisposeMembers();
 				}
 				finally
 				{
 				base.Dispose( true );
 				}
 				}
-				else // Disposing
+				else
 				base.Dispose( false );
 			}
 		}
