@@ -123,7 +123,7 @@ public class LayerCollectionItem : Vcl.VclCollectionItem
 	
 	#region Base class sharing VCL storage overrides ( Vcl.VclCollectionItem )
 	/// <summary>
-	/// Disposes and forgets local values before the base class releases its own storage.
+	/// Drops local values without applying them before the base class releases its own storage.
 	/// </summary>
 	public override void VCL_DestroyIntStorge()
 	{

@@ -196,7 +196,7 @@ public class TransparentControl : ControlDrawLayer
 		}
 	}
 	
-	public TransparentControl( Int32 dummy ) : base( 100 )
+	public TransparentControl( Int32 unused ) : base( 100 )
 	{
 		try
 		{ 	_VCL_InitializeDefaults(false, true);
