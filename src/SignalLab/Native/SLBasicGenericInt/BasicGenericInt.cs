@@ -119,11 +119,11 @@ namespace Ixvotix.SignalLab
     {
       if(__VCL_TMP_Storage__ == null)
       {
-        __T_VCL_TMP_STORAGE__ Storage = new __T_VCL_TMP_STORAGE__();
+        __T_VCL_TMP_STORAGE__ storage = new __T_VCL_TMP_STORAGE__();
         if(Get_Own_Handle() != 0)
-          Storage.SynchronizeType.Set(this.SynchronizeType);
+          storage.SynchronizeType.Set(this.SynchronizeType);
 
-        __VCL_TMP_Storage__ = Storage;
+        __VCL_TMP_Storage__ = storage;
       }
 
       base.VCL_PopulateStorage(InvalidateHandle);
@@ -135,12 +135,12 @@ namespace Ixvotix.SignalLab
       {
         if(__VCL_TMP_Storage__ != null)
         {
-          __T_VCL_TMP_STORAGE__ Storage = __VCL_TMP_Storage__;
+          __T_VCL_TMP_STORAGE__ storage = __VCL_TMP_Storage__;
           // Clearing the field first sends the following assignment to the native object rather
           // than back into storage.
           __VCL_TMP_Storage__ = null;
-          if(Storage.SynchronizeType.IsAssigned())
-            this.SynchronizeType = Storage.SynchronizeType.Get();
+          if(storage.SynchronizeType.IsAssigned())
+            this.SynchronizeType = storage.SynchronizeType.Get();
 
         }
 
@@ -319,9 +319,9 @@ namespace Ixvotix.SignalLab
     }
 
     /// <summary>
-    /// Dummy is never read and only picks this overload.
+    /// The argument is never read and only picks this overload.
     /// </summary>
-    public BasicGenericInt(int Dummy) : base(100)
+    public BasicGenericInt(int unused) : base(100)
     {
       bool Constructed = false;
       try
