@@ -264,7 +264,7 @@ namespace Ixvotix.SignalLab
 		/// The constructors follow the base pattern: m_InUpdate brackets initialization, and a
 		/// failure disposes the base before the exception propagates.
 		/// </summary>
-		public BasicGenericFilter(IComponent root, bool FormInitSection, bool opened) : base(root, FormInitSection, false)
+		public BasicGenericFilter(IComponent root, bool FormInitSection, bool Opened) : base(root, FormInitSection, false)
 		{
 			bool constructed = false;
 			try
@@ -460,7 +460,7 @@ namespace Ixvotix.SignalLab
 			base._VCL_InitializeDefaults(FormInitSection, true);
 		}
 
-		public BasicStartGenericFilter(IComponent root, bool FormInitSection, bool opened) : base(root, FormInitSection, false)
+		public BasicStartGenericFilter(IComponent root, bool FormInitSection, bool Opened) : base(root, FormInitSection, false)
 		{
 			bool constructed = false;
 			try
