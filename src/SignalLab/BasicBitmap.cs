@@ -186,21 +186,21 @@ namespace Ixvotix.SignalLab
 			// storage is cleared, so the setters write through.
 			if( this.Get_Own_Handle() != 0 && __VCL_TMP_Storage__ != null )
 			{
-				var __VCL_Temp_TMP_Storage = __VCL_TMP_Storage__;
+				var storage = __VCL_TMP_Storage__;
 				__VCL_TMP_Storage__ = null;
-				if( __VCL_Temp_TMP_Storage.PixelFormat.IsAssigned() )
+				if( storage.PixelFormat.IsAssigned() )
 				{
-					PixelFormat = __VCL_Temp_TMP_Storage.PixelFormat.Get();
+					PixelFormat = storage.PixelFormat.Get();
 				}
-				if( __VCL_Temp_TMP_Storage.Width.IsAssigned() )
+				if( storage.Width.IsAssigned() )
 				{
-					Width = __VCL_Temp_TMP_Storage.Width.Get();
+					Width = storage.Width.Get();
 				}
-				if( __VCL_Temp_TMP_Storage.Height.IsAssigned() )
+				if( storage.Height.IsAssigned() )
 				{
-					Height = __VCL_Temp_TMP_Storage.Height.Get();
+					Height = storage.Height.Get();
 				}
-				System.IDisposable	disposable = __VCL_Temp_TMP_Storage as System.IDisposable;
+				System.IDisposable	disposable = storage as System.IDisposable;
 				if( disposable != null )
 				{
 					disposable.Dispose();

@@ -40,14 +40,14 @@ public class BasicColorControl : BasicControl
   {
     if( __VCL_TMP_Storage__ != null )
       return;
-    var local_tmp_storage = new __T_VCL_TMP_STORAGE__();
+    var storage = new __T_VCL_TMP_STORAGE__();
     if( Get_Own_Handle() != 0 )
     {
-      local_tmp_storage.Visible.Set( Visible );
+      storage.Visible.Set( Visible );
     }
     // The field is assigned after reading Visible, so the getter reads the native value and not
     // the empty buffer.
-    __VCL_TMP_Storage__ = local_tmp_storage;
+    __VCL_TMP_Storage__ = storage;
     base.VCL_PopulateStorage( InvalidateHandle );
   }
   
@@ -55,11 +55,11 @@ public class BasicColorControl : BasicControl
   {
     if( ( Get_Own_Handle() != 0 ) && ( __VCL_TMP_Storage__ != null ) )
     {
-      __T_VCL_TMP_STORAGE__ local_storage = __VCL_TMP_Storage__;
+      __T_VCL_TMP_STORAGE__ storage = __VCL_TMP_Storage__;
       // The field is cleared first so the Visible setter writes to the native object.
       __VCL_TMP_Storage__ = null;
-      if( local_storage.Visible.IsAssigned() )
-        Visible = local_storage.Visible.Get();
+      if( storage.Visible.IsAssigned() )
+        Visible = storage.Visible.Get();
    }
    base.VCL_PopulateFromStorage();
  }

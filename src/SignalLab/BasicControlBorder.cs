@@ -29,13 +29,13 @@ namespace Ixvotix.SignalLab
 		{
 			if( __VCL_TMP_Storage__ == null )
 			{
-				var OwnStorage = new __T_VCL_TMP_STORAGE__();
+				var storage = new __T_VCL_TMP_STORAGE__();
 				if( Get_Own_Handle() != 0 )
 				{
-					OwnStorage.Color.Set( Color );
+					storage.Color.Set( Color );
 				}
 
-				__VCL_TMP_Storage__ = OwnStorage;
+				__VCL_TMP_Storage__ = storage;
 			}
 			base.VCL_PopulateStorage( InvalidateHandle );
 		}
@@ -46,12 +46,12 @@ namespace Ixvotix.SignalLab
 			// A handle is required. Without one the colour stays buffered until a later call.
 			if( (( Get_Own_Handle() != 0 ) && ( __VCL_TMP_Storage__ != null )) )
 			{
-				__T_VCL_TMP_STORAGE__ OwnStorage = __VCL_TMP_Storage__;
+				__T_VCL_TMP_STORAGE__ storage = __VCL_TMP_Storage__;
 				// Clearing the buffer first makes the Color setter send the value to the handle.
 				__VCL_TMP_Storage__ = null;
-				if( OwnStorage.Color.IsAssigned() )
+				if( storage.Color.IsAssigned() )
 				{
-					Color = OwnStorage.Color.Get();
+					Color = storage.Color.Get();
 				}
 			}
 

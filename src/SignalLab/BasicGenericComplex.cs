@@ -35,13 +35,13 @@ namespace Ixvotix.SignalLab
     {
       if(__VCL_TMP_Storage__ == null)
       {
-        __T_VCL_TMP_STORAGE__ Storage = new __T_VCL_TMP_STORAGE__();
+        __T_VCL_TMP_STORAGE__ storage = new __T_VCL_TMP_STORAGE__();
         // With no handle there is nothing to read back, so the slot stays unassigned and will not
         // be replayed later.
         if(Get_Own_Handle() != 0)
-          Storage.SynchronizeType.Set(this.SynchronizeType);
+          storage.SynchronizeType.Set(this.SynchronizeType);
 
-        __VCL_TMP_Storage__ = Storage;
+        __VCL_TMP_Storage__ = storage;
       }
 
       base.VCL_PopulateStorage(InvalidateHandle);
@@ -57,15 +57,15 @@ namespace Ixvotix.SignalLab
       {
         if(__VCL_TMP_Storage__ != null)
         {
-          __T_VCL_TMP_STORAGE__ Storage = __VCL_TMP_Storage__;
+          __T_VCL_TMP_STORAGE__ storage = __VCL_TMP_Storage__;
           // The field must be cleared before the property is assigned. The setter then sees no
           // storage and a nonzero handle, so it writes to the native object instead of back into
           // storage.
           __VCL_TMP_Storage__ = null;
           // Only a value that was actually set is replayed, so an untouched property keeps the
           // native default.
-          if(Storage.SynchronizeType.IsAssigned())
-            this.SynchronizeType = Storage.SynchronizeType.Get();
+          if(storage.SynchronizeType.IsAssigned())
+            this.SynchronizeType = storage.SynchronizeType.Get();
         }
 
         // A recreated handle has no event hook, so Stopped is registered again when it has any

@@ -47,14 +47,14 @@ public class BasicGenericReal : CommonRealFilter
   {
     if( __VCL_TMP_Storage__ == null )
       { 
-        __T_VCL_TMP_STORAGE__ Tmp = new __T_VCL_TMP_STORAGE__( );
+        __T_VCL_TMP_STORAGE__ storage = new __T_VCL_TMP_STORAGE__( );
 
 
         if( Get_Own_Handle() != 0 )
         {
-          Tmp.SynchronizeType.Set( SynchronizeType );
+          storage.SynchronizeType.Set( SynchronizeType );
         }
-        __VCL_TMP_Storage__ = Tmp;
+        __VCL_TMP_Storage__ = storage;
       }
     base.VCL_PopulateStorage( InvalidateHandle );
   }
@@ -70,11 +70,11 @@ public class BasicGenericReal : CommonRealFilter
       {
         // The storage is detached before SynchronizeType is assigned. The setter checks this
         // field, so the value then goes to the native property instead of back into storage.
-        __T_VCL_TMP_STORAGE__ Tmp = __VCL_TMP_Storage__;
+        __T_VCL_TMP_STORAGE__ storage = __VCL_TMP_Storage__;
         __VCL_TMP_Storage__ = null;
 
-        if( Tmp.SynchronizeType.IsAssigned() )
-          SynchronizeType = Tmp.SynchronizeType.Get();
+        if( storage.SynchronizeType.IsAssigned() )
+          SynchronizeType = storage.SynchronizeType.Get();
       }
 
       // Stopped handlers are registered again on the current handle.

@@ -30,11 +30,11 @@ public override void VCL_PopulateStorage( bool InvalidateHandle )
 {
 if( __VCL_TMP_Storage__ == null )
    {
-   __T_VCL_TMP_STORAGE__ TempStorage = new __T_VCL_TMP_STORAGE__();
+   __T_VCL_TMP_STORAGE__ storage = new __T_VCL_TMP_STORAGE__();
    if( Get_Own_Handle() != 0 )
-      TempStorage.Visible.Set( Visible );
+      storage.Visible.Set( Visible );
 
-   __VCL_TMP_Storage__ = TempStorage;
+   __VCL_TMP_Storage__ = storage;
    }
 
 base.VCL_PopulateStorage( InvalidateHandle );
@@ -46,11 +46,11 @@ public override void VCL_PopulateFromStorage()
 	// storage.
 	if( ( Get_Own_Handle() != 0 ) && ( __VCL_TMP_Storage__ != null ) )
 	{
-		__T_VCL_TMP_STORAGE__ TempStorage = __VCL_TMP_Storage__;
+		__T_VCL_TMP_STORAGE__ storage = __VCL_TMP_Storage__;
 		__VCL_TMP_Storage__ = null;
 
-        if( TempStorage.Visible.IsAssigned() )
-			Visible = TempStorage.Visible.Get();
+        if( storage.Visible.IsAssigned() )
+			Visible = storage.Visible.Get();
 	}
 
 	base.VCL_PopulateFromStorage();

@@ -37,14 +37,14 @@ namespace Ixvotix.SignalLab
 		{
 			if( __VCL_TMP_Storage__ == null )
 			{
-				__T_VCL_TMP_STORAGE__ Temp = new __T_VCL_TMP_STORAGE__();
+				__T_VCL_TMP_STORAGE__ storage = new __T_VCL_TMP_STORAGE__();
 				if( Get_Own_Handle() != 0 )
 				{
-					Temp.Angle.Set( Angle );
-					Temp.Text.Set( Text );
+					storage.Angle.Set( Angle );
+					storage.Text.Set( Text );
 				}
 
-				__VCL_TMP_Storage__ = Temp;
+				__VCL_TMP_Storage__ = storage;
 			}
 
 			// Runs after the local cache is built so that base-class state is cached in the same
@@ -58,17 +58,17 @@ namespace Ixvotix.SignalLab
 			// cache.
 			if( ( Get_Own_Handle() != 0 ) && ( __VCL_TMP_Storage__ != null ) )
 			{
-				__T_VCL_TMP_STORAGE__ Temp = __VCL_TMP_Storage__;
+				__T_VCL_TMP_STORAGE__ storage = __VCL_TMP_Storage__;
 				// The cache is cleared before the setters run, so they reach the native control
 				// instead of storing the value again.
 				__VCL_TMP_Storage__ = null;
 				// Only assigned slots are written, so native values that were never set keep their
 				// own settings.
-				if( Temp.Angle.IsAssigned() )
-					Angle = Temp.Angle.Get();
+				if( storage.Angle.IsAssigned() )
+					Angle = storage.Angle.Get();
 
-				if( Temp.Text.IsAssigned() )
-					Text = Temp.Text.Get();
+				if( storage.Text.IsAssigned() )
+					Text = storage.Text.Get();
 			}
 
 			base.VCL_PopulateFromStorage();

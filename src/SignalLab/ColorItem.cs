@@ -44,15 +44,15 @@ public class ColorItem : GPColorItem
   {
     if( __VCL_TMP_Storage__ != null )
       return;
-    var local_tmp_storage = new __T_VCL_TMP_STORAGE__();
+    var storage = new __T_VCL_TMP_STORAGE__();
     if( Get_Own_Handle() != 0 )
     {
-      local_tmp_storage.Discrete.Set( Discrete );
+      storage.Discrete.Set( Discrete );
     	// Both values are read from the native object before the buffer replaces it.
-    	local_tmp_storage.Range.Set( Range );
+    	storage.Range.Set( Range );
     }
     // The field is assigned last so the getters above still read the native values.
-    __VCL_TMP_Storage__ = local_tmp_storage;
+    __VCL_TMP_Storage__ = storage;
     base.VCL_PopulateStorage( InvalidateHandle );
   }
   
@@ -60,14 +60,14 @@ public class ColorItem : GPColorItem
   {
     if( ( Get_Own_Handle() != 0 ) && ( __VCL_TMP_Storage__ != null ) )
     {
-      __T_VCL_TMP_STORAGE__ local_storage = __VCL_TMP_Storage__;
+      __T_VCL_TMP_STORAGE__ storage = __VCL_TMP_Storage__;
       // The field is cleared before replay so the setters write through to the native item.
       __VCL_TMP_Storage__ = null;
-      if( local_storage.Discrete.IsAssigned() )
-        Discrete = local_storage.Discrete.Get();
+      if( storage.Discrete.IsAssigned() )
+        Discrete = storage.Discrete.Get();
       // Range is replayed only if it was assigned while buffered.
-      if( local_storage.Range.IsAssigned() )
-        Range = local_storage.Range.Get();
+      if( storage.Range.IsAssigned() )
+        Range = storage.Range.Get();
    }
    base.VCL_PopulateFromStorage();
  }

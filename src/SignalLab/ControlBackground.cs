@@ -38,16 +38,16 @@ public class ControlBackground : Vcl.VclProperty
   {
     if( __VCL_TMP_Storage__ != null )
       return;
-    var local_tmp_storage = new __T_VCL_TMP_STORAGE__();
+    var storage = new __T_VCL_TMP_STORAGE__();
     // With no native handle, the storage starts empty, so nothing unassigned is replayed later.
     if( Get_Own_Handle() != 0 )
     {
-      local_tmp_storage.UseParentColor.Set( UseParentColor );
-      local_tmp_storage.Color.Set( Color );
+      storage.UseParentColor.Set( UseParentColor );
+      storage.Color.Set( Color );
     }
     // The field is set only after the snapshot is taken. The getters above read the native object,
     // and would return the empty storage instead if the field were assigned first.
-    __VCL_TMP_Storage__ = local_tmp_storage;
+    __VCL_TMP_Storage__ = storage;
     base.VCL_PopulateStorage( InvalidateHandle );
   }
   
@@ -57,15 +57,15 @@ public class ControlBackground : Vcl.VclProperty
     // stay buffered.
     if( ( Get_Own_Handle() != 0 ) && ( __VCL_TMP_Storage__ != null ) )
     {
-      __T_VCL_TMP_STORAGE__ local_storage = __VCL_TMP_Storage__;
+      __T_VCL_TMP_STORAGE__ storage = __VCL_TMP_Storage__;
       // The field is cleared before the setters run, so they write to the native object rather
       // than back into this storage.
       __VCL_TMP_Storage__ = null;
-      if( local_storage.UseParentColor.IsAssigned() )
-        UseParentColor = local_storage.UseParentColor.Get();
-      if( local_storage.Color.IsAssigned() )
+      if( storage.UseParentColor.IsAssigned() )
+        UseParentColor = storage.UseParentColor.Get();
+      if( storage.Color.IsAssigned() )
       {
-        Color = local_storage.Color.Get();
+        Color = storage.Color.Get();
       }
    }
    base.VCL_PopulateFromStorage();

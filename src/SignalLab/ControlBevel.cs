@@ -32,17 +32,17 @@ namespace Ixvotix.SignalLab
 		{
 			if( __VCL_TMP_Storage__ == null )
 			{
-				var OwnStorage = new __T_VCL_TMP_STORAGE__();
+				var storage = new __T_VCL_TMP_STORAGE__();
 				// A live handle means the current native value must be captured now, or it would
 				// be lost when the handle is invalidated.
 				if( Get_Own_Handle() != 0 )
 				{
-					OwnStorage.Style.Set( Style );
+					storage.Style.Set( Style );
 				}
 
 				// The buffer is published only after it is filled, so Get_Has_Storage never
 				// reports a half-built buffer.
-				__VCL_TMP_Storage__ = OwnStorage;
+				__VCL_TMP_Storage__ = storage;
 			}
 			base.VCL_PopulateStorage( InvalidateHandle );
 		}
@@ -56,15 +56,15 @@ namespace Ixvotix.SignalLab
 		{
 			if( (( Get_Own_Handle() != 0 ) && ( __VCL_TMP_Storage__ != null )) )
 			{
-				__T_VCL_TMP_STORAGE__ OwnStorage = __VCL_TMP_Storage__;
+				__T_VCL_TMP_STORAGE__ storage = __VCL_TMP_Storage__;
 				// The field is cleared before assigning Style. Otherwise the Style setter would
 				// see the buffer and write the value back into it instead of to the handle.
 				__VCL_TMP_Storage__ = null;
 				// Only values the user actually set are replayed, so unset values keep the native
 				// default.
-				if( OwnStorage.Style.IsAssigned() )
+				if( storage.Style.IsAssigned() )
 				{
-					Style = OwnStorage.Style.Get();
+					Style = storage.Style.Get();
 				}
 			}
 
@@ -478,13 +478,13 @@ namespace Ixvotix.SignalLab
 		{
 			if( __VCL_TMP_Storage__ == null )
 			{
-				var OwnStorage = new __T_VCL_TMP_STORAGE__();
+				var storage = new __T_VCL_TMP_STORAGE__();
 				if( Get_Own_Handle() != 0 )
 				{
-					OwnStorage.Style.Set( Style );
+					storage.Style.Set( Style );
 				}
 
-				__VCL_TMP_Storage__ = OwnStorage;
+				__VCL_TMP_Storage__ = storage;
 			}
 			base.VCL_PopulateStorage( InvalidateHandle );
 		}
@@ -494,13 +494,13 @@ namespace Ixvotix.SignalLab
 		{
 			if( (( Get_Own_Handle() != 0 ) && ( __VCL_TMP_Storage__ != null )) )
 			{
-				__T_VCL_TMP_STORAGE__ OwnStorage = __VCL_TMP_Storage__;
+				__T_VCL_TMP_STORAGE__ storage = __VCL_TMP_Storage__;
 				// The field is cleared before assigning Style so the setter writes to the handle
 				// instead of the buffer.
 				__VCL_TMP_Storage__ = null;
-				if( OwnStorage.Style.IsAssigned() )
+				if( storage.Style.IsAssigned() )
 				{
-					Style = OwnStorage.Style.Get();
+					Style = storage.Style.Get();
 				}
 			}
 

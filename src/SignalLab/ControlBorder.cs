@@ -69,7 +69,7 @@ public class ControlBorder : BasicControlBorder
 		// a later call.
 		if( ( 0 != this.Get_Own_Handle() ) && ( null != __VCL_TMP_Storage__ ) )
 			{
-			__T_VCL_TMP_STORAGE__	Temp_Storage			=	__VCL_TMP_Storage__;
+			__T_VCL_TMP_STORAGE__	storage			=	__VCL_TMP_Storage__;
 
 			// Storage is cleared before Shape is assigned, otherwise the setter would see storage
 			// and buffer the value again instead of sending it to the native control.
@@ -77,9 +77,9 @@ public class ControlBorder : BasicControlBorder
 
 			// Only values explicitly set are written back, so unset properties keep the native
 			// control's defaults.
-			if( Temp_Storage.Shape.IsAssigned() )
+			if( storage.Shape.IsAssigned() )
 				{
-				this.Shape	=  Temp_Storage.Shape.Get();
+				this.Shape	=  storage.Shape.Get();
 				}
 			}
 

@@ -94,12 +94,12 @@ namespace Ixvotix.SignalLab
 		{
 			if( __VCL_TMP_Storage__ == null )
 			{
-				var xStorage = new CoordinateOffset.__T_VCL_TMP_STORAGE__();
+				var storage = new CoordinateOffset.__T_VCL_TMP_STORAGE__();
 				
 				if( Get_Own_Handle() != 0 )
-					xStorage.CoordinateMode.Set( this.CoordinateMode );
+					storage.CoordinateMode.Set( this.CoordinateMode );
 				
-				__VCL_TMP_Storage__ = xStorage;
+				__VCL_TMP_Storage__ = storage;
 			}
 			
 			base.VCL_PopulateStorage( InvalidateHandle );
@@ -109,13 +109,13 @@ namespace Ixvotix.SignalLab
 		{
 			if( ( Get_Own_Handle() != 0 ) && ( __VCL_TMP_Storage__ != null ) )
 			{
-				CoordinateOffset.__T_VCL_TMP_STORAGE__ xStorage = __VCL_TMP_Storage__;
+				CoordinateOffset.__T_VCL_TMP_STORAGE__ storage = __VCL_TMP_Storage__;
 				// Cleared before the setter runs so the value goes to the native handle, not back
 				// into storage.
 				__VCL_TMP_Storage__ = null;
 				
-				if( xStorage.CoordinateMode.IsAssigned() )
-					this.CoordinateMode = xStorage.CoordinateMode.Get();
+				if( storage.CoordinateMode.IsAssigned() )
+					this.CoordinateMode = storage.CoordinateMode.Get();
 			}
 			
 			// The base call moves CX and CY; this override handles only its own storage.

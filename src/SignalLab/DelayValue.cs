@@ -131,16 +131,16 @@ namespace Ixvotix.SignalLab
 		{
 			if( __VCL_TMP_Storage__ == null )
 			{
-				var xStorage = new DelayValue.__T_VCL_TMP_STORAGE__();
+				var storage = new DelayValue.__T_VCL_TMP_STORAGE__();
 				
 				if( Get_Own_Handle() != 0 )
 				{
 					// Storage is still null at this point, so the getter reads the native object.
-					xStorage.Value.Set( Value );
-					xStorage.Mode.Set( Mode );
+					storage.Value.Set( Value );
+					storage.Mode.Set( Mode );
 				}
 				
-				__VCL_TMP_Storage__ = xStorage;
+				__VCL_TMP_Storage__ = storage;
 			}
 			
 			base.VCL_PopulateStorage( InvalidateHandle );
@@ -153,18 +153,18 @@ namespace Ixvotix.SignalLab
 		{
 			if( ( Get_Own_Handle() != 0 ) && ( __VCL_TMP_Storage__ != null ) )
 			{
-				DelayValue.__T_VCL_TMP_STORAGE__ xStorage = __VCL_TMP_Storage__;
+				DelayValue.__T_VCL_TMP_STORAGE__ storage = __VCL_TMP_Storage__;
 				// Cleared first so the setters below write to the handle rather than back into
 				// storage.
 				__VCL_TMP_Storage__ = null;
 				
 				// Unassigned slots are skipped, so the native object keeps its own values for
 				// them.
-				if( xStorage.Value.IsAssigned() )
-					Value = xStorage.Value.Get();
+				if( storage.Value.IsAssigned() )
+					Value = storage.Value.Get();
 				
-				if( xStorage.Mode.IsAssigned() )
-					Mode = xStorage.Mode.Get();
+				if( storage.Mode.IsAssigned() )
+					Mode = storage.Mode.Get();
 			}
 			
 			base.VCL_PopulateFromStorage();

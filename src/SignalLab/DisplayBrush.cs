@@ -36,14 +36,14 @@ public override void VCL_PopulateStorage( bool InvalidateHandle )
 {
 if( __VCL_TMP_Storage__ == null )
    {
-   __T_VCL_TMP_STORAGE__ TempStorage = new __T_VCL_TMP_STORAGE__();
+   __T_VCL_TMP_STORAGE__ storage = new __T_VCL_TMP_STORAGE__();
    if( Get_Own_Handle() != 0 )
       {
-      TempStorage.Color.Set( Color );
-      TempStorage.Style.Set( Style );
+      storage.Color.Set( Color );
+      storage.Style.Set( Style );
       }
 
-   __VCL_TMP_Storage__ = TempStorage;
+   __VCL_TMP_Storage__ = storage;
    }
 
 // Runs after the local snapshot so this object's values are captured before the base class acts on
@@ -57,14 +57,14 @@ public override void VCL_PopulateFromStorage()
 	// storage instead of the native brush.
 	if( ( Get_Own_Handle() != 0 ) && ( __VCL_TMP_Storage__ != null ) )
 	{
-		__T_VCL_TMP_STORAGE__ TempStorage = __VCL_TMP_Storage__;
+		__T_VCL_TMP_STORAGE__ storage = __VCL_TMP_Storage__;
 		__VCL_TMP_Storage__ = null;
 
-        if( TempStorage.Color.IsAssigned() )
-			Color = TempStorage.Color.Get();
+        if( storage.Color.IsAssigned() )
+			Color = storage.Color.Get();
 
-        if( TempStorage.Style.IsAssigned() )
-			Style = TempStorage.Style.Get();
+        if( storage.Style.IsAssigned() )
+			Style = storage.Style.Get();
 	}
 
 	base.VCL_PopulateFromStorage();

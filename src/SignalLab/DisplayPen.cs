@@ -34,11 +34,11 @@ public override void VCL_PopulateStorage( bool InvalidateHandle )
 {
 if( __VCL_TMP_Storage__ == null )
    {
-   __T_VCL_TMP_STORAGE__ TempStorage = new __T_VCL_TMP_STORAGE__();
+   __T_VCL_TMP_STORAGE__ storage = new __T_VCL_TMP_STORAGE__();
    if( Get_Own_Handle() != 0 )
-      TempStorage.Color.Set( Color );
+      storage.Color.Set( Color );
 
-   __VCL_TMP_Storage__ = TempStorage;
+   __VCL_TMP_Storage__ = storage;
    }
 
 base.VCL_PopulateStorage( InvalidateHandle );
@@ -50,11 +50,11 @@ public override void VCL_PopulateFromStorage()
 	// into storage.
 	if( ( Get_Own_Handle() != 0 ) && ( __VCL_TMP_Storage__ != null ) )
 	{
-		__T_VCL_TMP_STORAGE__ TempStorage = __VCL_TMP_Storage__;
+		__T_VCL_TMP_STORAGE__ storage = __VCL_TMP_Storage__;
 		__VCL_TMP_Storage__ = null;
 
-        if( TempStorage.Color.IsAssigned() )
-			Color = TempStorage.Color.Get();
+        if( storage.Color.IsAssigned() )
+			Color = storage.Color.Get();
 	}
 
 	base.VCL_PopulateFromStorage();

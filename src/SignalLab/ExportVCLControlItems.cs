@@ -35,11 +35,11 @@ namespace Ixvotix.SignalLab
       // pending.
       if( __VCL_TMP_Storage__ == null )
       {
-        __T_VCL_TMP_STORAGE__ TMPStorage = new __T_VCL_TMP_STORAGE__();
+        __T_VCL_TMP_STORAGE__ storage = new __T_VCL_TMP_STORAGE__();
         if( Get_Own_Handle() != 0 )
-          TMPStorage.Index.Set( Index );
+          storage.Index.Set( Index );
                         
-        __VCL_TMP_Storage__ = TMPStorage;
+        __VCL_TMP_Storage__ = storage;
       }
       
       base.VCL_PopulateStorage( InvalidateHandle );
@@ -319,13 +319,13 @@ namespace Ixvotix.SignalLab
     {
       if( __VCL_TMP_Storage__ == null )
       {
-        __T_VCL_TMP_STORAGE__ TMPStorage = new __T_VCL_TMP_STORAGE__();
+        __T_VCL_TMP_STORAGE__ storage = new __T_VCL_TMP_STORAGE__();
         // Captures the live native value only when a handle exists. Otherwise the storage starts
         // unassigned and the getter falls back to its default.
         if( Get_Own_Handle() != 0 )
-          TMPStorage.Visible.Set( Visible );
+          storage.Visible.Set( Visible );
                         
-        __VCL_TMP_Storage__ = TMPStorage;
+        __VCL_TMP_Storage__ = storage;
       }
       
       base.VCL_PopulateStorage( InvalidateHandle );
@@ -546,13 +546,13 @@ namespace Ixvotix.SignalLab
     {
       if( __VCL_TMP_Storage__ == null )
       {
-        __T_VCL_TMP_STORAGE__ TMPStorage = new __T_VCL_TMP_STORAGE__();
+        __T_VCL_TMP_STORAGE__ storage = new __T_VCL_TMP_STORAGE__();
         // Snapshots the native colour into storage before the handle may be invalidated, so a
         // later PopulateFromStorage can restore it.
         if( Get_Own_Handle() != 0 )
-          TMPStorage.Color.Set( Color );
+          storage.Color.Set( Color );
                         
-        __VCL_TMP_Storage__ = TMPStorage;
+        __VCL_TMP_Storage__ = storage;
       }
       
       base.VCL_PopulateStorage( InvalidateHandle );
