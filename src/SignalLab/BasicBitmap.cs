@@ -24,9 +24,7 @@ namespace Ixvotix.SignalLab
 		[return: MarshalAs(UnmanagedType.U1)]
 		public override bool Get_Has_Storage()
 		{
-			bool	hasStorage;
-			hasStorage = __VCL_TMP_Storage__ != null ? true : false;
-			return hasStorage;
+			return __VCL_TMP_Storage__ != null;
 		}
 
 		[ System.ComponentModel.Description( "Specifies the pixel format of the bitmap." ), System.ComponentModel.Browsable( false ), System.ComponentModel.DesignerSerializationVisibility( System.ComponentModel.DesignerSerializationVisibility.Hidden ) ]
@@ -153,11 +151,6 @@ namespace Ixvotix.SignalLab
 		{
 			if( __VCL_TMP_Storage__ != null )
 			{
-				System.IDisposable	disposable = __VCL_TMP_Storage__ as System.IDisposable;
-				if( disposable != null )
-				{
-					disposable.Dispose();
-				}
 				__VCL_TMP_Storage__ = null;
 			}
 			base.VCL_DestroyIntStorge();
@@ -200,11 +193,6 @@ namespace Ixvotix.SignalLab
 				{
 					Height = storage.Height.Get();
 				}
-				System.IDisposable	disposable = storage as System.IDisposable;
-				if( disposable != null )
-				{
-					disposable.Dispose();
-				}
 			}
 			base.VCL_PopulateFromStorage();
 		}
@@ -219,9 +207,9 @@ namespace Ixvotix.SignalLab
 		}
 
         /// <summary>
-        /// AOwnerHandle is not used; both constructors create their own native bitmap.
+        /// The argument is not used; both constructors create their own native bitmap.
         /// </summary>
-        public BasicBitmap( int AOwnerHandle ) : base( 100 )
+        public BasicBitmap( int unused ) : base( 100 )
 		{
 			bool	succeeded = false;
 			
@@ -263,7 +251,7 @@ namespace Ixvotix.SignalLab
 			{
 				try
 				{
-					ReleaseStorage();
+					DisposeStorage();
 				}
 				finally
 				{
@@ -276,19 +264,11 @@ namespace Ixvotix.SignalLab
 			}
 		}
 
-		private void ReleaseStorage()
+		private void DisposeStorage()
 		{
 			if( m_IsDisposed )
 			{
 				return;
-			}
-			if( __VCL_TMP_Storage__ != null )
-			{
-				System.IDisposable	disposable = __VCL_TMP_Storage__ as System.IDisposable;
-				if( disposable != null )
-				{
-					disposable.Dispose();
-				}
 			}
 		}
 	}
