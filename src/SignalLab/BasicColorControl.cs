@@ -230,7 +230,7 @@ public class BasicColorControl : BasicControl
     }
   }
 
-  void ReleaseTmpStorage()
+  void DisposeStorage()
   {
     if( m_IsDisposed )
       return;
@@ -242,7 +242,7 @@ public class BasicColorControl : BasicControl
     {
       try
       {
-        ReleaseTmpStorage();
+        DisposeStorage();
       }
       finally
       {

@@ -304,7 +304,7 @@ finally
   /// <summary>
   /// The guard stops repeated disposal from clearing the native registration twice.
   /// </summary>
-  void DestroyMembers()
+  void ReleaseNativeReferences()
   {
   if( m_IsDisposed )
     return;
@@ -314,14 +314,14 @@ finally
   }
 
     /// <summary>
-    /// Subclass DestroyMembers runs before this one, so registrations are cleared from the most
-    /// derived class down.
+    /// Subclass ReleaseNativeReferences runs before this one, so registrations are cleared from
+    /// the most derived class down.
     /// </summary>
     protected override void Dispose( [MarshalAs( UnmanagedType.U1 )]bool Disposing )
     {
       if( Disposing ) {
         try {
-          DestroyMembers();
+          ReleaseNativeReferences();
         } finally {
           base.Dispose( true );
         }

@@ -188,7 +188,7 @@ finally
   /// <summary>
   /// Skipped once disposed. Otherwise OnStart is cleared before base disposal clears OnStop.
   /// </summary>
-  void DestroyMembers()
+  void ReleaseNativeReferences()
   {
   if( m_IsDisposed )
     return;
@@ -203,7 +203,7 @@ finally
     {
       if( Disposing ) {
         try {
-          DestroyMembers();
+          ReleaseNativeReferences();
         } finally {
           base.Dispose( true );
         }

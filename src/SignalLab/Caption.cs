@@ -371,7 +371,7 @@ namespace Ixvotix.SignalLab
 
 		}
 
-		void ReleaseMembers()
+		void DisposeMembers()
 		{
 			// Guards against a second release once disposal has run.
 			if( m_IsDisposed )
@@ -394,7 +394,7 @@ namespace Ixvotix.SignalLab
 			{
 				try
 				{
-					ReleaseMembers();
+					DisposeMembers();
 				}
 				finally
 				{

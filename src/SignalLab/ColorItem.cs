@@ -305,7 +305,7 @@ public class ColorItem : GPColorItem
     }
   }
   
-  void ReleaseTmpStorage()
+  void DisposeStorage()
   {
     // Returns early after disposal.
     if( m_IsDisposed )
@@ -314,12 +314,12 @@ public class ColorItem : GPColorItem
 
   protected override void Dispose( [MarshalAs(UnmanagedType.U1)] bool disposing ) 
   {
-    // ReleaseTmpStorage runs only on explicit disposal. Base disposal still runs if that throws.
+    // DisposeStorage runs only on explicit disposal. Base disposal still runs if that throws.
     if( disposing )
     {
       try
       {
-        ReleaseTmpStorage();
+        DisposeStorage();
       }
       finally
       {

@@ -211,13 +211,13 @@ namespace Ixvotix.SignalLab
 			Pin.OWPinDeleted(OutputPin);
 			Pin.OWPinDeleted(InputPin);
 
-			IDisposable outputDisposable = __m_VCL_OutputPin as IDisposable;
-			if (outputDisposable != null)
-				outputDisposable.Dispose();
+			IDisposable outputPin = __m_VCL_OutputPin as IDisposable;
+			if (outputPin != null)
+				outputPin.Dispose();
 
-			IDisposable inputDisposable = __m_VCL_InputPin as IDisposable;
-			if (inputDisposable != null)
-				inputDisposable.Dispose();
+			IDisposable inputPin = __m_VCL_InputPin as IDisposable;
+			if (inputPin != null)
+				inputPin.Dispose();
 		}
 
 		/// <summary>

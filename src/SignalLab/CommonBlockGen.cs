@@ -183,7 +183,7 @@ namespace Ixvotix.SignalLab
 			}
 		}
 
-		private void __ReleaseInstances()
+		private void ReleasePins()
 		{
 			// Skipped once disposed, so the pin is deleted at most once through this path.
 			if (m_IsDisposed) {
@@ -192,10 +192,9 @@ namespace Ixvotix.SignalLab
 
 			// The pin is removed from OpenWire before its proxy is disposed.
 			OpenWire.Proxy.Pin.OWPinDeleted(OutputPin);
-			global::System.IDisposable __disposable__ = __m_VCL_OutputPin as global::System.IDisposable;
-			if (__disposable__ != null) {
-				__disposable__.Dispose();
-				__disposable__ = null;
+			global::System.IDisposable outputPin = __m_VCL_OutputPin as global::System.IDisposable;
+			if (outputPin != null) {
+				outputPin.Dispose();
 			}
 		}
 
@@ -207,7 +206,7 @@ namespace Ixvotix.SignalLab
 		{
 			if (Disposing) {
 				try {
-					__ReleaseInstances();
+					ReleasePins();
 				} finally {
 					base.Dispose(true);
 				}

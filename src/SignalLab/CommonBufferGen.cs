@@ -286,7 +286,7 @@ namespace Ixvotix.SignalLab
 		/// <summary>
 		/// m_IsDisposed makes a second Dispose(true) do nothing here.
 		/// </summary>
-		private void __ReleaseInstances()
+		private void ReleaseNativeReferences()
 		{
 			if (m_IsDisposed) {
 				return ;
@@ -304,7 +304,7 @@ namespace Ixvotix.SignalLab
 		{
 			if (Disposing) {
 				try {
-					__ReleaseInstances();
+					ReleaseNativeReferences();
 				} finally {
 					base.Dispose(true);
 				}

@@ -180,7 +180,7 @@ namespace Ixvotix.SignalLab
 			}
 		}
 
-		private void __ReleaseInstances()
+		private void ReleasePins()
 		{
 			// Guard against releasing the pin again after disposal.
 			if (m_IsDisposed) {
@@ -190,10 +190,9 @@ namespace Ixvotix.SignalLab
 			// Deleted from OpenWire first; the proxy is disposed afterwards only if it is
 			// IDisposable.
 			OpenWire.Proxy.Pin.OWPinDeleted(OutputPin);
-			global::System.IDisposable __disposable__ = __m_VCL_OutputPin as global::System.IDisposable;
-			if (__disposable__ != null) {
-				__disposable__.Dispose();
-				__disposable__ = null;
+			global::System.IDisposable outputPin = __m_VCL_OutputPin as global::System.IDisposable;
+			if (outputPin != null) {
+				outputPin.Dispose();
 			}
 		}
 
@@ -205,7 +204,7 @@ namespace Ixvotix.SignalLab
 		{
 			if (Disposing) {
 				try {
-					__ReleaseInstances();
+					ReleasePins();
 				} finally {
 					base.Dispose(true);
 				}

@@ -180,7 +180,7 @@ namespace Ixvotix.SignalLab
 			}
 		}
 
-		private void __ReleaseInstances()
+		private void ReleasePins()
 		{
 			// Once disposed, the pin is not deleted or disposed again here.
 			if (m_IsDisposed) {
@@ -189,10 +189,9 @@ namespace Ixvotix.SignalLab
 
 			// OpenWire deletion comes before disposing the proxy.
 			OpenWire.Proxy.Pin.OWPinDeleted(OutputPin);
-			global::System.IDisposable __disposable__ = __m_VCL_OutputPin as global::System.IDisposable;
-			if (__disposable__ != null) {
-				__disposable__.Dispose();
-				__disposable__ = null;
+			global::System.IDisposable outputPin = __m_VCL_OutputPin as global::System.IDisposable;
+			if (outputPin != null) {
+				outputPin.Dispose();
 			}
 		}
 
@@ -203,7 +202,7 @@ namespace Ixvotix.SignalLab
 		{
 			if (Disposing) {
 				try {
-					__ReleaseInstances();
+					ReleasePins();
 				} finally {
 					base.Dispose(true);
 				}

@@ -21,7 +21,7 @@ public class CommonRealGen : CommonBaseRealGen
 {
     /// <summary>
     /// Holds the pin wrapper created in _VCL_InitializeDefaults or by the OutputPin setter.
-    /// DestroyMembers deletes and disposes it.
+    /// ReleasePins deletes and disposes it.
     /// </summary>
     OpenWire.Proxy.SourcePin __m_VCL_OutputPin;
     [Category( @"OpenWire" )]
@@ -201,7 +201,7 @@ finally
     /// <summary>
     /// The m_IsDisposed check keeps a second Dispose from deleting the pin again.
     /// </summary>
-    void DestroyMembers()
+    void ReleasePins()
     {
     if( m_IsDisposed )
       return;
@@ -213,13 +213,13 @@ finally
     }
 
     /// <summary>
-    /// DestroyMembers sits in a try so that base disposal still runs if pin cleanup throws.
+    /// ReleasePins sits in a try so that base disposal still runs if pin cleanup throws.
     /// </summary>
     protected override void Dispose( [MarshalAs( UnmanagedType.U1 )]bool Disposing )
     {
       if( Disposing ) {
         try {
-          DestroyMembers();
+          ReleasePins();
         } finally {
           base.Dispose( true );
         }

@@ -318,7 +318,7 @@ public class ControlBackground : Vcl.VclProperty
     }
   }
 
-  void ReleaseTmpStorage()
+  void DisposeStorage()
   {
     // This does nothing once disposed.
     if( m_IsDisposed )
@@ -327,13 +327,13 @@ public class ControlBackground : Vcl.VclProperty
 
   protected override void Dispose( [MarshalAs(UnmanagedType.U1)] bool disposing ) 
   {
-    // ReleaseTmpStorage runs only on explicit disposal. The finally block makes sure base
+    // DisposeStorage runs only on explicit disposal. The finally block makes sure base
     // disposal runs even if releasing throws.
     if( disposing )
     {
       try
       {
-        ReleaseTmpStorage();
+        DisposeStorage();
       }
       finally
       {

@@ -389,7 +389,7 @@ public class ControlBorder : BasicControlBorder
 			}
 	}
 	// -------------------------------------------------------------------
-	void	Destroy()
+	void	DisposeMembers()
 	{
 		// A second dispose does nothing, so the corner radius is released only once.
 		if( m_IsDisposed )
@@ -401,13 +401,13 @@ public class ControlBorder : BasicControlBorder
 	// -------------------------------------------------------------------
 	protected override void Dispose( [MarshalAs(UnmanagedType.U1)] bool Disposing)
 	{
-		// Destroy runs only for explicit disposal; the base class is disposed even if Destroy
+		// DisposeMembers runs only for explicit disposal; the base class is disposed even if it
 		// throws.
 		if( Disposing )
 			{
 			try
 				{
-				Destroy();
+				DisposeMembers();
 				}
 			finally
 				{

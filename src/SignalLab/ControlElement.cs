@@ -151,7 +151,7 @@ namespace Ixvotix.SignalLab
 		/// <summary>
 		/// Guard against releasing members again after disposal.
 		/// </summary>
-		void ReleaseMembers()
+		void DisposeMembers()
 		{
 			if( m_IsDisposed )
 				return;
@@ -169,7 +169,7 @@ namespace Ixvotix.SignalLab
 			{
 				try
 				{
-					ReleaseMembers();
+					DisposeMembers();
 				}
 				finally
 				{

@@ -167,7 +167,7 @@ namespace Ixvotix.SignalLab
 			}
 		}
 
-        private void __DisposeMembers()
+        private void DisposeMembers()
         {
 			// Guards against disposing the children a second time once this object is already
 			// disposed.
@@ -192,7 +192,7 @@ namespace Ixvotix.SignalLab
 			{
 				try
 				{
-					__DisposeMembers();
+					DisposeMembers();
 				}
 				finally
 				{
@@ -351,7 +351,7 @@ namespace Ixvotix.SignalLab
 			}
 		}
 
-        private void __DisposeMembers()
+        private void DisposeMembers()
         {
 			if( m_IsDisposed )
 				return;
@@ -367,7 +367,7 @@ namespace Ixvotix.SignalLab
 			{
 				try
 				{
-					__DisposeMembers();
+					DisposeMembers();
 				}
 				finally
 				{
@@ -725,7 +725,7 @@ namespace Ixvotix.SignalLab
 			}
 		}
 
-        private void __DisposeMembers()
+        private void DisposeMembers()
         {
 			if( m_IsDisposed )
 				return;
@@ -744,7 +744,7 @@ namespace Ixvotix.SignalLab
 			{
 				try
 				{
-					__DisposeMembers();
+					DisposeMembers();
 				}
 				finally
 				{

@@ -215,7 +215,7 @@ namespace Ixvotix.SignalLab
       }
     }
 
-    private void DoDispose()
+    private void DisposeStorage()
     {
       if( m_IsDisposed )
         return;
@@ -229,11 +229,11 @@ namespace Ixvotix.SignalLab
       {
         try
         {
-          DoDispose();
+          DisposeStorage();
         }
         finally
         {
-          // Base disposal runs even if DoDispose throws.
+          // Base disposal runs even if DisposeStorage throws.
           base.Dispose( true );
         }
       }
@@ -452,7 +452,7 @@ namespace Ixvotix.SignalLab
       }
     }
 
-    private void DoDispose()
+    private void DisposeStorage()
     {
       if( m_IsDisposed )
         return;
@@ -463,7 +463,7 @@ namespace Ixvotix.SignalLab
       {
         try
         {
-          DoDispose();
+          DisposeStorage();
         }
         finally
         {
@@ -733,7 +733,7 @@ namespace Ixvotix.SignalLab
       }
     }
 
-    private void DoDispose()
+    private void DisposeStorage()
     {
       if( m_IsDisposed )
         return;
@@ -744,7 +744,7 @@ namespace Ixvotix.SignalLab
       {
         try
         {
-          DoDispose();
+          DisposeStorage();
         }
         finally
         {
