@@ -200,7 +200,7 @@ public class BasicColorControl : BasicControl
   /// The argument is ignored. Base receives the fixed value 100, as in the parameterless
   /// constructor.
   /// </summary>
-  public BasicColorControl( int _ ) : base( 100 )
+  public BasicColorControl( int unused ) : base( 100 )
   {
     bool Aborted = true;
     try

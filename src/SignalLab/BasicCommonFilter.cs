@@ -128,7 +128,7 @@ namespace Ixvotix.SignalLab
     /// initialization; if that throws, the decrement is skipped and the finally disposes the
     /// object.
     /// </summary>
-    public BasicCommonFilter(System.ComponentModel.IComponent root, [MarshalAs(UnmanagedType.U1)] bool FormInitSection, [MarshalAs(UnmanagedType.U1)] bool opened) : base(root, FormInitSection, false)
+    public BasicCommonFilter(System.ComponentModel.IComponent root, [MarshalAs(UnmanagedType.U1)] bool FormInitSection, [MarshalAs(UnmanagedType.U1)] bool Opened) : base(root, FormInitSection, false)
     {
       bool constructed = false;
       try

@@ -259,7 +259,7 @@ namespace Ixvotix.SignalLab
     /// <summary>
     /// The int argument is never read; it only selects this overload.
     /// </summary>
-    public BasicGenericComplex(int Dummy) : base(100)
+    public BasicGenericComplex(int unused) : base(100)
     {
       bool Constructed = false;
       try
@@ -458,7 +458,7 @@ namespace Ixvotix.SignalLab
       }
     }
 
-    public BasicStartGenericComplex(int Dummy) : base(100)
+    public BasicStartGenericComplex(int unused) : base(100)
     {
       bool Constructed = false;
       try

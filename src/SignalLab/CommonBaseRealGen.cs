@@ -111,7 +111,7 @@ namespace Ixvotix.SignalLab
 		/// Goes through the same base(100) path as the parameterless constructor, but passes Opened
 		/// as true.
 		/// </summary>
-		public CommonBaseRealGen(int _) : base(100)
+		public CommonBaseRealGen(int unused) : base(100)
 		{
 			bool __InitializationCompleted__ = false;
 			try {

@@ -85,7 +85,7 @@ namespace Ixvotix.SignalLab
 		/// The m_InUpdate increment brackets defaults setup; if it throws, the constructed flag
 		/// stays false and the base is disposed before the exception leaves.
 		/// </summary>
-		public CommonBinaryFilter(IComponent root, bool FormInitSection, bool opened) : base(root, FormInitSection, false)
+		public CommonBinaryFilter(IComponent root, bool FormInitSection, bool Opened) : base(root, FormInitSection, false)
 		{
 			bool constructed = false;
 			try

@@ -157,7 +157,7 @@ namespace Ixvotix.SignalLab
 			}
 		}
 
-		public CommonBlockGen(int _) : base(100)
+		public CommonBlockGen(int unused) : base(100)
 		{
 			bool __InitializationCompleted__ = false;
 			try {

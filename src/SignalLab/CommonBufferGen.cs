@@ -257,7 +257,7 @@ namespace Ixvotix.SignalLab
 			}
 		}
 
-		public CommonBufferGen(int _) : base(100)
+		public CommonBufferGen(int unused) : base(100)
 		{
 			bool __InitializationCompleted__ = false;
 			try {

@@ -154,7 +154,7 @@ namespace Ixvotix.SignalLab
 			}
 		}
 
-		public CommonComplexGen(int _) : base(100)
+		public CommonComplexGen(int unused) : base(100)
 		{
 			bool __InitializationCompleted__ = false;
 			try {

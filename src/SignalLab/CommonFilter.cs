@@ -50,7 +50,7 @@ namespace Ixvotix.SignalLab
     /// raised only while defaults are initialised. On failure the decrement is skipped and the
     /// finally disposes.
     /// </summary>
-    public CommonFilter(System.ComponentModel.IComponent root, [MarshalAs(UnmanagedType.U1)] bool FormInitSection, [MarshalAs(UnmanagedType.U1)] bool opened) : base(root, FormInitSection, false)
+    public CommonFilter(System.ComponentModel.IComponent root, [MarshalAs(UnmanagedType.U1)] bool FormInitSection, [MarshalAs(UnmanagedType.U1)] bool Opened) : base(root, FormInitSection, false)
     {
       bool constructed = false;
       try

@@ -369,7 +369,7 @@ namespace Ixvotix.SignalLab
       base._VCL_InitializeDefaults(FormInitSection, true);
     }
 
-    public CommonGen(System.ComponentModel.IComponent root, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool FormInitSection, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool opened) : base(root, FormInitSection, false)
+    public CommonGen(System.ComponentModel.IComponent root, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool FormInitSection, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool Opened) : base(root, FormInitSection, false)
     {
       bool succeeded = false;
 
@@ -471,7 +471,7 @@ namespace Ixvotix.SignalLab
       }
     }
 
-    public CommonGen(int handle) : base(100)
+    public CommonGen(int unused) : base(100)
     {
       bool succeeded = false;
 

@@ -154,7 +154,7 @@ namespace Ixvotix.SignalLab
 			}
 		}
 
-		public CommonIntGen(int _) : base(100)
+		public CommonIntGen(int unused) : base(100)
 		{
 			bool __InitializationCompleted__ = false;
 			try {

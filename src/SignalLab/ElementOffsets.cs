@@ -325,7 +325,7 @@ namespace Ixvotix.SignalLab
 		/// Both parameterless-style forms pass 100 to the base; the int argument here is ignored
 		/// and only chooses Opened = true.
 		/// </summary>
-		public BasicMatrixElement( int handle ) : base( 100 )
+		public BasicMatrixElement( int unused ) : base( 100 )
 		{
 			try
 			{
