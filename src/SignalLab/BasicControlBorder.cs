@@ -150,10 +150,8 @@ namespace Ixvotix.SignalLab
 				else
 				{
 					// The colour is packed as 0xAARRGGBB. For example, A=128, R=10, G=20, B=30
-					// gives 0x800A141E, which is 2148144158. The unchecked casts keep the alpha
-					// shift into the top byte from being treated as overflow.
-					uint OwnValue = value.B + ( unchecked( (  uint  )value.G ) << 8 ) + ( unchecked( (  uint  )value.R ) << 16 ) + ( unchecked( (  uint  )value.A ) << 24 );
-					Access.VCL_SetCardinalProperty( Get_VCL_Handle(), "Color", OwnValue );
+					// gives 0x800A141E, which is 2148144158.
+					Access.VCL_SetCardinalProperty( Get_VCL_Handle(), "Color", value.B + ( (  uint  )value.G << 8 ) + ( (  uint  )value.R << 16 ) + ( (  uint  )value.A << 24 ) );
 				}
 			}
 		}

@@ -89,8 +89,7 @@ public bool Visible
 			{
 			// The native label stores visibility as an integer; any nonzero value reads as
 			// visible.
-			int Value = Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "Visible" );
-			return Value != 0;
+			return Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "Visible" ) != 0;
 			}
 
         // A label with neither storage nor handle is reported visible, matching

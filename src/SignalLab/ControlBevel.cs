@@ -469,7 +469,7 @@ namespace Ixvotix.SignalLab
 	{
 		public override bool Get_Has_Storage()
 		{
-			// Reports only this class's buffer. The base class keeps its own buffer for Width.
+			// Reports only this class's buffer. The base class keeps its own buffer for its Style.
 			return( __VCL_TMP_Storage__ != null );
 		}
 

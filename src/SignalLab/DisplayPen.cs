@@ -73,8 +73,7 @@ public Color Color
         if( Get_Own_Handle() != 0 )
 			{
 			// Reads the native pen's colour as an integer and converts it to a Color.
-			int Value = Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "Color" );
-			return Vcl.Native.Access.GetFromColorVCL( Value );
+			return Vcl.Native.Access.GetFromColorVCL( Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "Color" ) );
 			}
 
         	// Black is returned when neither storage nor handle can supply a value.
