@@ -11,7 +11,7 @@ namespace Ixvotix.SignalLab
 /// member.
 /// </summary>
 [DefaultMember("Item")]
-public class BasicColorItems< _TMP_TYPE_ > : GPBasicColorItems< _TMP_TYPE_ > where _TMP_TYPE_ : GPColorItem
+public class BasicColorItems< T > : GPBasicColorItems< T > where T : GPColorItem
 {
   /// <summary>
   /// This only forwards to the base class. The items keep no buffered state of their own at this
@@ -38,7 +38,7 @@ public class BasicColorItems< _TMP_TYPE_ > : GPBasicColorItems< _TMP_TYPE_ > whe
   {
   }
 
-  public BasicColorItems( Vcl.IVclContainer container, string property_name, BasicColorItems< _TMP_TYPE_ > other ) : base( container, property_name, other )
+  public BasicColorItems( Vcl.IVclContainer container, string property_name, BasicColorItems< T > other ) : base( container, property_name, other )
   {
   }
 
@@ -46,7 +46,7 @@ public class BasicColorItems< _TMP_TYPE_ > : GPBasicColorItems< _TMP_TYPE_ > whe
   {
   }
 
-  public BasicColorItems( Vcl.IVclContainer container, int handle, BasicColorItems< _TMP_TYPE_ > other ) : base( container, handle, other )
+  public BasicColorItems( Vcl.IVclContainer container, int handle, BasicColorItems< T > other ) : base( container, handle, other )
   {
   }
 

@@ -769,7 +769,7 @@ namespace Ixvotix.SignalLab
   } // class GPColorItem
 
 [ System.Reflection.DefaultMember("Item") ]
-    public class GPBasicColorItems<_TMP_TYPE_> : Vcl.VclCollectionProperty<_TMP_TYPE_>
+    public class GPBasicColorItems<T> : Vcl.VclCollectionProperty<T>
     {
 
     public override void VCL_DestroyIntStorge()
@@ -780,9 +780,9 @@ namespace Ixvotix.SignalLab
     public GPBasicColorItems() {}
     public GPBasicColorItems( Vcl.IVclContainer container ) : base( container ) {}
     public GPBasicColorItems( Vcl.IVclContainer container, string property_name ) : base( container, property_name ) {}
-    public GPBasicColorItems( Vcl.IVclContainer container, string property_name, GPBasicColorItems<_TMP_TYPE_> other ) : base( container, property_name, other ) {}
+    public GPBasicColorItems( Vcl.IVclContainer container, string property_name, GPBasicColorItems<T> other ) : base( container, property_name, other ) {}
     public GPBasicColorItems( Vcl.IVclContainer container, int handle ) : base( container, handle ) {}
-    public GPBasicColorItems( Vcl.IVclContainer container, int handle, GPBasicColorItems<_TMP_TYPE_> other ) : base( container, handle, other ) {}
+    public GPBasicColorItems( Vcl.IVclContainer container, int handle, GPBasicColorItems<T> other ) : base( container, handle, other ) {}
     public GPBasicColorItems( int handle ) : base( handle ) {}
   } // class GPBasicColorItems
 
