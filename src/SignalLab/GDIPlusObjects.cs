@@ -37,14 +37,14 @@ public class GPOptionalPen : GPPen
 			// call.
 			if( __VCL_TMP_Storage__ == null )
 			{
-				__T_VCL_TMP_STORAGE__ myTempStorage = new __T_VCL_TMP_STORAGE__();
+				__T_VCL_TMP_STORAGE__ storage = new __T_VCL_TMP_STORAGE__();
 				// With a handle, the current native value is captured so it survives the handle
 				// going away. Without one, the storage starts empty.
 				if( Get_Own_Handle() != 0 )
 				{
-					myTempStorage.Enabled.Set( Enabled );
+					storage.Enabled.Set( Enabled );
 				}
-				__VCL_TMP_Storage__ = myTempStorage;
+				__VCL_TMP_Storage__ = storage;
 			}
 			// The base class stores its own values after this class has done so.
 			base.VCL_PopulateStorage( InvalidateHandle );
@@ -56,16 +56,16 @@ public class GPOptionalPen : GPPen
 			// written here and only the base step runs.
 			if( ( Get_Own_Handle() != 0 ) && ( __VCL_TMP_Storage__ != null ) )
 			{
-				__T_VCL_TMP_STORAGE__ myStorage = __VCL_TMP_Storage__;
+				__T_VCL_TMP_STORAGE__ storage = __VCL_TMP_Storage__;
 				// The field must be cleared before the assignment below, so the Enabled setter
 				// sees a handle and no storage and writes to the native object. If the field were
 				// still set, the value would go straight back into storage.
 				__VCL_TMP_Storage__ = null;
 				// Only values that were actually assigned are pushed, so unset ones keep the
 				// native default.
-				if( myStorage.Enabled.IsAssigned() )
+				if( storage.Enabled.IsAssigned() )
 				{
-					Enabled = myStorage.Enabled.Get();
+					Enabled = storage.Enabled.Get();
 				}
 			}
 			base.VCL_PopulateFromStorage();
@@ -569,15 +569,15 @@ public class GPBasicFont : Vcl.VclProperty
 		{
 			if( __VCL_TMP_Storage__ == null )
 			{
-				__T_VCL_TMP_STORAGE__ myTempStorage = new __T_VCL_TMP_STORAGE__();
+				__T_VCL_TMP_STORAGE__ storage = new __T_VCL_TMP_STORAGE__();
 				// With a handle, the current native name and style are captured. Style is kept as
 				// its integer form.
 				if( Get_Own_Handle() != 0 )
 				{
-					myTempStorage.Name.Set( Name );
-					myTempStorage.Style.Set( Style.AsInt() );
+					storage.Name.Set( Name );
+					storage.Style.Set( Style.AsInt() );
 				}
-				__VCL_TMP_Storage__ = myTempStorage;
+				__VCL_TMP_Storage__ = storage;
 			}
 			base.VCL_PopulateStorage( InvalidateHandle );
 		}//VCL_PopulateStorage
@@ -586,19 +586,19 @@ public class GPBasicFont : Vcl.VclProperty
 		{
 			if( ( Get_Own_Handle() != 0 ) && ( __VCL_TMP_Storage__ != null ) )
 			{
-				__T_VCL_TMP_STORAGE__ myStorage = __VCL_TMP_Storage__;
+				__T_VCL_TMP_STORAGE__ storage = __VCL_TMP_Storage__;
 				// Cleared before the assignments so the setters below write to the native object
 				// instead of storage.
 				__VCL_TMP_Storage__ = null;
-				if( myStorage.Name.IsAssigned() )
+				if( storage.Name.IsAssigned() )
 				{
-					Name = myStorage.Name.Get();
+					Name = storage.Name.Get();
 				}
-				if( myStorage.Style.IsAssigned() )
+				if( storage.Style.IsAssigned() )
 				{
 					// Storage is null at this point, so Style returns the instance built from the
 					// handle and the "Style" property name, and FromInt works on that instance.
-					Style.FromInt( myStorage.Style.Get() );
+					Style.FromInt( storage.Style.Get() );
 				}
 			}
 			base.VCL_PopulateFromStorage();

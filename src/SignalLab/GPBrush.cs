@@ -42,16 +42,16 @@ namespace Ixvotix.SignalLab
 		{
 			if( __VCL_TMP_Storage__ == null )
 			{
-				__T_VCL_TMP_STORAGE__ ATmpStorage = new __T_VCL_TMP_STORAGE__();
+				__T_VCL_TMP_STORAGE__ storage = new __T_VCL_TMP_STORAGE__();
 				if( Get_Own_Handle() != 0 )
 				{
-					ATmpStorage.BrushType.Set( this.BrushType );
-					ATmpStorage.Color.Set( this.Color );
-					ATmpStorage.WrapMode.Set( this.WrapMode );
-					ATmpStorage.LinearGradientMode.Set( this.LinearGradientMode );
+					storage.BrushType.Set( this.BrushType );
+					storage.Color.Set( this.Color );
+					storage.WrapMode.Set( this.WrapMode );
+					storage.LinearGradientMode.Set( this.LinearGradientMode );
 				}
 
-				__VCL_TMP_Storage__ = ATmpStorage;
+				__VCL_TMP_Storage__ = storage;
 			}
 
 			base.VCL_PopulateStorage( InvalidateHandle );
@@ -67,22 +67,22 @@ namespace Ixvotix.SignalLab
 			{
 				if( __VCL_TMP_Storage__ != null )
 				{
-					__T_VCL_TMP_STORAGE__ ATmpStorage = __VCL_TMP_Storage__;
+					__T_VCL_TMP_STORAGE__ storage = __VCL_TMP_Storage__;
 					__VCL_TMP_Storage__ = null;
 
 					// Unassigned slots are skipped, so the native object keeps its own defaults
 					// for properties that were never set.
-					if( ATmpStorage.BrushType.IsAssigned() )
-						this.BrushType = ATmpStorage.BrushType.Get();
+					if( storage.BrushType.IsAssigned() )
+						this.BrushType = storage.BrushType.Get();
 
-					if( ATmpStorage.Color.IsAssigned() )
-						this.Color = ATmpStorage.Color.Get();
+					if( storage.Color.IsAssigned() )
+						this.Color = storage.Color.Get();
 
-					if( ATmpStorage.WrapMode.IsAssigned() )
-						this.WrapMode = ATmpStorage.WrapMode.Get();
+					if( storage.WrapMode.IsAssigned() )
+						this.WrapMode = storage.WrapMode.Get();
 
-					if( ATmpStorage.LinearGradientMode.IsAssigned() )
-						this.LinearGradientMode = ATmpStorage.LinearGradientMode.Get();
+					if( storage.LinearGradientMode.IsAssigned() )
+						this.LinearGradientMode = storage.LinearGradientMode.Get();
 				}
 			}
 

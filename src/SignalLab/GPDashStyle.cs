@@ -23,15 +23,15 @@ namespace Ixvotix.SignalLab
 			// the handle was absent.
 			if( __VCL_TMP_Storage__ == null )
 			{
-				GPDashStyle.__T_VCL_TMP_STORAGE__ NewStorage = new GPDashStyle.__T_VCL_TMP_STORAGE__();
+				GPDashStyle.__T_VCL_TMP_STORAGE__ storage = new GPDashStyle.__T_VCL_TMP_STORAGE__();
 				// With a handle, the current native values are captured into the new storage;
 				// without one, the new storage starts with nothing assigned.
 				if( ( Get_Own_Handle() != 0 ) )
 				{
-					NewStorage.Style.Set( Style );
-					NewStorage.Offset.Set( Offset );
+					storage.Style.Set( Style );
+					storage.Offset.Set( Offset );
 				}
-				__VCL_TMP_Storage__ = NewStorage;
+				__VCL_TMP_Storage__ = storage;
 			}
 			base.VCL_PopulateStorage( InvalidateHandle );
 		}
@@ -42,14 +42,14 @@ namespace Ixvotix.SignalLab
 			// values stay buffered and are kept for a later call.
 			if( Get_Own_Handle() != 0 && __VCL_TMP_Storage__ != null )
 			{
-				GPDashStyle.__T_VCL_TMP_STORAGE__ OldStorage = __VCL_TMP_Storage__;
+				GPDashStyle.__T_VCL_TMP_STORAGE__ storage = __VCL_TMP_Storage__;
 				// Storage is cleared before the setters run so that Style and Offset write through
 				// to the native handle rather than back into the buffer being drained.
 				__VCL_TMP_Storage__ = null;
-				if( OldStorage.Style.IsAssigned() )
-					Style = OldStorage.Style.Get();
-				if( OldStorage.Offset.IsAssigned() )
-					Offset = OldStorage.Offset.Get();
+				if( storage.Style.IsAssigned() )
+					Style = storage.Style.Get();
+				if( storage.Offset.IsAssigned() )
+					Offset = storage.Offset.Get();
 			}
 			base.VCL_PopulateFromStorage();
 		}

@@ -34,16 +34,16 @@ public class GPHatch : VclProperty
     {
 	if( __VCL_TMP_Storage__ == null )
 	{
-		__T_VCL_TMP_STORAGE__ __Storage__ = ( new __T_VCL_TMP_STORAGE__() );
+		__T_VCL_TMP_STORAGE__ storage = new __T_VCL_TMP_STORAGE__();
 		// Without a native handle there is nothing to read, so the new storage starts with every
 		// slot unassigned. Only later assignments fill it.
 		if( Get_Own_Handle() != 0 )
 		{
-			__Storage__.ForegroundColor.Set(this.ForegroundColor);
-			__Storage__.BackgroundColor.Set(this.BackgroundColor);
-			__Storage__.Style.Set(this.Style);
+			storage.ForegroundColor.Set(this.ForegroundColor);
+			storage.BackgroundColor.Set(this.BackgroundColor);
+			storage.Style.Set(this.Style);
 		}
-		__VCL_TMP_Storage__ = __Storage__;
+		__VCL_TMP_Storage__ = storage;
 	}
 	base.VCL_PopulateStorage(InvalidateHandle);
     }
@@ -494,12 +494,12 @@ public class GPCenterPoint : GPPoint
     {
 	if( __VCL_TMP_Storage__ == null )
 	{
-		__T_VCL_TMP_STORAGE__ __Storage__ = ( new __T_VCL_TMP_STORAGE__() );
+		__T_VCL_TMP_STORAGE__ storage = new __T_VCL_TMP_STORAGE__();
 		if( Get_Own_Handle() != 0 )
 		{
-			__Storage__.AutoCenter.Set(this.AutoCenter);
+			storage.AutoCenter.Set(this.AutoCenter);
 		}
-		__VCL_TMP_Storage__ = __Storage__;
+		__VCL_TMP_Storage__ = storage;
 	}
 	// This class's slot is filled first, then the base fills its own point storage.
 	base.VCL_PopulateStorage(InvalidateHandle);

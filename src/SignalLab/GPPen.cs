@@ -53,17 +53,17 @@ public class GPPen : VclProperty
 	{
 		if( __VCL_TMP_Storage__ == null )
 		{
-			__T_VCL_TMP_STORAGE__ store = new __T_VCL_TMP_STORAGE__();
-			// Width and the other getters still read the native object here, because the store is
+			__T_VCL_TMP_STORAGE__ storage = new __T_VCL_TMP_STORAGE__();
+			// Width and the other getters still read the native object here, because the storage is
 			// not yet assigned to the field.
 			if( Get_Own_Handle() != 0 )
 			{
-				store.Width.Set(Width);
-				store.Alignment.Set(Alignment);
-				store.MiterLimit.Set(MiterLimit);
-				store.LineJoin.Set(LineJoin);
+				storage.Width.Set(Width);
+				storage.Alignment.Set(Alignment);
+				storage.MiterLimit.Set(MiterLimit);
+				storage.LineJoin.Set(LineJoin);
 			}
-			__VCL_TMP_Storage__ = store;
+			__VCL_TMP_Storage__ = storage;
 		}
 
 		// The base call runs after this object's own values are saved, so child and base storage
@@ -80,20 +80,20 @@ public class GPPen : VclProperty
 	    {
 		if( __VCL_TMP_Storage__ != null )
 		{
-			__T_VCL_TMP_STORAGE__ store = __VCL_TMP_Storage__;
+			__T_VCL_TMP_STORAGE__ storage = __VCL_TMP_Storage__;
 			// The field is cleared before the setters run so that each setter writes through to
-			// the handle instead of back into the store.
+			// the handle instead of back into the storage.
 			__VCL_TMP_Storage__ = null;
 			// Only values that were actually assigned are sent; native defaults are left alone for
 			// the rest.
-			if( store.Width.IsAssigned() )
-				Width = store.Width.Get();
-			if( store.Alignment.IsAssigned() )
-				Alignment = store.Alignment.Get();
-			if( store.MiterLimit.IsAssigned() )
-				MiterLimit = store.MiterLimit.Get();
-			if( store.LineJoin.IsAssigned() )
-				LineJoin = store.LineJoin.Get();
+			if( storage.Width.IsAssigned() )
+				Width = storage.Width.Get();
+			if( storage.Alignment.IsAssigned() )
+				Alignment = storage.Alignment.Get();
+			if( storage.MiterLimit.IsAssigned() )
+				MiterLimit = storage.MiterLimit.Get();
+			if( storage.LineJoin.IsAssigned() )
+				LineJoin = storage.LineJoin.Get();
 		}
 	    }
 

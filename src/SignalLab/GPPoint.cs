@@ -35,17 +35,17 @@ namespace Ixvotix.SignalLab
 		{
 			if( __VCL_TMP_Storage__ == null )
 			{
-				__T_VCL_TMP_STORAGE__  new_storage = new __T_VCL_TMP_STORAGE__();
+				__T_VCL_TMP_STORAGE__  storage = new __T_VCL_TMP_STORAGE__();
 
 				// With no handle there is nothing to read, so the fields stay unassigned rather
 				// than holding a zero.
 				if( Get_Own_Handle() != 0 )
 				{
-					new_storage.X.Set(X);
-					new_storage.Y.Set(Y);
+					storage.X.Set(X);
+					storage.Y.Set(Y);
 				}
 
-				__VCL_TMP_Storage__ = new_storage;
+				__VCL_TMP_Storage__ = storage;
 			}
 
 			base.VCL_PopulateStorage(InvalidateHandle);

@@ -132,17 +132,17 @@ namespace Ixvotix.SignalLab
 		{
 			if( __VCL_TMP_Storage__ == null )
 			{
-				var xStorage = new Offset.__T_VCL_TMP_STORAGE__();
+				var storage = new Offset.__T_VCL_TMP_STORAGE__();
 				
 				if( Get_Own_Handle() != 0 )
 				{
 					// Read through the property getters; storage is still null here, so they read
 					// from the native object.
-					xStorage.CX.Set( CX );
-					xStorage.CY.Set( CY );
+					storage.CX.Set( CX );
+					storage.CY.Set( CY );
 				}
 				
-				__VCL_TMP_Storage__ = xStorage;
+				__VCL_TMP_Storage__ = storage;
 			}
 			
 			base.VCL_PopulateStorage( InvalidateHandle );
@@ -154,14 +154,14 @@ namespace Ixvotix.SignalLab
 			{
 				// Storage is cleared before the setters run, so CX and CY write through to the
 				// native handle instead of back into storage.
-				Offset.__T_VCL_TMP_STORAGE__ xStorage = __VCL_TMP_Storage__;
+				Offset.__T_VCL_TMP_STORAGE__ storage = __VCL_TMP_Storage__;
 				__VCL_TMP_Storage__ = null;
 				
-				if( xStorage.CX.IsAssigned() )
-					CX = xStorage.CX.Get();
+				if( storage.CX.IsAssigned() )
+					CX = storage.CX.Get();
 				
-				if( xStorage.CY.IsAssigned() )
-					CY = xStorage.CY.Get();
+				if( storage.CY.IsAssigned() )
+					CY = storage.CY.Get();
 			}
 			
 			base.VCL_PopulateFromStorage();

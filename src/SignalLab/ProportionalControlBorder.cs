@@ -57,7 +57,7 @@ public class ProportionalControlBorder : ControlBorder
 	{
 		if( ( 0 != this.Get_Own_Handle() ) && ( __VCL_TMP_Storage__ != null ) )
 			{
-			__T_VCL_TMP_STORAGE__	Temp_Storage			=	__VCL_TMP_Storage__;
+			__T_VCL_TMP_STORAGE__	storage			=	__VCL_TMP_Storage__;
 
 			// Cleared first so the Proportional setter writes to the native control instead of
 			// buffering again.
@@ -65,9 +65,9 @@ public class ProportionalControlBorder : ControlBorder
 
 			// Unassigned entries are skipped, so the control keeps its own value for properties
 			// that were never set.
-			if( Temp_Storage.Proportional.IsAssigned() )
+			if( storage.Proportional.IsAssigned() )
 				{
-				this.Proportional	=  Temp_Storage.Proportional.Get();
+				this.Proportional	=  storage.Proportional.Get();
 				}
 
 			}

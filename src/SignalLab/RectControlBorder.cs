@@ -58,16 +58,16 @@ public class RectControlBorder : ControlBorder
 	{
 		if( ( 0 != this.Get_Own_Handle() ) && ( null != __VCL_TMP_Storage__ ) )
 			{
-			__T_VCL_TMP_STORAGE__	Temp_Storage	=	__VCL_TMP_Storage__;
+			__T_VCL_TMP_STORAGE__	storage	=	__VCL_TMP_Storage__;
 
 			// Cleared before the setter runs so the value goes to the native control rather than
 			// back into storage.
 			__VCL_TMP_Storage__	=	null;
 
 			// Only explicitly set values are written back; others keep the control's value.
-			if( Temp_Storage.Shape.IsAssigned() )
+			if( storage.Shape.IsAssigned() )
 				{
-					this.Shape	=  Temp_Storage.Shape.Get();
+					this.Shape	=  storage.Shape.Get();
 				}
 
 			}

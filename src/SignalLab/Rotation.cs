@@ -33,14 +33,14 @@ namespace Ixvotix.SignalLab
 		{
 			if( __VCL_TMP_Storage__ == null )
 			{
-				__T_VCL_TMP_STORAGE__ Temp = new __T_VCL_TMP_STORAGE__();
+				__T_VCL_TMP_STORAGE__ storage = new __T_VCL_TMP_STORAGE__();
 				if( Get_Own_Handle() != 0 )
 				{
-					Temp.Angle.Set( Angle );
-					Temp.Width.Set( Width );
+					storage.Angle.Set( Angle );
+					storage.Width.Set( Width );
 				}
 
-				__VCL_TMP_Storage__ = Temp;
+				__VCL_TMP_Storage__ = storage;
 			}
 
 			base.VCL_PopulateStorage( InvalidateHandle );
@@ -52,14 +52,14 @@ namespace Ixvotix.SignalLab
 			// the cache again.
 			if( ( Get_Own_Handle() != 0 ) && ( __VCL_TMP_Storage__ != null ) )
 			{
-				__T_VCL_TMP_STORAGE__ Temp = __VCL_TMP_Storage__;
+				__T_VCL_TMP_STORAGE__ storage = __VCL_TMP_Storage__;
 				// Clearing the cache first sends the setters below to the native control.
 				__VCL_TMP_Storage__ = null;
-				if( Temp.Angle.IsAssigned() )
-					Angle = Temp.Angle.Get();
+				if( storage.Angle.IsAssigned() )
+					Angle = storage.Angle.Get();
 
-				if( Temp.Width.IsAssigned() )
-					Width = Temp.Width.Get();
+				if( storage.Width.IsAssigned() )
+					Width = storage.Width.Get();
 			}
 
 			base.VCL_PopulateFromStorage();
