@@ -296,14 +296,14 @@ public class GPOptionalPen : GPPen
 			}
 		}//GPOptionalPen
 
-	private void __Dispose()
+	private void DisposeMembers()
 		{
 			// Guards against disposing owned objects twice.
 			if( m_IsDisposed )
 			{
 				return;
 			}
-		}//__Dispose
+		}//DisposeMembers
 
 	protected override void Dispose( [param: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing )
 		{
@@ -313,7 +313,7 @@ public class GPOptionalPen : GPPen
 				// throws.
 				try
 				{
-					__Dispose();
+					DisposeMembers();
 				}
 				finally
 				{
@@ -512,7 +512,7 @@ public GPPenCollection AdditionalPens
 			}
 		}//GPOptionalMultiPen
 
-	private void __Dispose()
+	private void DisposeMembers()
 		{
 			if( m_IsDisposed )
 			{
@@ -522,7 +522,7 @@ public GPPenCollection AdditionalPens
 			{
 				__m_VCL_AdditionalPens.Dispose();
 			}
-		}//__Dispose
+		}//DisposeMembers
 
 	protected override void Dispose( [param: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing )
 		{
@@ -530,7 +530,7 @@ public GPPenCollection AdditionalPens
 			{
 				try
 				{
-					__Dispose();
+					DisposeMembers();
 				}
 				finally
 				{
@@ -869,13 +869,13 @@ public FontStyles Style
 			}
 		}//GPBasicFont
 
-	private void __Dispose()
+	private void DisposeMembers()
 		{
 			if( m_IsDisposed )
 			{
 				return;
 			}
-		}//__Dispose
+		}//DisposeMembers
 
 	protected override void Dispose( [param: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing )
 		{
@@ -883,7 +883,7 @@ public FontStyles Style
 			{
 				try
 				{
-					__Dispose();
+					DisposeMembers();
 				}
 				finally
 				{
@@ -1084,7 +1084,7 @@ public GPBrush Brush
 	/// <summary>
 	/// The brush is disposed at most once, because of the m_IsDisposed check.
 	/// </summary>
-	private void __Dispose()
+	private void DisposeMembers()
 		{
 			if( m_IsDisposed )
 			{
@@ -1094,7 +1094,7 @@ public GPBrush Brush
 			{
 				__m_VCL_Brush.Dispose();
 			}
-		}//__Dispose
+		}//DisposeMembers
 
 	protected override void Dispose( [param: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing )
 		{
@@ -1102,7 +1102,7 @@ public GPBrush Brush
 			{
 				try
 				{
-					__Dispose();
+					DisposeMembers();
 				}
 				finally
 				{
@@ -1291,7 +1291,7 @@ public GPOptionalMultiPen Pen
 			}
 		}//GPSimpleFont
 
-	private void __Dispose()
+	private void DisposeMembers()
 		{
 			if( m_IsDisposed )
 			{
@@ -1301,7 +1301,7 @@ public GPOptionalMultiPen Pen
 			{
 				__m_VCL_Pen.Dispose();
 			}
-		}//__Dispose
+		}//DisposeMembers
 
 	protected override void Dispose( [param: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing )
 		{
@@ -1309,7 +1309,7 @@ public GPOptionalMultiPen Pen
 			{
 				try
 				{
-					__Dispose();
+					DisposeMembers();
 				}
 				finally
 				{

@@ -333,7 +333,7 @@ namespace Ixvotix.SignalLab
 			}
 		}
 
-		private void VCL_Dispose()
+		private void DisposeMembers()
 		{
 			// Repeated dispose calls return early once the base has marked the instance disposed.
 			if( m_IsDisposed )
@@ -350,7 +350,7 @@ namespace Ixvotix.SignalLab
 			if( disposing )
 				try
 				{
-					VCL_Dispose();
+					DisposeMembers();
 				}
 				finally
 				{

@@ -160,7 +160,7 @@ namespace Ixvotix.SignalLab
 		{
 		}
 
-		private void Release_Own_Handle()
+		private void DisposeMembers()
 		{
 		}
 
@@ -170,12 +170,11 @@ namespace Ixvotix.SignalLab
 			{
 				try
 				{
-					Release_Own_Handle();
+					DisposeMembers();
 				}
 				finally
 				{
-					// Sits in finally so the base cleanup still runs if releasing the own handle
-					// throws.
+					// Sits in finally so the base cleanup still runs if DisposeMembers throws.
 					base.Dispose(true);
 				}
 			}

@@ -544,7 +544,7 @@ public class GPPen : VclProperty
 	/// Runs at most once, guarded by m_IsDisposed. Null checks cover children that were never
 	/// created.
 	/// </summary>
-	private void DisposeOwned()
+	private void DisposeMembers()
 	{
         if( m_IsDisposed )
             return;
@@ -569,7 +569,7 @@ public class GPPen : VclProperty
 		}
 		try
 		{
-			DisposeOwned();
+			DisposeMembers();
 		}
 		finally
 		{

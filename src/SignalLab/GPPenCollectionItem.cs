@@ -189,7 +189,7 @@ public class GPPenCollectionItem : VclCollectionItem
 	/// <summary>
 	/// Runs at most once, guarded by m_IsDisposed, and releases the pen if one exists.
 	/// </summary>
-	private void DisposeOwned()
+	private void DisposeMembers()
 	{
 		if( m_IsDisposed )
 			return;
@@ -210,7 +210,7 @@ public class GPPenCollectionItem : VclCollectionItem
 		}
 		try
 		{
-			DisposeOwned();
+			DisposeMembers();
 		}
 		finally
 		{

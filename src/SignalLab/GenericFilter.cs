@@ -107,7 +107,7 @@ public class GenericFilter : BasicStartGenericFilter
 
 	}
 
-	private void ClearEventReferences()
+	private void ReleaseNativeReferences()
 	{
 		__m_VCL_ProcessDataDispatch.ClearReff( Get_Own_Handle(), "OnProcessData" );
 	}
@@ -149,7 +149,7 @@ public class GenericFilter : BasicStartGenericFilter
 			{
 				// Handlers are unbound from the native control before the base class releases it;
 				// finally still disposes the base if unbinding throws.
-				ClearEventReferences();
+				ReleaseNativeReferences();
 			}
 			finally 
 			{

@@ -124,7 +124,7 @@ finally
     /// <summary>
     /// This removes the native "OnGenerate" registration. Base disposal runs after it.
     /// </summary>
-    void DestroyMembers()
+    void ReleaseNativeReferences()
     {
       __m_VCL_GenerateDispatch.ClearReff( Get_Own_Handle(), "OnGenerate" );
     }
@@ -151,7 +151,7 @@ finally
     {
       if( Disposing ) {
         try {
-          DestroyMembers();
+          ReleaseNativeReferences();
         } finally {
           base.Dispose( true );
         }

@@ -124,7 +124,7 @@ finally
   /// <summary>
   /// This has no m_IsDisposed guard. It clears native "OnProcessData" before base disposal.
   /// </summary>
-  void DestroyMembers()
+  void ReleaseNativeReferences()
   {
         __m_VCL_ProcessDataDispatch.ClearReff( Get_Own_Handle(), "OnProcessData" );
 
@@ -160,7 +160,7 @@ finally
     {
       if( Disposing ) {
         try {
-          DestroyMembers();
+          ReleaseNativeReferences();
         } finally {
           base.Dispose( true );
         }

@@ -286,7 +286,7 @@ namespace Ixvotix.SignalLab
 			{
 				try
 				{
-					ReleaseStorage();
+					DisposeStorage();
 				}
 				finally
 				{
@@ -299,7 +299,7 @@ namespace Ixvotix.SignalLab
 			}
 		}
 
-		private void ReleaseStorage()
+		private void DisposeStorage()
 		{
 			// Skips the release when the object is already disposed, so repeated Dispose calls do
 			// no work.

@@ -277,7 +277,7 @@ namespace Ixvotix.SignalLab
       }
     }
 
-    void ReleaseStorage()
+    void DisposeStorage()
     {
       // Does nothing once m_IsDisposed is set.
       if(m_IsDisposed)
@@ -292,7 +292,7 @@ namespace Ixvotix.SignalLab
       {
         try
         {
-          ReleaseStorage();
+          DisposeStorage();
         }
         finally
         {

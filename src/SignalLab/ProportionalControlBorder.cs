@@ -327,7 +327,7 @@ public class ProportionalControlBorder : ControlBorder
 			}
 	}
 	// -------------------------------------------------------------------
-	void	Destroy()
+	void	DisposeStorage()
 	{
 		// Does nothing on repeated disposal. The storage holds nothing that needs disposing.
 		if( m_IsDisposed )
@@ -337,12 +337,12 @@ public class ProportionalControlBorder : ControlBorder
 	protected override void Dispose( [MarshalAs(UnmanagedType.U1)] bool Disposing)
 	{
 		// Managed cleanup happens only for explicit disposal; the base class is always disposed,
-		// even if Destroy throws.
+		// even if DisposeStorage throws.
 		if( Disposing )
 			{
 			try
 				{
-				Destroy();
+				DisposeStorage();
 				}
 			finally
 				{

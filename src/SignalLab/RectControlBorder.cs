@@ -318,7 +318,7 @@ public class RectControlBorder : ControlBorder
 			}
 	}
 	// -------------------------------------------------------------------
-	void	Destroy()
+	void	DisposeStorage()
 	{
 		// Repeated disposal does nothing. The storage holds nothing that needs disposing.
 		if( m_IsDisposed )
@@ -327,13 +327,13 @@ public class RectControlBorder : ControlBorder
 	// -------------------------------------------------------------------
 	protected override void Dispose( [MarshalAs(UnmanagedType.U1)] bool Disposing)
 	{
-		// Destroy runs only for explicit disposal, and the base class is disposed even if it
-		// throws.
+		// DisposeStorage runs only for explicit disposal, and the base class is disposed even if
+		// it throws.
 		if( Disposing )
 			{
 			try
 				{
-				Destroy();
+				DisposeStorage();
 				}
 			finally
 				{

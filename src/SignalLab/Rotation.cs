@@ -292,14 +292,14 @@ namespace Ixvotix.SignalLab
 
 		}
 
-		void ReleaseMembers()
+		void DisposeStorage()
 		{
 			if( m_IsDisposed )
 				return;
 		}
 
 		 /// <summary>
-		 /// Members are released only on explicit disposal; finally makes sure the base is still
+		 /// Storage is released only on explicit disposal; finally makes sure the base is still
 		 /// disposed.
 		 /// </summary>
 		 protected override void Dispose( bool disposing )
@@ -308,7 +308,7 @@ namespace Ixvotix.SignalLab
 			{
 				try
 				{
-					ReleaseMembers();
+					DisposeStorage();
 				}
 				finally
 				{
