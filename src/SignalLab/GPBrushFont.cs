@@ -79,20 +79,20 @@ public class GPBrushFont : GPSimpleBrushFont
 	{
 		get
 		{
-		    int __Result;
+		    int result;
 		    // Storage takes precedence over the handle. With neither, the size reads as 0.
 		    if( __VCL_TMP_Storage__ != null )
-		       __Result = __VCL_TMP_Storage__.Size.Get();
+		       result = __VCL_TMP_Storage__.Size.Get();
             else
             if( Get_Own_Handle() != 0 )
 			{
-				__Result = Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "Size" );
+				result = Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "Size" );
 			}
 			else
 			{
-			  __Result = 0;
+			  result = 0;
 			}
-			return __Result;
+			return result;
 		}
 
 		set

@@ -83,19 +83,19 @@ namespace Ixvotix.SignalLab
 		{
 			get
 			{
-				System.Drawing.Drawing2D.DashStyle VCL_Result = System.Drawing.Drawing2D.DashStyle.Solid;
+				System.Drawing.Drawing2D.DashStyle result;
 				// Buffered storage takes precedence over the native handle, so a value set before
 				// the handle existed is what the getter returns until it is applied.
 				if( __VCL_TMP_Storage__ != null )
-					VCL_Result = __VCL_TMP_Storage__.Style.Get();
+					result = __VCL_TMP_Storage__.Style.Get();
 
 				else if( Get_Own_Handle() != 0 )
-					VCL_Result = (System.Drawing.Drawing2D.DashStyle)Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "Style" );
+					result = (System.Drawing.Drawing2D.DashStyle)Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "Style" );
 
 				else
-					VCL_Result = System.Drawing.Drawing2D.DashStyle.Solid;
+					result = System.Drawing.Drawing2D.DashStyle.Solid;
 
-				return VCL_Result;
+				return result;
 			}
 			set
 			{
@@ -118,17 +118,17 @@ namespace Ixvotix.SignalLab
 		{
 			get
 			{
-				float VCL_Result = 0.000000f;
+				float result;
 				if( __VCL_TMP_Storage__ != null )
-					VCL_Result = __VCL_TMP_Storage__.Offset.Get();
+					result = __VCL_TMP_Storage__.Offset.Get();
 
 				else if( Get_Own_Handle() != 0 )
-					VCL_Result = Vcl.Native.Access.VCL_GetFloatProperty( Get_VCL_Handle(), "Offset" );
+					result = Vcl.Native.Access.VCL_GetFloatProperty( Get_VCL_Handle(), "Offset" );
 
 				else
-					VCL_Result = 0.000000f;
+					result = 0.000000f;
 
-				return VCL_Result;
+				return result;
 			}
 			set
 			{

@@ -78,20 +78,20 @@ public class GPFont : GPSimpleFont
 	{
 		get
 		{
-		    int __Result;
+		    int result;
 		    // Storage is read first, then the handle. With neither, the result is 0.
 		    if( __VCL_TMP_Storage__ != null )
-		       __Result = __VCL_TMP_Storage__.Size.Get();
+		       result = __VCL_TMP_Storage__.Size.Get();
             else
             if( Get_Own_Handle() != 0 )
 			{
-				__Result = Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "Size" );
+				result = Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "Size" );
 			}
 			else
 			{
-			  __Result = 0;
+			  result = 0;
 			}
-			return __Result;
+			return result;
 		}
 
 		set

@@ -94,21 +94,21 @@ public class GPOptionalText : global::Vcl.VclProperty
 		[return: MarshalAs(UnmanagedType.U1)]
 		get
 		{
-		    bool __Result;
+		    bool result;
 		    if( __VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.Enabled.IsAssigned() )
-		       __Result = __VCL_TMP_Storage__.Enabled.Get();
+		       result = __VCL_TMP_Storage__.Enabled.Get();
             else
             if( Get_Own_Handle() != 0 )
 			{
 				// The handle keeps the flag as an integer, and any nonzero value reads as true.
-				__Result = ( Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "Enabled" ) != 0 );
+				result = ( Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "Enabled" ) != 0 );
 			}
 			else
 			{
 			  // With neither storage nor a handle, this matches DefaultValue(true).
-			  __Result = true;
+			  result = true;
 			}
-			return __Result;
+			return result;
 		}
 
 		[param:MarshalAs(UnmanagedType.U1)]
