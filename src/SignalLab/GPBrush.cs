@@ -170,8 +170,7 @@ namespace Ixvotix.SignalLab
 
 				if( Get_Own_Handle() != 0 )
 				{
-					int AValue = Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "BrushType" );
-					return ( System.Drawing.Drawing2D.PenType ) AValue;
+					return ( System.Drawing.Drawing2D.PenType ) Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "BrushType" );
 				}
 
 				// This fallback matches the DefaultValue attribute. It applies when there is
@@ -207,8 +206,7 @@ namespace Ixvotix.SignalLab
 
 				if( Get_Own_Handle() != 0 )
 				{
-					uint AValue = Access.VCL_GetCardinalProperty( Get_VCL_Handle(), "Color" );
-					return Access.GetFromAlphaColorVCL( AValue );
+					return Access.GetFromAlphaColorVCL( Access.VCL_GetCardinalProperty( Get_VCL_Handle(), "Color" ) );
 				}
 
 				// When there is no storage and no handle, this returns opaque black.
@@ -227,8 +225,7 @@ namespace Ixvotix.SignalLab
 					// Packs the colour as 0xAARRGGBB. For example, A=255, R=16, G=32, B=48 gives
 					// 0xFF102030. The cast of A to uint comes before the shift, so the alpha byte
 					// lands in the top byte without sign extension.
-					uint AValue = (uint)value.B | ((uint)value.G) << 8 | ( (uint)value.R ) << 16 | ( (uint)value.A ) << 24;
-					Access.VCL_SetCardinalProperty( Get_VCL_Handle(), "Color", AValue );
+					Access.VCL_SetCardinalProperty( Get_VCL_Handle(), "Color", (uint)value.B | ((uint)value.G) << 8 | ( (uint)value.R ) << 16 | ( (uint)value.A ) << 24 );
 				}
 			}
 		}
@@ -247,8 +244,7 @@ namespace Ixvotix.SignalLab
 
 				if( Get_Own_Handle() != 0 )
 				{
-					int AValue = Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "WrapMode" );
-					return ( System.Drawing.Drawing2D.WrapMode ) AValue;
+					return ( System.Drawing.Drawing2D.WrapMode ) Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "WrapMode" );
 				}
 
 				// This fallback matches the DefaultValue attribute of Clamp.
@@ -281,8 +277,7 @@ namespace Ixvotix.SignalLab
 
 				if( Get_Own_Handle() != 0 )
 				{
-					int AValue = Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "LinearGradientMode" );
-					return ( GPLinerGradientBrushMode ) AValue;
+					return ( GPLinerGradientBrushMode ) Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "LinearGradientMode" );
 				}
 
 				return GPLinerGradientBrushMode.BackwardDiagonal;

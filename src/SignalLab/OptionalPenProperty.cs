@@ -186,15 +186,11 @@ namespace Ixvotix.SignalLab
     /// </summary>
     private void DisposeChildren()
     {
-      if (this.m_IsDisposed)
+      if (!this.m_IsDisposed)
       {
-      }
-      else
-      {
-        System.IDisposable disposable = __m_VCL_Pen;
-        if (disposable != null)
+        if (__m_VCL_Pen != null)
         {
-          disposable.Dispose();
+          __m_VCL_Pen.Dispose();
         }
       }
     }

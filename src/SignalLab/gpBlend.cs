@@ -355,15 +355,13 @@ namespace Ixvotix.SignalLab
             // Releases both children, and only once, guarded by the disposed flag.
             if (!m_IsDisposed)
             {
-                var blends = this.__m_VCL_Blends as IDisposable;
-                if (blends != null)
+                if (this.__m_VCL_Blends != null)
                 {
-                    blends.Dispose();
+                    this.__m_VCL_Blends.Dispose();
                 }
-                var shape = this.__m_VCL_Shape as IDisposable;
-                if (shape != null)
+                if (this.__m_VCL_Shape != null)
                 {
-                    shape.Dispose();
+                    this.__m_VCL_Shape.Dispose();
                 }
             }
         }
