@@ -175,7 +175,7 @@ namespace Ixvotix.SignalLab
 		/// Defaults run with Opened true. That is the only difference from the parameterless
 		/// constructor.
 		/// </summary>
-		public CommonRealFilter(int handle)
+		public CommonRealFilter(int unused)
 			: base(100)
 		{
 			bool constructed = false;
@@ -453,7 +453,7 @@ namespace Ixvotix.SignalLab
 			}
 		}
 
-		public CommonTapsFilter(int handle)
+		public CommonTapsFilter(int unused)
 			: base(100)
 		{
 			bool constructed = false;
@@ -492,11 +492,8 @@ namespace Ixvotix.SignalLab
 			if (m_IsDisposed)
 				return;
 
-			// FilterFrequencyResponse is assigned to IDisposable directly, so no cast is needed
-			// here.
-			System.IDisposable frequencyResponse = __m_VCL_FrequencyResponse;
-			if (frequencyResponse != null)
-				frequencyResponse.Dispose();
+			if (__m_VCL_FrequencyResponse != null)
+				__m_VCL_FrequencyResponse.Dispose();
 		}
 
 		protected override void Dispose(bool disposing)
@@ -676,7 +673,7 @@ namespace Ixvotix.SignalLab
 			}
 		}
 
-		public CommonComplexFilter(int handle)
+		public CommonComplexFilter(int unused)
 			: base(100)
 		{
 			bool constructed = false;
@@ -901,7 +898,7 @@ namespace Ixvotix.SignalLab
 			}
 		}
 
-		public CommonIntegerFilter(int handle)
+		public CommonIntegerFilter(int unused)
 			: base(100)
 		{
 			bool constructed = false;
