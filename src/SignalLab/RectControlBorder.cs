@@ -171,7 +171,7 @@ public class RectControlBorder : ControlBorder
 				return;
 				}
 
-			// Here the source has a handle, so its Shape is read through the base getter.
+			// Here the source has a handle and no storage, so its Shape getter reads the native value.
 			this.Shape	=	other.Shape;
 
 			exception = false;

@@ -29,10 +29,9 @@ namespace Ixvotix.SignalLab
         }
 
         /// <summary>
-        /// Hides the base IntAdd to return the typed item; the cast yields null if the base returns
-        /// a different type.
+        /// Hides the base IntAdd to return the typed item.
         /// </summary>
-        internal new ColorItem IntAdd() { return base.IntAdd() as ColorItem; }
+        internal new ColorItem IntAdd() { return base.IntAdd(); }
 
         public void Insert(int index, ColorItem value) { unchecked { base.Insert(index, value); }; }
 
@@ -295,7 +294,7 @@ namespace Ixvotix.SignalLab
         public ControlFont(int handle) : base(handle) { { try { __m_VCL_Size = new ElementSize(this, "Size"); } catch(Exception ) { base.Dispose(true); throw; } }; }
 
         /// <summary>
-        /// A null other leaves Size null.
+        /// A null other gets a new Size child without copying.
         /// </summary>
         public ControlFont(IVclContainer container, int handle, ControlFont other) : base(container, handle, other) { { try { if((other == null)) { __m_VCL_Size = new ElementSize(this, "Size"); return; } __m_VCL_Size = new ElementSize(this, "Size", other.Size); } catch(Exception ) { base.Dispose(true); throw; } }; }
 
@@ -355,7 +354,7 @@ namespace Ixvotix.SignalLab
         public ControlText(int handle) : base(handle) { { try { __m_VCL_Font = new ControlFont(this, "Font"); } catch(Exception ) { base.Dispose(true); throw; } }; }
 
         /// <summary>
-        /// A null other leaves Font null.
+        /// A null other gets a new Font child without copying.
         /// </summary>
         public ControlText(IVclContainer container, int handle, ControlText other) : base(container, handle, other) { { try { if((other == null)) { __m_VCL_Font = new ControlFont(this, "Font"); return; } __m_VCL_Font = new ControlFont(this, "Font", other.Font); } catch(Exception ) { base.Dispose(true); throw; } }; }
 
